@@ -1,0 +1,11 @@
+namespace dbforgeoracle
+{
+    using OracleStudio.Ui;
+
+    public class ExportModule : StudioUiExportModule
+    {
+        public ExportModule()
+        {
+        }
+    }
+}

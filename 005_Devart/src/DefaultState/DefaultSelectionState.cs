@@ -1,0 +1,9 @@
+namespace DefaultState
+{
+    /// <summary>
+    /// Holds no state or behaviour.
+    /// </summary>
+    internal class DefaultSelectionState
+    {
+    }
+}

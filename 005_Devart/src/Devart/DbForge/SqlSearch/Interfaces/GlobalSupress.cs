@@ -1,0 +1,83 @@
+namespace Devart.DbForge.SqlSearch.Interfaces
+{
+    using System.Collections.Generic;
+    using System.Data;
+    using DevExpress.XtraBars;
+
+    /// <summary>
+    /// Command handler for search results: delete, navigate and clear, plus the current search
+    /// mode.
+    /// </summary>
+    internal interface ISearchResultCommandHandler
+    {
+        bool CanDeleteObjects(IEnumerable<IDbObject> dbObjects);
+        void DeleteObjects(IEnumerable<IDbObject> dbObjects);
+        bool CanNavigateToSource();
+        void NavigateToExplorer(IEnumerable<IDbObject> dbObjects);
+        ObjectSearchMode SearchMode
+        {
+            get;
+        }
+        bool UseObjectExplorer
+        {
+            get;
+        }
+        bool IsCommandEnable
+        {
+            get;
+        }
+        bool CanClearAll();
+        void Clear();
+    }
+
+    /// <summary>
+    /// Details pane for a search result, with its own toolbar items.
+    /// </summary>
+    internal interface ISearchResultDetailsViewer
+    {
+        void OnReady(ISearchResultItem searchResult);
+        BarItem[] GetToolBarItems();
+        void UpdatePosition();
+    }
+
+    /// <summary>
+    /// One search result row, identified by name, schema and database, with actions on the object
+    /// it refers to.
+    /// </summary>
+    internal interface ISearchResultItem
+    {
+        d8jQtfStkOGPFrue6b.ObjectName Name
+        {
+            get;
+        }
+        string Schema
+        {
+            get;
+        }
+        string Database
+        {
+            get;
+        }
+        string ObjectType
+        {
+            get;
+        }
+        bool CanBeDropped
+        {
+            get;
+        }
+        int Position
+        {
+            get;
+            set;
+        }
+        bool IsSameItem(ISearchResultItem item);
+        void Navigate();
+        void NavigateToSource();
+        void Edit();
+        bool Drop();
+        string GetQualifiedName();
+        IDbObject GetDbObject();
+        DataTable GetDetailsTable();
+    }
+}
