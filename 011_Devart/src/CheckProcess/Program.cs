@@ -22,9 +22,9 @@ namespace CheckProcess {
       cmd.Parse(Environment.CommandLine);
 
       // Parse keeps options with no parameters too, so "/d" with nothing after it is skipped here
-      // rather than read as an empty value.
+      // rather than read as an empty value; "/d:dir" carries its value as the attribute.
       foreach (CommandLineOption option in cmd.Options) {
-        if (option.ParametersCount == 0)
+        if (option.ParametersCount == 0 && option.Attribute == null)
           continue;
 
         // The unnamed first option holds plain arguments given before any '/' option; the first
@@ -36,10 +36,10 @@ namespace CheckProcess {
 
         switch (option.Name) {
           case "d": // directory
-            workingPath = option.Parameters[0];
+            workingPath = option.Attribute ?? option.Parameters[0];
             break;
           case "f": // file
-            assemblyName = option.Parameters[0];
+            assemblyName = option.Attribute ?? option.Parameters[0];
             break;
         }
       }

@@ -1,0 +1,33 @@
+using System.IO;
+using Xunit;
+
+namespace Tests
+{
+	public class ConsoleLauncherTests
+	{
+		static (int ExitCode, string Output) Launch(string name, string target = null)
+		{
+			string folder = Programs.NewFolder();
+			File.Copy(Path.Combine(Programs.Folder, "ConsoleLauncher.exe"), Path.Combine(folder, name + ".com"));
+			if (target != null)
+				File.Copy(Path.Combine(Programs.Folder, target), Path.Combine(folder, name + ".exe"));
+			return Programs.Run(Path.Combine(folder, name + ".com"));
+		}
+
+		[Fact]
+		public void RunsTheEntryPointOfTheExeNamedLikeItself()
+		{
+			var result = Launch("Devart.Shell.Utils", "Devart.Shell.Utils.exe");
+			// 007's Main reads args[0] first: it fails only because it was handed no arguments.
+			Assert.Contains("IndexOutOfRangeException", result.Output);
+			Assert.Contains("Devart.Shell.Utils.Program.Main", result.Output);
+		}
+
+		[Fact]
+		public void MissingFileOrEntryPointExitCodes()
+		{
+			Assert.Equal(100, Launch("Missing").ExitCode);
+			Assert.Equal(101, Launch("DevExpress.CodeParser", "DevExpress.CodeParser.dll").ExitCode);
+		}
+	}
+}
