@@ -1,4 +1,5 @@
 using Devart.DbForge.Shell;
+using Devart.DbForge.Studio;
 using Devart.Shell;
 
 namespace Options

@@ -10,6 +10,8 @@ using Devart.Shell.Integration;
 using Devart.Shell.Integration.Interfaces;
 using Devart.Shell.Studio;
 using Features;
+using OracleImport;
+using StudioCommands;
 
 namespace Shell
 {
@@ -47,6 +49,7 @@ namespace Shell
 			// Base commands go in first, so the edition's menu items can target bars the base
 			// creates.
 			base.RegisterCommands(registrator);
+			CommandInitializer.RegisterCommands();
 
 			// Security and session manager commands are registered only when their modules are
 			// loaded.
@@ -127,6 +130,7 @@ namespace Shell
 		protected override void RegisterCommandHandlers()
 		{
 			base.RegisterCommandHandlers();
+			CommandInitializer.RegisterHandlers(this.CommandTarget);
 
 			CommandRegistrar.RegisterDocumenterHandlers(this.CommandTarget);
 		}
@@ -140,6 +144,22 @@ namespace Shell
 		protected override IActivationCommands CreateActivationCommands()
 		{
 			return new ActivationCommands();
+		}
+
+		protected override void OnAfterFirstIdle()
+		{
+			// Older connections are imported before the base first-idle handling runs.
+			OracleConnectionImporter.ImportOldConnections();
+			base.OnAfterFirstIdle();
+		}
+
+		public override IOptionPage CreateOptionPage(string pageName)
+		{
+			// The Oracle page name maps to the shared page; any other name is passed through
+			// unchanged.
+			if (pageName == "EnvDocumentCategoriesOracle")
+				return base.CreateOptionPage("EnvDocumentCategories");
+			return base.CreateOptionPage(pageName);
 		}
 	}
 }

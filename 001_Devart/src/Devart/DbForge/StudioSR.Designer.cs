@@ -472,6 +472,14 @@ namespace Devart.DbForge
             }
         }
 
+        internal static string StartPage_FindInvalidObjectsName
+        {
+            get
+            {
+                return ResourceManager.GetString("StartPage_FindInvalidObjectsName", s_resourceCulture);
+            }
+        }
+
         internal static string StartPage_MasterDetailDescription
         {
             get

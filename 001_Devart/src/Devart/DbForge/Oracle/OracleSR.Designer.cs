@@ -77,6 +77,12 @@ namespace Devart.DbForge.Oracle
 			}
 		}
 
+		internal static string AskImportOldConnections {
+			get {
+				return ResourceManager.GetString("AskImportOldConnections", resourceCulture);
+			}
+		}
+
 		internal static string Authentication_Database {
 			get {
 				return ResourceManager.GetString("Authentication_Database", resourceCulture);
@@ -2297,6 +2303,12 @@ namespace Devart.DbForge.Oracle
 			}
 		}
 
+		internal static string ProjectFileName {
+			get {
+				return ResourceManager.GetString("ProjectFileName", resourceCulture);
+			}
+		}
+
 		internal static string ProjectGenerateRunScript {
 			get {
 				return ResourceManager.GetString("ProjectGenerateRunScript", resourceCulture);
@@ -2591,6 +2603,12 @@ namespace Devart.DbForge.Oracle
 			}
 		}
 
+		internal static string StartPage_InvalidObjectManagerDescription {
+			get {
+				return ResourceManager.GetString("StartPage_InvalidObjectManagerDescription", resourceCulture);
+			}
+		}
+
 		internal static string StartPage_SqlDevGroup {
 			get {
 				return ResourceManager.GetString("StartPage_SqlDevGroup", resourceCulture);
@@ -2705,6 +2723,12 @@ namespace Devart.DbForge.Oracle
 			}
 		}
 
+		internal static string UtilityExportMenuTooltip {
+			get {
+				return ResourceManager.GetString("UtilityExportMenuTooltip", resourceCulture);
+			}
+		}
+
 		internal static string UtilityExport_ProgressMessage {
 			get {
 				return ResourceManager.GetString("UtilityExport_ProgressMessage", resourceCulture);
@@ -2744,6 +2768,12 @@ namespace Devart.DbForge.Oracle
 		internal static string UtilityImportMenuText {
 			get {
 				return ResourceManager.GetString("UtilityImportMenuText", resourceCulture);
+			}
+		}
+
+		internal static string UtilityImportMenuTooltip {
+			get {
+				return ResourceManager.GetString("UtilityImportMenuTooltip", resourceCulture);
 			}
 		}
 

@@ -7,7 +7,6 @@ using Devart.Shell;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;
-using StudioRes = Devart.DbForge.Studio.Properties.Resources;
 
 namespace Devart.DbForge.Studio
 {

@@ -1,0 +1,28 @@
+using System;
+
+namespace Devart.DbForge
+{
+	public static class Constants
+	{
+		public static readonly Guid OracleProviderId = new Guid("8A30A1B4-4A4D-4A37-8E3E-3C5F8B6E2D01");
+		public static readonly Guid OracleSecurityManagerModuleId = new Guid("C2F3E1D4-5B6A-4F7E-9D8C-1A2B3C4D5E61");
+		public static readonly Guid OracleSessionManagerModuleId = new Guid("D3E4F5A6-7B8C-4D9E-8F01-2A3B4C5D6E72");
+	}
+
+	public static class CommonModules
+	{
+		public static readonly Guid ProjectsGuid = new Guid("3A8B0E94-DF3A-4b19-9ED6-4C543155EFDB");
+		public static readonly Guid ObjectExplorerGuid = new Guid("6E1B2C3D-4F5A-4B6C-8D7E-9F0A1B2C3D83");
+	}
+
+	/// <summary>
+	/// What the studio shows at its start.
+	/// </summary>
+	public enum StartupAction
+	{
+		ShowHomePage,
+		ShowStartPage,
+		CreateSql,
+		ShowEmpty
+	}
+}

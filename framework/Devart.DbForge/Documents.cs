@@ -1,0 +1,74 @@
+using System;
+using System.Windows.Forms;
+using Devart.Shell;
+using Devart.Shell.Common.Document;
+
+namespace Devart.DbForge
+{
+	/// <summary>
+	/// A document whose text is SQL, run on its connection.
+	/// </summary>
+	public interface ISqlDocument : IDocument
+	{
+		IDataConnectionSupport ConnectionSupport { get; set; }
+		string Text { get; set; }
+	}
+
+	public static class DocumentUtils
+	{
+		private static int counter;
+
+		/// <summary>
+		/// A new document's name: the name given, or "SQL1", "SQL2", ... for a new code document
+		/// ("Query1", ... for a design document).
+		/// </summary>
+		public static string GenerateSqlMoniker(string name, string kind)
+		{
+			if (!string.IsNullOrEmpty(name))
+				return name;
+			string prefix = kind == "Design" ? "Query" : "SQL";
+			while (true)
+			{
+				string moniker = prefix + ++counter;
+				if (ServiceManager.Documents == null || ServiceManager.Documents.FindDocument(moniker) == null)
+					return moniker;
+			}
+		}
+	}
+
+	/// <summary>
+	/// The "Code" document: a text editor for SQL.
+	/// </summary>
+	internal sealed class SqlDocument : Document, ISqlDocument
+	{
+		private readonly TextBox editor = new TextBox { Multiline = true, AcceptsTab = true, AcceptsReturn = true, ScrollBars = ScrollBars.Both, WordWrap = false, Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 10f) };
+
+		public SqlDocument(string moniker)
+			: base(moniker, moniker, new DocumentView[0])
+		{
+			RegisterView(new DocumentView("Code", "SQL", string.Empty, string.Empty, -1) { Control = editor });
+			initialView = "Code";
+		}
+
+		public IDataConnectionSupport ConnectionSupport { get; set; }
+
+		public string Text
+		{
+			get { return editor.Text; }
+			set { editor.Text = value; }
+		}
+	}
+
+	/// <summary>
+	/// A "Design" (query) document. No editor for it is part of the program, so its view is empty.
+	/// </summary>
+	internal sealed class DesignDocument : Document
+	{
+		public DesignDocument(string moniker)
+			: base(moniker, moniker, new DocumentView[0])
+		{
+			RegisterView(new DocumentView("Design", "Design", string.Empty, string.Empty, -1) { Control = new Panel() });
+			initialView = "Design";
+		}
+	}
+}

@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+using Devart.DbForge.Core.Trial;
+using Devart.Shell;
+using Devart.Shell.Integration.Interfaces;
+using Devart.Shell.Studio;
+using df;
+
+namespace Devart.DbForge.Shell
+{
+	/// <summary>
+	/// The database studio: the shell with its SQL documents, its Oracle container and the product's
+	/// activation commands.
+	/// </summary>
+	public abstract class DbForgeShell : ShellApplicationBase
+	{
+		protected DbForgeShell(StudioInitParameters parameters)
+			: base(parameters)
+		{
+		}
+
+		protected override void InitializeBaseServices()
+		{
+			base.InitializeBaseServices();
+			ServiceManager.Documents.RegisterDocumentKind("Code", moniker => new SqlDocument(moniker));
+			ServiceManager.Documents.RegisterDocumentKind("Design", moniker => new DesignDocument(moniker));
+			GetRegistrationContainer().RegisterInstance(new DbDiagramUIConsts());
+		}
+
+		/// <summary>
+		/// The parts' registrations serve the Oracle provider.
+		/// </summary>
+		protected override IIocContainerBuilder GetRegistrationContainer()
+		{
+			return (IIocContainerBuilder)ServiceManager.GetContainer(Constants.OracleProviderId);
+		}
+
+		protected override IEnumerable<KeyValuePair<string, string>> OptionPages
+		{
+			get
+			{
+				foreach (KeyValuePair<string, string> page in base.OptionPages)
+					yield return page;
+				yield return new KeyValuePair<string, string>("Environment\\Document Categories", "EnvDocumentCategoriesOracle");
+			}
+		}
+
+		public override void RegisterCommands(ICommandsIntegration registrator)
+		{
+			base.RegisterCommands(registrator);
+			ICommandService commands = ServiceManager.Commands;
+			commands.AddCommand("Activate", "Standard", null, "&Activate Product...", "Activates the product with the licence server", -1, CommandBehaviour.None);
+			commands.AddCommand("Deactivate", "Standard", null, "&Deactivate Product", "Releases the product's licence", -1, CommandBehaviour.None);
+			ServiceManager.CommandBars.AddBarControl(CommandBarControlType.Button, "Activate", "Standard", "CRHelpMenu", 4010, CommandBarItemFlags.BeginAGroup);
+			ServiceManager.CommandBars.AddBarControl(CommandBarControlType.Button, "Deactivate", "Standard", "CRHelpMenu", 4020);
+		}
+
+		protected override void RegisterCommandHandlers()
+		{
+			base.RegisterCommandHandlers();
+			RegisterCommandHandlers("Activate", "Standard", (ICommand c, ref CommandStatus s, object p) => CreateActivationCommands().Activate(ProductInfo), UpdateActivation);
+			RegisterCommandHandlers("Deactivate", "Standard", (ICommand c, ref CommandStatus s, object p) => CreateActivationCommands().Deactivate(ProductInfo), UpdateActivation);
+		}
+
+		private void UpdateActivation(ICommand command, ref CommandStatus status, object parameter)
+		{
+			command.Enabled = CreateActivationCommands() != null;
+		}
+
+		/// <summary>
+		/// The product's Activate and Deactivate; none by default.
+		/// </summary>
+		protected virtual IActivationCommands CreateActivationCommands()
+		{
+			return null;
+		}
+	}
+}

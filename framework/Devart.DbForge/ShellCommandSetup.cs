@@ -1,0 +1,66 @@
+using Devart.Shell;
+using Devart.Shell.Core.Interfaces.Services.Command;
+using Devart.Shell.Integration.Interfaces;
+
+namespace df
+{
+	/// <summary>
+	/// Registers the commands of the studio's tools. A tool that is not part of this program
+	/// registers nothing.
+	/// </summary>
+	public static class ShellCommandSetup
+	{
+		public static void RegisterSecurityManagerCommands() { }
+		public static void RegisterSessionManagerCommands() { }
+		public static void RegisterSchemaExportImportCommands() { }
+		public static void RegisterFindInvalidObjectsCommands() { }
+
+		public static void RegisterDiagramCommands() { }
+		public static void RegisterDataReportLocalCommands() { }
+		public static void RegisterDataReportReportDesignerLocalCommands() { }
+		public static void RegisterDataReportShowLocalCommands() { }
+		public static void RegisterVersionedSnapshotCommands() { }
+		public static void RegisterSchemaDocumentEditorCommands() { }
+		public static void RegisterSchemaSnapshotEditorCommands() { }
+		public static void RegisterSchemaComparerDocumentEditorCommands() { }
+		public static void RegisterSchemaSynchronizationEditorCommands() { }
+		public static void RegisterDataSynchronizationEditorCommands() { }
+		public static void RegisterDataComparerDocumentsLocalCommands() { }
+		public static void RegisterTextCompareLocalCommands() { }
+		public static void RegisterDataGeneratorCommands() { }
+		public static void RegisterQueryProfilerCommands() { }
+		public static void RegisterDataEditorCommands() { }
+		public static void RegisterDocumenterCommands() { }
+		public static void RegisterEventsMonitorCommands() { }
+		public static void RegisterDataCommands() { }
+		public static void RegisterExportImportUtilityCommands() { }
+		public static void CreateCustomCommands(ICommandsIntegration registrator) { }
+		public static void RegisterDiffSchemaCommands(ICommandHandlerRegistrator registrator) { }
+	}
+
+	/// <summary>
+	/// The names of the database diagram's toolbar, command group and UI context.
+	/// </summary>
+	public sealed class DbDiagramUIConsts
+	{
+		public string ToolbarDbDiagram
+		{
+			get { return "ToolbarDbDiagram"; }
+		}
+
+		public string ToolbarDisplayNameDbDiagram
+		{
+			get { return "Database Diagram"; }
+		}
+
+		public string UIContextDbDiagram
+		{
+			get { return "DbDiagram"; }
+		}
+
+		public string GroupDbDiagram
+		{
+			get { return "GroupDbDiagram"; }
+		}
+	}
+}

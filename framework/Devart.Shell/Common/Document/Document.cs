@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+
+namespace Devart.Shell.Common.Document
+{
+	/// <summary>
+	/// One view of a document (code, design, ...), shown by the document window.
+	/// </summary>
+	public class DocumentView
+	{
+		public DocumentView(string name, string caption, string toolTip, string uiContext, int imageIndex)
+		{
+			Name = name;
+			Caption = caption;
+			ImageIndex = imageIndex;
+		}
+
+		public string Name { get; private set; }
+		public string Caption { get; private set; }
+		public int ImageIndex { get; private set; }
+		public Control Control { get; set; }
+	}
+
+	public interface IDocumentViewControl
+	{
+		IDocument Document { get; set; }
+		bool HasDataToSerialize { get; }
+		bool Modified { get; set; }
+		event EventHandler Changed;
+		void LoadFromXml(XmlReader reader);
+		void SaveToXml(XmlWriter writer, bool force = false);
+	}
+
+	public class Document : IDocument
+	{
+		private readonly List<DocumentView> views = new List<DocumentView>();
+		private readonly string moniker;
+
+		/// <summary>
+		/// The name of the view the window shows first.
+		/// </summary>
+		protected string initialView;
+
+		public Document(string moniker, string name, DocumentView[] views)
+		{
+			this.moniker = moniker;
+			Name = name;
+			foreach (DocumentView view in views)
+				RegisterView(view);
+		}
+
+		public string Name { get; set; }
+
+		public virtual string Moniker
+		{
+			get { return moniker; }
+		}
+
+		public Guid CategoryId { get; set; }
+		public IDocumentWindow Window { get; set; }
+
+		public IList<DocumentView> Views
+		{
+			get { return views; }
+		}
+
+		protected void RegisterView(DocumentView view)
+		{
+			views.Add(view);
+			IDocumentViewControl viewControl = view.Control as IDocumentViewControl;
+			if (viewControl != null)
+				viewControl.Document = this;
+		}
+
+		public Control GetViewControl()
+		{
+			DocumentView view = views.FirstOrDefault(v => v.Name == initialView) ?? views.FirstOrDefault();
+			return view != null ? view.Control : null;
+		}
+
+		public virtual void OnClose()
+		{
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+
+		protected virtual void Dispose(bool disposing)
+		{
+			if (disposing)
+				foreach (DocumentView view in views)
+					if (view.Control != null)
+						view.Control.Dispose();
+		}
+	}
+}

@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace Devart.Shell
+{
+	public interface IDocument : IDisposable
+	{
+		string Name { get; set; }
+		string Moniker { get; }
+		Guid CategoryId { get; set; }
+		IDocumentWindow Window { get; set; }
+
+		/// <summary>
+		/// The control the document window shows first.
+		/// </summary>
+		Control GetViewControl();
+		void OnClose();
+	}
+
+	public interface IWindow
+	{
+		string Caption { get; set; }
+		void Activate();
+		void ShowNoActivate();
+		void Close();
+	}
+
+	public interface IDocumentWindow : IWindow
+	{
+		IDocument Document { get; }
+		void OnDocumentStateChanged();
+	}
+
+	public interface IDocumentService
+	{
+		IDocument ActiveDocument { get; }
+		IEnumerable<IDocument> Documents { get; }
+
+		/// <summary>
+		/// Creates a document of the kind given (e.g. "Code", "Design") with the factory registered for
+		/// that kind.
+		/// </summary>
+		IDocument CreateDocument(string moniker, string kind, Guid editorId, bool isNew, object data, object connection, object view);
+		IDocument FindDocument(string name);
+		void RegisterDocumentKind(string kind, Func<string, IDocument> factory);
+		event EventHandler ActiveDocumentChanged;
+	}
+
+	internal sealed class DocumentService : IDocumentService
+	{
+		private readonly Dictionary<string, Func<string, IDocument>> factories = new Dictionary<string, Func<string, IDocument>>();
+		private readonly List<IDocument> documents = new List<IDocument>();
+		private IDocument activeDocument;
+
+		public event EventHandler ActiveDocumentChanged;
+
+		public IDocument ActiveDocument
+		{
+			get { return activeDocument; }
+			internal set
+			{
+				if (activeDocument != value)
+				{
+					activeDocument = value;
+					ActiveDocumentChanged?.Invoke(this, EventArgs.Empty);
+				}
+			}
+		}
+
+		public IEnumerable<IDocument> Documents
+		{
+			get { return documents.ToArray(); }
+		}
+
+		public void RegisterDocumentKind(string kind, Func<string, IDocument> factory)
+		{
+			factories[kind] = factory;
+		}
+
+		public IDocument CreateDocument(string moniker, string kind, Guid editorId, bool isNew, object data, object connection, object view)
+		{
+			Func<string, IDocument> factory;
+			if (!factories.TryGetValue(kind, out factory))
+				throw new NotSupportedException(string.Format("No editor is registered for documents of kind '{0}'.", kind));
+			IDocument document = factory(moniker);
+			if (string.IsNullOrEmpty(document.Name))
+				document.Name = moniker;
+			return document;
+		}
+
+		public IDocument FindDocument(string name)
+		{
+			return documents.FirstOrDefault(d => d.Name == name || d.Moniker == name);
+		}
+
+		internal void Add(IDocument document)
+		{
+			if (!documents.Contains(document))
+				documents.Add(document);
+		}
+
+		internal void Remove(IDocument document)
+		{
+			documents.Remove(document);
+			if (activeDocument == document)
+				ActiveDocument = null;
+		}
+	}
+}

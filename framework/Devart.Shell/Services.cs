@@ -1,0 +1,320 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Globalization;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace Devart.Shell
+{
+	public enum IdeType
+	{
+		Standalone,
+		DbForgeStudio = Standalone,
+		VisualStudio,
+		Visual = VisualStudio
+	}
+
+	public interface IShell
+	{
+		IProductInfo ProductInfo { get; }
+		IdeType IdeType { get; }
+		CultureInfo LocaleInfo { get; }
+
+		/// <summary>
+		/// The folder of the user's settings.
+		/// </summary>
+		string ConfigFolder { get; }
+	}
+
+	public interface IFeaturesContainer
+	{
+		void AddFeature(string name);
+	}
+
+	public interface IFeatureService
+	{
+		bool IsAvailable(string name);
+	}
+
+	internal sealed class FeatureService : IFeaturesContainer, IFeatureService
+	{
+		private readonly HashSet<string> features = new HashSet<string>();
+
+		public void AddFeature(string name)
+		{
+			features.Add(name);
+		}
+
+		public bool IsAvailable(string name)
+		{
+			return features.Contains(name);
+		}
+	}
+
+	public interface IModule
+	{
+		void Attach();
+		void Detach();
+		void SetupUI();
+		IToolWindowControl CreateToolWindowControl(Guid windowId);
+		object GetService(Guid serviceId);
+	}
+
+	/// <summary>
+	/// Gives a module the id it is registered under, where that is not its class's GUID.
+	/// </summary>
+	public interface IModuleId
+	{
+		Guid ModuleId { get; }
+	}
+
+	[AttributeUsage(AttributeTargets.Class)]
+	public sealed class ModuleAttribute : Attribute
+	{
+		public ModuleAttribute(string id, bool isApplication)
+		{
+			Id = new Guid(id);
+			IsApplication = isApplication;
+		}
+
+		public Guid Id { get; private set; }
+		public bool IsApplication { get; private set; }
+	}
+
+	public interface IModuleService
+	{
+		bool IsModuleRegistered(Guid id);
+		IEnumerable<IModule> Modules { get; }
+	}
+
+	internal sealed class ModuleService : IModuleService
+	{
+		private readonly List<KeyValuePair<Guid, IModule>> modules = new List<KeyValuePair<Guid, IModule>>();
+
+		public void Add(Guid id, IModule module)
+		{
+			modules.Add(new KeyValuePair<Guid, IModule>(id, module));
+		}
+
+		public bool IsModuleRegistered(Guid id)
+		{
+			return modules.Any(m => m.Key == id);
+		}
+
+		public IEnumerable<IModule> Modules
+		{
+			get { return modules.Select(m => m.Value).ToArray(); }
+		}
+	}
+
+	/// <summary>
+	/// A project file type: its name, extension and database provider.
+	/// </summary>
+	public class ProjectFileInfo
+	{
+		public ProjectFileInfo(string name, string extension, Guid providerId)
+		{
+			Name = name;
+			Extension = extension;
+			ProviderId = providerId;
+		}
+
+		public string Name { get; private set; }
+		public string Extension { get; private set; }
+		public Guid ProviderId { get; private set; }
+	}
+
+	public interface IProjectService
+	{
+		void RegisterProjectInfo(ProjectFileInfo info);
+	}
+
+	public interface IImageService
+	{
+		/// <summary>
+		/// The image of an id; ids without art get a blank placeholder.
+		/// </summary>
+		Image GetImage(int imageId);
+		int GetImageIndex(int imageId);
+		ImageList ImageList { get; }
+	}
+
+	internal sealed class ImageService : IImageService
+	{
+		private readonly ImageList imageList = new ImageList { ImageSize = new Size(16, 16), ColorDepth = ColorDepth.Depth32Bit };
+		private readonly Dictionary<int, int> indexes = new Dictionary<int, int>();
+
+		public ImageList ImageList
+		{
+			get { return imageList; }
+		}
+
+		public int GetImageIndex(int imageId)
+		{
+			if (imageId < 0)
+				return -1;
+			int index;
+			if (!indexes.TryGetValue(imageId, out index))
+			{
+				imageList.Images.Add(new Bitmap(16, 16));
+				indexes[imageId] = index = imageList.Images.Count - 1;
+			}
+			return index;
+		}
+
+		public Image GetImage(int imageId)
+		{
+			int index = GetImageIndex(imageId);
+			return index < 0 ? null : imageList.Images[index];
+		}
+	}
+
+	public interface IMessageService
+	{
+		void ShowMessage(IWin32Window owner, string text);
+		void ShowWarning(IWin32Window owner, string text);
+		void ShowError(IWin32Window owner, string text);
+		bool AskQuestion(IWin32Window owner, string text);
+		bool AskQuestion(IWin32Window owner, string text, string caption);
+	}
+
+	internal sealed class MessageService : IMessageService
+	{
+		private static string Caption
+		{
+			get
+			{
+				IShell shell = ServiceManager.Shell;
+				return shell != null ? shell.ProductInfo.GetString(ProductInfoString.ProductName) : string.Empty;
+			}
+		}
+
+		private static IWin32Window Owner(IWin32Window owner)
+		{
+			return owner ?? ServiceManager.MainWindow;
+		}
+
+		public void ShowMessage(IWin32Window owner, string text)
+		{
+			MessageBox.Show(Owner(owner), text, Caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+		}
+
+		public void ShowWarning(IWin32Window owner, string text)
+		{
+			MessageBox.Show(Owner(owner), text, Caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+		}
+
+		public void ShowError(IWin32Window owner, string text)
+		{
+			MessageBox.Show(Owner(owner), text, Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+		}
+
+		public bool AskQuestion(IWin32Window owner, string text)
+		{
+			return AskQuestion(owner, text, Caption);
+		}
+
+		public bool AskQuestion(IWin32Window owner, string text, string caption)
+		{
+			return MessageBox.Show(Owner(owner), text, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+		}
+	}
+
+	public interface IWaitService
+	{
+		void Start();
+		void Stop();
+	}
+
+	internal sealed class WaitService : IWaitService
+	{
+		private int depth;
+
+		public void Start()
+		{
+			if (depth++ == 0)
+				Cursor.Current = Cursors.WaitCursor;
+		}
+
+		public void Stop()
+		{
+			if (depth > 0 && --depth == 0)
+				Cursor.Current = Cursors.Default;
+		}
+	}
+
+	public enum SkinColors
+	{
+		Window,
+		WindowText,
+		Highlight,
+		Edge,
+		NodeClosedText,
+		Control,
+		Edit,
+		Label
+	}
+
+	public interface IVisualStyleService
+	{
+		Color GetColor(SkinColors color);
+		bool IsDark { get; }
+		string Style { get; }
+		event EventHandler StyleChanged;
+	}
+
+	/// <summary>
+	/// The system colours: the shell has one light style.
+	/// </summary>
+	internal sealed class VisualStyleService : IVisualStyleService
+	{
+		public event EventHandler StyleChanged
+		{
+			add { }
+			remove { }
+		}
+
+		public Color GetColor(SkinColors color)
+		{
+			switch (color)
+			{
+				case SkinColors.Window:
+				case SkinColors.Edit:
+					return SystemColors.Window;
+				case SkinColors.WindowText:
+				case SkinColors.Label:
+					return SystemColors.WindowText;
+				case SkinColors.Highlight:
+					return SystemColors.Highlight;
+				case SkinColors.NodeClosedText:
+					return SystemColors.GrayText;
+				case SkinColors.Edge:
+					return SystemColors.ControlDark;
+				default:
+					return SystemColors.Control;
+			}
+		}
+
+		public bool IsDark
+		{
+			get { return false; }
+		}
+
+		public string Style
+		{
+			get { return "Light"; }
+		}
+	}
+}
+
+namespace Devart.Shell
+{
+	/// <summary>
+	/// The help keywords of the shell's own pages.
+	/// </summary>
+	public static class CommonHelpKeywords
+	{
+		public const string OptionsEnvironment = "OptionsEnvironment";
+	}
+}

@@ -1,0 +1,171 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Devart.Shell;
+using Devart.Shell.Studio;
+using ProductInfo;
+using Shell;
+
+namespace Tests
+{
+	/// <summary>
+	/// Runs the studio as its Main does, on a thread of its own, with its settings in a folder of the
+	/// test's; the messages it shows are recorded instead of waiting for a click.
+	/// </summary>
+	sealed class Studio : IDisposable
+	{
+		private readonly Thread thread;
+		private readonly ManualResetEventSlim started = new ManualResetEventSlim();
+		private Exception failure;
+
+		public readonly Messages Messages = new Messages();
+		public Form Window { get; private set; }
+
+		public static string NewConfigHome()
+		{
+			return Programs.NewFolder();
+		}
+
+		public Studio(string configHome = null)
+		{
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", configHome ?? NewConfigHome());
+			thread = new Thread(() =>
+			{
+				try
+				{
+					using (DbForgeShellHost shell = new DbForgeShellHost(new StudioInitParameters(new StudioProductInfo(), new string[0])))
+					{
+						Application.Idle += OnIdle;
+						shell.Run();
+					}
+				}
+				catch (Exception ex)
+				{
+					failure = ex;
+					started.Set();
+				}
+			});
+			thread.SetApartmentState(ApartmentState.STA);
+			thread.Start();
+			if (!started.Wait(60000) || failure != null)
+				throw new InvalidOperationException("The studio did not start.", failure);
+		}
+
+		private void OnIdle(object sender, EventArgs e)
+		{
+			Application.Idle -= OnIdle;
+			Window = ServiceManager.MainWindow;
+			ServiceManager.AddService<IMessageService>(Messages);
+			started.Set();
+		}
+
+		public void Invoke(Action action)
+		{
+			Invoke(() => { action(); return 0; });
+		}
+
+		/// <summary>
+		/// Runs the function on the studio's thread; what it throws is thrown here.
+		/// </summary>
+		public T Invoke<T>(Func<T> function)
+		{
+			Exception error = null;
+			T result = (T)Window.Invoke((Func<T>)(() =>
+			{
+				try
+				{
+					return function();
+				}
+				catch (Exception ex)
+				{
+					error = ex;
+					return default(T);
+				}
+			}));
+			if (error != null)
+				throw new InvalidOperationException(error.Message, error);
+			return result;
+		}
+
+		/// <summary>
+		/// Clicks the menu or toolbar item of a command, as the user does.
+		/// </summary>
+		public void Click(string bar, string command)
+		{
+			Invoke(() =>
+			{
+				ToolStripItem item = Item(bar, command);
+				if (item == null)
+					throw new InvalidOperationException(command + " is not in " + bar);
+				item.PerformClick();
+			});
+		}
+
+		public ToolStripItem Item(string bar, string command)
+		{
+			return ((MainWindow)Window).FindItem(bar, command);
+		}
+
+		/// <summary>
+		/// Opens a modal dialog by the action and hands the dialog to the test; the dialog must be
+		/// closed by the test.
+		/// </summary>
+		public void WithDialog<TForm>(Action open, Action<TForm> test) where TForm : Form
+		{
+			Window.BeginInvoke(open);
+			TForm dialog = null;
+			for (int i = 0; i < 400 && dialog == null; i++)
+			{
+				Thread.Sleep(50);
+				dialog = Invoke(() => Application.OpenForms.OfType<TForm>().FirstOrDefault(f => f.Visible && f.IsHandleCreated));
+			}
+			if (dialog == null)
+				throw new InvalidOperationException("No " + typeof(TForm).Name + " opened.");
+			try
+			{
+				Invoke(() => test(dialog));
+			}
+			finally
+			{
+				Invoke(() => { if (!dialog.IsDisposed && dialog.Visible) dialog.Close(); });
+			}
+		}
+
+		/// <summary>
+		/// Closes the main window, as the user does, and waits until the program has ended.
+		/// </summary>
+		public void Close()
+		{
+			if (thread.IsAlive)
+				Window.BeginInvoke((Action)Window.Close);
+			if (!thread.Join(30000))
+				throw new TimeoutException("The studio did not end.");
+			if (failure != null)
+				throw new InvalidOperationException("The studio failed.", failure);
+		}
+
+		public void Dispose()
+		{
+			if (thread.IsAlive)
+				Close();
+		}
+	}
+
+	/// <summary>
+	/// Records what the program tells the user; questions get the answer set beforehand.
+	/// </summary>
+	sealed class Messages : IMessageService
+	{
+		public readonly List<string> Shown = new List<string>();
+		public bool Answer;
+
+		public void ShowMessage(IWin32Window owner, string text) { lock (Shown) Shown.Add(text); }
+		public void ShowWarning(IWin32Window owner, string text) { lock (Shown) Shown.Add(text); }
+		public void ShowError(IWin32Window owner, string text) { lock (Shown) Shown.Add(text); }
+		public bool AskQuestion(IWin32Window owner, string text) { lock (Shown) Shown.Add(text); return Answer; }
+		public bool AskQuestion(IWin32Window owner, string text, string caption) { return AskQuestion(owner, text); }
+	}
+}
