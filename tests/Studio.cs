@@ -29,8 +29,13 @@ namespace Tests
 			return Programs.NewFolder();
 		}
 
-		public Studio(string configHome = null)
+		/// <summary>
+		/// Starts the studio; its questions (such as the import of old connections at first idle)
+		/// get the answer given.
+		/// </summary>
+		public Studio(string configHome = null, bool answer = false)
 		{
+			Messages.Answer = answer;
 			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", configHome ?? NewConfigHome());
 			thread = new Thread(() =>
 			{
@@ -52,6 +57,8 @@ namespace Tests
 			thread.Start();
 			if (!started.Wait(60000) || failure != null)
 				throw new InvalidOperationException("The studio did not start.", failure);
+			// The rest of the first idle (e.g. the import of old connections) is done before this.
+			Invoke(() => 0);
 		}
 
 		private void OnIdle(object sender, EventArgs e)
@@ -115,7 +122,18 @@ namespace Tests
 		/// </summary>
 		public void WithDialog<TForm>(Action open, Action<TForm> test) where TForm : Form
 		{
-			Window.BeginInvoke(open);
+			ManualResetEventSlim closed = new ManualResetEventSlim();
+			Window.BeginInvoke((Action)(() =>
+			{
+				try
+				{
+					open();
+				}
+				finally
+				{
+					closed.Set();
+				}
+			}));
 			TForm dialog = null;
 			for (int i = 0; i < 400 && dialog == null; i++)
 			{
@@ -130,7 +148,9 @@ namespace Tests
 			}
 			finally
 			{
-				Invoke(() => { if (!dialog.IsDisposed && dialog.Visible) dialog.Close(); });
+				// The dialog must be gone, and the code that opened it done, before the test goes on.
+				for (int i = 0; i < 3 && !closed.Wait(5000); i++)
+					Invoke(() => { if (!dialog.IsDisposed && dialog.Visible) dialog.Close(); });
 			}
 		}
 

@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using Devart.Shell;
 
 namespace Devart.DbForge
 {
@@ -15,12 +17,73 @@ namespace Devart.DbForge
 	}
 
 	/// <summary>
-	/// An open session on a connection's server.
+	/// The session of a connection on its server.
 	/// </summary>
-	public interface IDataConnectionSupport
+	public interface IDataConnectionSupport : IDisposable
 	{
 		bool IsOpen { get; }
 		Guid Provider { get; }
+		IDataConnection DataConnection { get; }
+
+		/// <summary>
+		/// The current schema.
+		/// </summary>
+		string Database { get; }
+		IServerInformation ServerInformation { get; }
+
+		/// <summary>
+		/// The Database Explorer's nodes of this connection: its schemas and their objects.
+		/// </summary>
+		IHierarchy Hierarchy { get; }
+		void Open();
+		void Close();
+		IDbCommand CreateCommand(string sql);
+	}
+
+	/// <summary>
+	/// What the server of a connection is and allows, read from the server.
+	/// </summary>
+	public interface IServerInformation
+	{
+		/// <summary>
+		/// The version as a number: 11.2.0.4 gives 112004.
+		/// </summary>
+		int ServerVersionNumber { get; }
+		object GetProperty(string name);
+		bool IsPropertySupported(string name);
+	}
+
+	public delegate void ReaderReadDelegate(IDataReader reader);
+
+	public static class QueryHelper
+	{
+		/// <summary>
+		/// Runs the query on the connection, opening it first, and hands the reader to the delegate.
+		/// </summary>
+		public static void ExecuteReader(IDataConnectionSupport connection, string sql, ReaderReadDelegate read)
+		{
+			if (!connection.IsOpen)
+				connection.Open();
+			using (IDbCommand command = connection.CreateCommand(sql))
+			using (IDataReader reader = command.ExecuteReader())
+				read(reader);
+		}
+
+		public static IDataReader ExecuteReader(IDbCommand command, string sql, IServerInformation serverInformation)
+		{
+			command.CommandText = sql;
+			return command.ExecuteReader();
+		}
+
+		/// <summary>
+		/// The columns of the query's result.
+		/// </summary>
+		public static DataTable GetSchemaTable(IDataConnectionSupport connection, string sql)
+		{
+			DataTable table = null;
+			ExecuteReader(connection, sql, reader => table = reader.GetSchemaTable());
+			return table;
+		}
 	}
 
 	/// <summary>
@@ -87,7 +150,8 @@ namespace Devart.DbForge
 		/// </summary>
 		public static IDataConnection GetCurrentConnection()
 		{
-			return null;
+			IIocContainer container = ServiceManager.Container;
+			return container.IsRegistered<IExplorerService>() ? container.Resolve<IExplorerService>().CurrentConnection : null;
 		}
 	}
 }

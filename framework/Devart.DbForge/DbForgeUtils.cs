@@ -32,7 +32,10 @@ namespace Devart.DbForge
 		/// </summary>
 		public static IDataConnection GetCurrentConnection(bool open)
 		{
-			return DataConnectionUtils.GetCurrentConnection();
+			IDataConnection connection = DataConnectionUtils.GetCurrentConnection();
+			if (open && connection != null && !connection.ConnectionSupport.IsOpen)
+				connection.ConnectionSupport.Open();
+			return connection;
 		}
 	}
 }

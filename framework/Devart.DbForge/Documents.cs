@@ -14,6 +14,29 @@ namespace Devart.DbForge
 		string Text { get; set; }
 	}
 
+	/// <summary>
+	/// Opens SQL documents for the tools.
+	/// </summary>
+	public interface IOpenSqlDocumentProvider
+	{
+		/// <summary>
+		/// A new SQL document with the text, on the connection given (none for null).
+		/// </summary>
+		ISqlDocument OpenSqlDocument(string text, IDataConnectionSupport connection, string name);
+	}
+
+	internal sealed class OpenSqlDocumentProvider : IOpenSqlDocumentProvider
+	{
+		public ISqlDocument OpenSqlDocument(string text, IDataConnectionSupport connection, string name)
+		{
+			ISqlDocument document = (ISqlDocument)ServiceManager.Documents.CreateDocument(DocumentUtils.GenerateSqlMoniker(name, "Code"), "Code", Guid.Empty, true, null, null, null);
+			document.ConnectionSupport = connection;
+			document.Text = text;
+			ServiceManager.Windows.CreateDocumentWindow(document);
+			return document;
+		}
+	}
+
 	public static class DocumentUtils
 	{
 		private static int counter;
@@ -41,16 +64,33 @@ namespace Devart.DbForge
 	/// </summary>
 	internal sealed class SqlDocument : Document, ISqlDocument
 	{
-		private readonly TextBox editor = new TextBox { Multiline = true, AcceptsTab = true, AcceptsReturn = true, ScrollBars = ScrollBars.Both, WordWrap = false, Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 10f) };
+		private readonly TextBox editor = new TextBox { Name = "editor", Dock = DockStyle.Fill, Multiline = true, AcceptsTab = true, AcceptsReturn = true, ScrollBars = ScrollBars.Both, WordWrap = false, Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 10f) };
+		private readonly Label connectionLabel = new Label { Name = "connection", Dock = DockStyle.Top, Height = 22, TextAlign = System.Drawing.ContentAlignment.MiddleLeft };
+		private IDataConnectionSupport connectionSupport;
 
 		public SqlDocument(string moniker)
 			: base(moniker, moniker, new DocumentView[0])
 		{
-			RegisterView(new DocumentView("Code", "SQL", string.Empty, string.Empty, -1) { Control = editor });
+			Panel view = new Panel();
+			view.Controls.Add(editor);
+			view.Controls.Add(connectionLabel);
+			RegisterView(new DocumentView("Code", "SQL", string.Empty, string.Empty, -1) { Control = view });
 			initialView = "Code";
+			ConnectionSupport = null;
 		}
 
-		public IDataConnectionSupport ConnectionSupport { get; set; }
+		/// <summary>
+		/// The connection the document's SQL runs on; the document shows its name.
+		/// </summary>
+		public IDataConnectionSupport ConnectionSupport
+		{
+			get { return connectionSupport; }
+			set
+			{
+				connectionSupport = value;
+				connectionLabel.Text = "Connection: " + (value != null ? value.DataConnection.Name : "(none)");
+			}
+		}
 
 		public string Text
 		{

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 
 namespace Devart.Shell
 {
@@ -24,14 +26,121 @@ namespace Devart.Shell
 	}
 
 	/// <summary>
+	/// A node of a hierarchy: its text and the object it stands for.
+	/// </summary>
+	public interface INode
+	{
+		string Text { get; }
+		object NodeObject { get; }
+		INode Parent { get; }
+		IHierarchy ParentHierarchy { get; }
+		int ImageIndex { get; }
+	}
+
+	/// <summary>
+	/// The window that shows a hierarchy.
+	/// </summary>
+	public interface IHierarchyWindow
+	{
+		void SelectNode(INode node, bool activate);
+		void ExpandNode(INode node);
+	}
+
+	/// <summary>
 	/// A tree of nodes, such as the Database Explorer's.
 	/// </summary>
 	public interface IHierarchy
 	{
+		/// <summary>
+		/// The node at the path (node texts separated by '\\'), loading the nodes on the way; null
+		/// when there is none. The window selects or expands it when asked to.
+		/// </summary>
+		INode ExpandPath(string path, bool select, bool expand, bool load);
+		IEnumerable<INode> GetChildren(INode node);
+
+		/// <summary>
+		/// Reloads the children of the node (all nodes for null).
+		/// </summary>
+		void StartRefresh(object node);
+
+		/// <summary>
+		/// Drops an object of the hierarchy, asking first when ask is set; true when it was dropped.
+		/// </summary>
+		bool DeleteObject(object dbObject, bool ask);
+		IHierarchyWindow HierarchyWindow { get; set; }
+		event EventHandler<NodeAddedEventArgs> NodeAdded;
 		event EventHandler<NodeAddedEventArgs> NodeMoved;
 		event EventHandler<NodeEventArgs> NodeChanged;
+		event EventHandler<NodeEventArgs> NodeRemoved;
 	}
 
+	/// <summary>
+	/// A node whose children are loaded the first time they are asked for.
+	/// </summary>
+	public class Node : INode
+	{
+		private readonly Func<Node, IEnumerable<Node>> loader;
+		private List<Node> children;
+
+		public Node(IHierarchy hierarchy, Node parent, string text, object nodeObject, int imageIndex, Func<Node, IEnumerable<Node>> loader)
+		{
+			ParentHierarchy = hierarchy;
+			ParentNode = parent;
+			Text = text;
+			NodeObject = nodeObject ?? this;
+			ImageIndex = imageIndex;
+			this.loader = loader;
+		}
+
+		public string Text { get; set; }
+		public object NodeObject { get; private set; }
+		public Node ParentNode { get; private set; }
+		public IHierarchy ParentHierarchy { get; private set; }
+		public int ImageIndex { get; private set; }
+
+		INode INode.Parent
+		{
+			get { return ParentNode; }
+		}
+
+		public bool HasChildren
+		{
+			get { return loader != null; }
+		}
+
+		public bool IsLoaded
+		{
+			get { return children != null; }
+		}
+
+		public IList<Node> Children
+		{
+			get
+			{
+				if (children == null)
+					children = loader == null ? new List<Node>() : loader(this).ToList();
+				return children;
+			}
+		}
+
+		/// <summary>
+		/// Forgets the children, so they are loaded again.
+		/// </summary>
+		public void Unload()
+		{
+			children = null;
+		}
+
+		public string Path
+		{
+			get { return ParentNode == null ? Text : ParentNode.Path + "\\" + Text; }
+		}
+
+		public override string ToString()
+		{
+			return Text;
+		}
+	}
 	/// <summary>
 	/// The files opened lately.
 	/// </summary>
@@ -57,7 +166,7 @@ namespace Devart.Shell
 	{
 		private static System.Resources.ResourceManager resourceMan;
 
-		internal static System.Resources.ResourceManager ResourceManager
+		public static System.Resources.ResourceManager ResourceManager
 		{
 			get { return resourceMan ?? (resourceMan = new System.Resources.ResourceManager("Devart.Shell.GlossaryRes", typeof(GlossaryRes).Assembly)); }
 		}

@@ -118,9 +118,17 @@ namespace Devart.Shell
 				mainWindow.StatusBarVisible = (bool)shellOptions.GetValue("ShowStatusBar");
 			mainWindow.FormClosed += OnMainWindowClosed;
 			mainWindow.Show();
+			ShowToolWindows();
+			Application.Idle += OnFirstIdle;
+		}
+
+		/// <summary>
+		/// Shows the tool windows the main window starts with.
+		/// </summary>
+		protected virtual void ShowToolWindows()
+		{
 			mainWindow.ShowToolWindow(ShellToolWindows.Output, false);
 			mainWindow.ShowToolWindow(ShellToolWindows.ErrorList, false);
-			Application.Idle += OnFirstIdle;
 		}
 
 		private void OnMainWindowClosed(object sender, FormClosedEventArgs e)

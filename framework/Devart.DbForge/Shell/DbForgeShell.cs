@@ -25,6 +25,20 @@ namespace Devart.DbForge.Shell
 			ServiceManager.Documents.RegisterDocumentKind("Code", moniker => new SqlDocument(moniker));
 			ServiceManager.Documents.RegisterDocumentKind("Design", moniker => new DesignDocument(moniker));
 			GetRegistrationContainer().RegisterInstance(new DbDiagramUIConsts());
+			DataConnectionService connections = new DataConnectionService();
+			ServiceManager.AddService<IDataConnectionService>(connections);
+			IIocContainerBuilder shell = (IIocContainerBuilder)ServiceManager.Container;
+			shell.RegisterInstance<IExplorerService>(new ExplorerService());
+			shell.RegisterInstance<IOpenSqlDocumentProvider>(new OpenSqlDocumentProvider());
+		}
+
+		/// <summary>
+		/// The Database Explorer too.
+		/// </summary>
+		protected override void ShowToolWindows()
+		{
+			base.ShowToolWindows();
+			ShowToolWindow(CommonModules.ObjectExplorerGuid);
 		}
 
 		/// <summary>

@@ -1,0 +1,309 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.Common;
+using System.Linq;
+using Devart.Data.Oracle;
+using Devart.Shell;
+
+namespace Devart.DbForge
+{
+	/// <summary>
+	/// An object of a schema, as the Database Explorer lists it.
+	/// </summary>
+	public interface IDbObject
+	{
+		string Name { get; }
+		string Schema { get; }
+
+		/// <summary>
+		/// The server's type name, e.g. "TABLE", "PACKAGE BODY".
+		/// </summary>
+		string ObjectType { get; }
+		IDataConnectionSupport ConnectionSupport { get; }
+
+		/// <summary>
+		/// The path of its node below its connection, e.g. "SCOTT\Tables\EMP".
+		/// </summary>
+		string GetPath();
+	}
+
+	/// <summary>
+	/// A saved connection and its node in the Database Explorer: below it, the schemas of its
+	/// server.
+	/// </summary>
+	public sealed class DataConnection : Node, IDataConnection
+	{
+		private readonly OracleConnectionSupport connectionSupport;
+
+		internal DataConnection(IHierarchy service, string key, string name, Guid provider, string server, string userId, string password)
+			: base(service, null, name, null, 2001, node => ((DataConnection)node).connectionSupport.LoadSchemas())
+		{
+			Key = key;
+			Provider = provider;
+			Server = server;
+			UserId = userId;
+			Password = password;
+			connectionSupport = new OracleConnectionSupport(this);
+		}
+
+		/// <summary>
+		/// The registry subkey the connection is saved under.
+		/// </summary>
+		public string Key { get; private set; }
+		public string Name { get { return Text; } }
+		public Guid CategoryId { get { return Guid.Empty; } }
+		public Guid Provider { get; private set; }
+		public string Server { get; private set; }
+		public string UserId { get; private set; }
+		public string Password { get; private set; }
+
+		public bool IsValid
+		{
+			get { return !string.IsNullOrEmpty(Server) && !string.IsNullOrEmpty(UserId); }
+		}
+
+		public IDataConnectionSupport ConnectionSupport
+		{
+			get { return connectionSupport; }
+		}
+	}
+
+	/// <summary>
+	/// A session of a connection on its Oracle server, and the explorer nodes below the connection.
+	/// </summary>
+	public sealed class OracleConnectionSupport : ExplorerHierarchy, IDataConnectionSupport
+	{
+		private static readonly string[][] folders =
+		{
+			new[] { "Tables", "TABLE" }, new[] { "Views", "VIEW" }, new[] { "MaterializedViews", "MATERIALIZED VIEW" },
+			new[] { "Procedures", "PROCEDURE" }, new[] { "Functions", "FUNCTION" }, new[] { "Packages", "PACKAGE" },
+			new[] { "Triggers", "TRIGGER" }, new[] { "Types", "TYPE" }, new[] { "Sequences", "SEQUENCE" }, new[] { "Synonyms", "SYNONYM" }
+		};
+
+		private readonly DataConnection connection;
+		private OracleConnection session;
+		private ServerInformation serverInformation;
+
+		public OracleConnectionSupport(DataConnection connection)
+		{
+			this.connection = connection;
+		}
+
+		public bool IsOpen
+		{
+			get { return session != null && session.State == ConnectionState.Open; }
+		}
+
+		public Guid Provider
+		{
+			get { return connection.Provider; }
+		}
+
+		public IDataConnection DataConnection
+		{
+			get { return connection; }
+		}
+
+		public string Database
+		{
+			get { return IsOpen ? session.Database : connection.UserId.ToUpperInvariant(); }
+		}
+
+		public IServerInformation ServerInformation
+		{
+			get
+			{
+				if (!IsOpen)
+					Open();
+				return serverInformation;
+			}
+		}
+
+		public IHierarchy Hierarchy
+		{
+			get { return this; }
+		}
+
+		protected override IList<Node> Roots
+		{
+			get { return connection.Children; }
+		}
+
+		public override IHierarchyWindow HierarchyWindow
+		{
+			get { return connection.ParentHierarchy.HierarchyWindow; }
+			set { connection.ParentHierarchy.HierarchyWindow = value; }
+		}
+
+		public static string BuildConnectionString(string server, string userId, string password)
+		{
+			DbConnectionStringBuilder builder = new DbConnectionStringBuilder();
+			builder["Server"] = server;
+			builder["User Id"] = userId;
+			builder["Password"] = password;
+			return builder.ConnectionString;
+		}
+
+		public void Open()
+		{
+			if (IsOpen)
+				return;
+			OracleConnection opened = new OracleConnection(BuildConnectionString(connection.Server, connection.UserId, connection.Password));
+			opened.Open();
+			session = opened;
+			serverInformation = new ServerInformation(this);
+		}
+
+		public void Close()
+		{
+			if (session != null)
+				session.Close();
+			session = null;
+		}
+
+		public void Dispose()
+		{
+			Close();
+		}
+
+		public IDbCommand CreateCommand(string sql)
+		{
+			if (!IsOpen)
+				Open();
+			return new OracleCommand(sql, session);
+		}
+
+		internal IEnumerable<Node> LoadSchemas()
+		{
+			List<string> schemas = new List<string>();
+			QueryHelper.ExecuteReader(this, "SELECT USERNAME FROM ALL_USERS ORDER BY USERNAME", reader =>
+			{
+				while (reader.Read())
+					schemas.Add(reader.GetString(0));
+			});
+			return schemas.Select(schema => new Node(this, connection, schema, null, 2002, LoadFolders));
+		}
+
+		private IEnumerable<Node> LoadFolders(Node schema)
+		{
+			return folders.Select(folder => new Node(this, schema, GlossaryRes.ResourceManager.GetString(folder[0]), folder[1], 2003, LoadObjects));
+		}
+
+		private IEnumerable<Node> LoadObjects(Node folder)
+		{
+			List<Node> objects = new List<Node>();
+			string schema = folder.ParentNode.Text;
+			string objectType = (string)folder.NodeObject;
+			using (IDbCommand command = CreateCommand("SELECT OBJECT_NAME, STATUS FROM ALL_OBJECTS WHERE OWNER = :owner AND OBJECT_TYPE = :type ORDER BY OBJECT_NAME"))
+			{
+				command.Parameters.Add(new OracleParameter("owner", schema));
+				command.Parameters.Add(new OracleParameter("type", objectType));
+				using (IDataReader reader = command.ExecuteReader())
+				{
+					while (reader.Read())
+					{
+						ExplorerObject dbObject = new ExplorerObject(this, schema, reader.GetString(0), objectType, folder.Text, reader.GetString(1));
+						objects.Add(new Node(this, folder, dbObject.Name, dbObject, DbForgeUtils.GetImageByType(objectType), null));
+					}
+				}
+			}
+			return objects;
+		}
+	}
+
+	/// <summary>
+	/// An object of the explorer: its schema, name, type and status.
+	/// </summary>
+	internal sealed class ExplorerObject : IDbObject
+	{
+		private readonly string folder;
+
+		public ExplorerObject(IDataConnectionSupport connectionSupport, string schema, string name, string objectType, string folder, string status)
+		{
+			ConnectionSupport = connectionSupport;
+			Schema = schema;
+			Name = name;
+			ObjectType = objectType;
+			Status = status;
+			this.folder = folder;
+		}
+
+		public string Name { get; private set; }
+		public string Schema { get; private set; }
+		public string ObjectType { get; private set; }
+		public string Status { get; private set; }
+		public IDataConnectionSupport ConnectionSupport { get; private set; }
+
+		public string GetPath()
+		{
+			return Schema + "\\" + folder + "\\" + Name;
+		}
+
+		public override string ToString()
+		{
+			return Name;
+		}
+	}
+
+	/// <summary>
+	/// The server's version and privileges, read when asked for.
+	/// </summary>
+	internal sealed class ServerInformation : IServerInformation
+	{
+		private readonly OracleConnectionSupport connection;
+		private readonly Dictionary<string, object> properties = new Dictionary<string, object>();
+
+		public ServerInformation(OracleConnectionSupport connection)
+		{
+			this.connection = connection;
+			string[] parts = Convert.ToString(Scalar("SELECT VERSION FROM V$INSTANCE")).Split('.');
+			int[] numbers = parts.Select(p => { int n; int.TryParse(p, out n); return n; }).Concat(new int[4]).Take(4).ToArray();
+			ServerVersionNumber = numbers[0] * 10000 + numbers[1] * 1000 + numbers[2] * 100 + numbers[3];
+		}
+
+		public int ServerVersionNumber { get; private set; }
+
+		private object Scalar(string sql)
+		{
+			using (IDbCommand command = connection.CreateCommand(sql))
+				return command.ExecuteScalar();
+		}
+
+		/// <summary>
+		/// HasDbaPrivileges: the session may read the DBA_ views; InstanceCount: the instances of a
+		/// cluster.
+		/// </summary>
+		public object GetProperty(string name)
+		{
+			object value;
+			if (properties.TryGetValue(name, out value))
+				return value;
+			switch (name)
+			{
+				case "HasDbaPrivileges":
+					value = Convert.ToInt32(Scalar("SELECT COUNT(*) FROM SESSION_PRIVS WHERE PRIVILEGE = 'SELECT ANY DICTIONARY'")) > 0;
+					break;
+				case "InstanceCount":
+					value = Convert.ToInt32(Scalar("SELECT COUNT(*) FROM GV$INSTANCE"));
+					break;
+				default:
+					throw new NotSupportedException(string.Format("The server property '{0}' is not known.", name));
+			}
+			properties[name] = value;
+			return value;
+		}
+
+		public bool IsPropertySupported(string name)
+		{
+			switch (name)
+			{
+				case "HasDbaPrivileges":
+				case "InstanceCount":
+					return true;
+				default:
+					return false;
+			}
+		}
+	}
+}

@@ -1,0 +1,309 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Devart.Shell;
+using Devart.Shell.Controls;
+
+namespace Devart.DbForge
+{
+	/// <summary>
+	/// The connection of the Database Explorer's selection.
+	/// </summary>
+	internal sealed class ExplorerService : IExplorerService
+	{
+		private IDataConnection currentConnection;
+
+		public event EventHandler<IDataConnection> CurrentConnectionChanged;
+
+		public IDataConnection CurrentConnection
+		{
+			get { return currentConnection; }
+			set
+			{
+				if (currentConnection == value)
+					return;
+				currentConnection = value;
+				CurrentConnectionChanged?.Invoke(this, value);
+			}
+		}
+
+		/// <summary>
+		/// The explorer's tool window; null while it was never shown.
+		/// </summary>
+		public IToolWindow Window
+		{
+			get { return ServiceManager.Windows.FindToolWindow(CommonModules.ObjectExplorerGuid); }
+		}
+	}
+
+	/// <summary>
+	/// The Database Explorer: its tool window, View › Database Explorer and Database › New
+	/// Connection.
+	/// </summary>
+	[Guid("6E1B2C3D-4F5A-4B6C-8D7E-9F0A1B2C3D83")]
+	internal sealed class ObjectExplorerModule : IModule, ICommandTarget
+	{
+		private readonly CommandTargetHelper handlers = new CommandTargetHelper();
+
+		public void Attach()
+		{
+			handlers.RegisterCommandHandlers("ShowExplorer", "ObjectExplorer", (ICommand c, ref CommandStatus s, object p) => ServiceManager.Windows.ShowToolWindow(CommonModules.ObjectExplorerGuid), null);
+			handlers.RegisterCommandHandlers("NewConnectionNew", "DbForge", (ICommand c, ref CommandStatus s, object p) => NewConnectionForm.AddConnection(), null);
+		}
+
+		public void Detach()
+		{
+			((DataConnectionService)ServiceManager.GetService<IDataConnectionService>()).CloseAll();
+		}
+
+		public void SetupUI()
+		{
+			ServiceManager.Commands.AddCommand("ShowExplorer", "ObjectExplorer", null, "Database &Explorer", "Shows the Database Explorer", 2000, CommandBehaviour.None);
+			ServiceManager.Commands.AddCommand("NewConnectionNew", "DbForge", null, "&New Connection...", "Adds a connection to a database server", 2001, CommandBehaviour.None);
+		}
+
+		public IToolWindowControl CreateToolWindowControl(Guid windowId)
+		{
+			return windowId == CommonModules.ObjectExplorerGuid ? new DatabaseExplorerControl() : null;
+		}
+
+		public object GetService(Guid serviceId)
+		{
+			return null;
+		}
+
+		public string ShortcutContext
+		{
+			get { return string.Empty; }
+		}
+
+		public void RegisterCommandHandlers(string name, string category, CommandHandler handler, CommandHandler updateHandler)
+		{
+			handlers.RegisterCommandHandlers(name, category, handler, updateHandler);
+		}
+
+		public CommandStatus UpdateCommand(ICommand command, object parameter)
+		{
+			return handlers.UpdateCommand(command, parameter);
+		}
+
+		public CommandStatus InvokeCommand(ICommand command, object parameter)
+		{
+			return handlers.InvokeCommand(command, parameter);
+		}
+	}
+
+	/// <summary>
+	/// The explorer's tree: connections, their schemas, the object folders of a schema and the
+	/// objects, read from the server when a node is first expanded.
+	/// </summary>
+	[ToolWindow(Id = "6E1B2C3D-4F5A-4B6C-8D7E-9F0A1B2C3D83", Name = "Database Explorer", Dock = DockStyle.Left)]
+	internal sealed class DatabaseExplorerControl : ToolWindowControl, IHierarchyWindow
+	{
+		private readonly TreeView tree = new TreeView { Dock = DockStyle.Fill, HideSelection = false };
+		private readonly DataConnectionService service;
+
+		public DatabaseExplorerControl()
+		{
+			service = (DataConnectionService)ServiceManager.GetService<IDataConnectionService>();
+			service.HierarchyWindow = this;
+			tree.ImageList = ServiceManager.Images.ImageList;
+			tree.BeforeExpand += (s, e) => Load(e.Node);
+			tree.AfterSelect += (s, e) => Explorer.CurrentConnection = ConnectionOf(e.Node);
+			Controls.Add(tree);
+			service.NodeAdded += (s, e) => Reload();
+			service.NodeRemoved += (s, e) => Reload();
+			service.NodeChanged += (s, e) => Refresh((Node)e.Node);
+			Reload();
+		}
+
+		private static ExplorerService Explorer
+		{
+			get { return (ExplorerService)ServiceManager.Container.Resolve<IExplorerService>(); }
+		}
+
+		private static IDataConnection ConnectionOf(TreeNode treeNode)
+		{
+			while (treeNode != null && !(treeNode.Tag is IDataConnection))
+				treeNode = treeNode.Parent;
+			return treeNode != null ? (IDataConnection)treeNode.Tag : null;
+		}
+
+		private static TreeNode CreateTreeNode(Node node)
+		{
+			int image = ServiceManager.Images.GetImageIndex(node.ImageIndex);
+			TreeNode treeNode = new TreeNode(node.Text, image, image) { Tag = node };
+			if (node.HasChildren)
+				treeNode.Nodes.Add(new TreeNode());
+			return treeNode;
+		}
+
+		private void Reload()
+		{
+			tree.BeginUpdate();
+			tree.Nodes.Clear();
+			for (int i = 0; i < service.Count; i++)
+				tree.Nodes.Add(CreateTreeNode((Node)service[i]));
+			tree.EndUpdate();
+		}
+
+		/// <summary>
+		/// Fills a tree node with its node's children; an error of the server is shown, and the node
+		/// stays closed.
+		/// </summary>
+		private void Load(TreeNode treeNode)
+		{
+			Node node = (Node)treeNode.Tag;
+			if (treeNode.Nodes.Count == 1 && treeNode.Nodes[0].Tag == null)
+			{
+				Node[] children;
+				try
+				{
+					children = node.Children.ToArray();
+				}
+				catch (Exception ex)
+				{
+					node.Unload();
+					ServiceManager.HandleException(this, ex);
+					return;
+				}
+				treeNode.Nodes.Clear();
+				treeNode.Nodes.AddRange(children.Select(CreateTreeNode).ToArray());
+			}
+		}
+
+		private void Refresh(Node node)
+		{
+			TreeNode treeNode = FindTreeNode(tree.Nodes, node);
+			if (treeNode == null)
+				return;
+			bool expanded = treeNode.IsExpanded;
+			treeNode.Nodes.Clear();
+			treeNode.Nodes.Add(new TreeNode());
+			treeNode.Collapse();
+			if (expanded)
+				treeNode.Expand();
+		}
+
+		private TreeNode FindTreeNode(TreeNodeCollection nodes, INode node)
+		{
+			foreach (TreeNode treeNode in nodes)
+			{
+				if (treeNode.Tag == node)
+					return treeNode;
+				TreeNode found = FindTreeNode(treeNode.Nodes, node);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// Opens the tree nodes down to the node.
+		/// </summary>
+		private TreeNode Reveal(INode node)
+		{
+			if (node == null)
+				return null;
+			if (node.Parent == null)
+				return FindTreeNode(tree.Nodes, node);
+			TreeNode parent = Reveal(node.Parent);
+			if (parent == null)
+				return null;
+			Load(parent);
+			parent.Expand();
+			return parent.Nodes.Cast<TreeNode>().FirstOrDefault(n => n.Tag == node);
+		}
+
+		public void SelectNode(INode node, bool activate)
+		{
+			TreeNode treeNode = Reveal(node);
+			if (treeNode != null)
+				tree.SelectedNode = treeNode;
+			if (activate && Window != null)
+				Window.Activate();
+		}
+
+		public void ExpandNode(INode node)
+		{
+			TreeNode treeNode = Reveal(node);
+			if (treeNode != null)
+			{
+				Load(treeNode);
+				treeNode.Expand();
+			}
+		}
+	}
+
+	/// <summary>
+	/// Database › New Connection: a name, the server, the user and the password; the connection is
+	/// tried before it is added.
+	/// </summary>
+	internal sealed class NewConnectionForm : Form
+	{
+		private readonly TextBox name = new TextBox { Name = "name" };
+		private readonly TextBox server = new TextBox { Name = "server" };
+		private readonly TextBox user = new TextBox { Name = "user" };
+		private readonly TextBox password = new TextBox { Name = "password", UseSystemPasswordChar = true };
+
+		public NewConnectionForm()
+		{
+			Text = "New Connection";
+			ClientSize = new Size(420, 190);
+			FormBorderStyle = FormBorderStyle.FixedDialog;
+			StartPosition = FormStartPosition.CenterParent;
+			MinimizeBox = false;
+			MaximizeBox = false;
+			string[] labels = { "&Name:", "&Server:", "&User:", "&Password:" };
+			TextBox[] boxes = { name, server, user, password };
+			for (int i = 0; i < boxes.Length; i++)
+			{
+				Controls.Add(new Label { Text = labels[i], Location = new Point(12, 15 + i * 32), AutoSize = true });
+				boxes[i].Location = new Point(100, 12 + i * 32);
+				boxes[i].Width = 305;
+				Controls.Add(boxes[i]);
+			}
+			Button ok = new Button { Name = "ok", Text = "OK", Location = new Point(249, 150) };
+			Button cancel = new Button { Name = "cancel", Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(330, 150) };
+			ok.Click += (s, e) => Add();
+			Controls.Add(ok);
+			Controls.Add(cancel);
+			AcceptButton = ok;
+			CancelButton = cancel;
+		}
+
+		public static void AddConnection()
+		{
+			using (NewConnectionForm form = new NewConnectionForm())
+				form.ShowDialog(ServiceManager.Windows.DialogOwner);
+		}
+
+		private void Add()
+		{
+			if (name.Text.Trim().Length == 0)
+			{
+				ServiceManager.Messages.ShowError(this, "Enter a name for the connection.");
+				return;
+			}
+			try
+			{
+				using (Data.Oracle.OracleConnection connection = new Data.Oracle.OracleConnection(OracleConnectionSupport.BuildConnectionString(server.Text, user.Text, password.Text)))
+					connection.Open();
+			}
+			catch (Exception ex)
+			{
+				ServiceManager.Messages.ShowError(this, "The server can't be opened: " + ex.Message);
+				return;
+			}
+			DataConnectionService service = (DataConnectionService)ServiceManager.GetService<IDataConnectionService>();
+			IDataConnection added = service.Add(name.Text.Trim(), server.Text, user.Text, password.Text);
+			if (service.HierarchyWindow != null)
+				service.HierarchyWindow.SelectNode((INode)added, false);
+			else
+				ServiceManager.Container.Resolve<IExplorerService>().CurrentConnection = added;
+			DialogResult = DialogResult.OK;
+		}
+	}
+}

@@ -1,0 +1,447 @@
+// Stand-in for the Oracle server and its ADO.NET provider (Devart.Data.Oracle), which can't be had here.
+// The reader reads SQLite's rows and types the values the way Oracle does, from the columns' declared types:
+// NUMBER as decimal, VARCHAR2 as string, DATE as DateTime, CLOB as OracleLob.
+using System;
+using System.Collections;
+using System.Data;
+using System.Data.Common;
+using System.Globalization;
+using System.Runtime.InteropServices;
+using System.Text.RegularExpressions;
+using Mono.Data.Sqlite;
+
+namespace Devart.Data.Oracle
+{
+	public class OracleDataReader : DbDataReader
+	{
+		static readonly Regex isoDate = new Regex(@"^\d{4}-\d{2}-\d{2} \d{2}:\d{2}:\d{2}$");
+		readonly SqliteCommand command;
+		readonly SqliteDataReader reader;
+		readonly OracleConnection connection;
+		readonly CommandBehavior behavior;
+		Type[] declaredTypes;
+		bool closed;
+
+		/// <summary>
+		/// A reader over SQLite's reader; with no SQLite reader, an empty one (a statement that was recorded).
+		/// </summary>
+		internal OracleDataReader(SqliteCommand command, SqliteDataReader reader, OracleConnection connection, CommandBehavior behavior)
+		{
+			this.command = command;
+			this.reader = reader;
+			this.connection = connection;
+			this.behavior = behavior;
+			ReadDeclaredTypes();
+		}
+
+		public override int Depth
+		{
+			get { return 0; }
+		}
+
+		public override int FieldCount
+		{
+			get { return reader == null ? 0 : reader.FieldCount; }
+		}
+
+		public override bool HasRows
+		{
+			get { return reader != null && reader.HasRows; }
+		}
+
+		public override bool IsClosed
+		{
+			get { return closed; }
+		}
+
+		public override int RecordsAffected
+		{
+			get { return reader == null ? 0 : reader.RecordsAffected; }
+		}
+
+		public override object this[int ordinal]
+		{
+			get { return GetValue(ordinal); }
+		}
+
+		public override object this[string name]
+		{
+			get { return GetValue(GetOrdinal(name)); }
+		}
+
+		public override bool Read()
+		{
+			try
+			{
+				return reader != null && reader.Read();
+			}
+			catch (SqliteException e)
+			{
+				throw OracleException.FromSqlite(e);
+			}
+		}
+
+		public override bool NextResult()
+		{
+			try
+			{
+				if (reader == null || !reader.NextResult())
+					return false;
+			}
+			catch (SqliteException e)
+			{
+				throw OracleException.FromSqlite(e);
+			}
+			ReadDeclaredTypes();
+			return true;
+		}
+
+		public override void Close()
+		{
+			if (closed)
+				return;
+			closed = true;
+			if (reader != null)
+				reader.Close();
+			if (command != null)
+				command.Dispose();
+			if ((behavior & CommandBehavior.CloseConnection) != 0 && connection != null)
+				connection.Close();
+		}
+
+		public override string GetName(int ordinal)
+		{
+			return Sqlite.GetName(ordinal);
+		}
+
+		public override int GetOrdinal(string name)
+		{
+			for (int i = 0; i < FieldCount; i++)
+				if (string.Equals(GetName(i), name, StringComparison.OrdinalIgnoreCase))
+					return i;
+			throw new IndexOutOfRangeException("No column is named " + name + ".");
+		}
+
+		public override string GetDataTypeName(int ordinal)
+		{
+			return Sqlite.GetDataTypeName(ordinal);
+		}
+
+		/// <summary>
+		/// The type of the declared column, or for an expression the type of its SQLite value in the current
+		/// (or first) row: numbers as decimal, date text as DateTime.
+		/// </summary>
+		public override Type GetFieldType(int ordinal)
+		{
+			if (declaredTypes[ordinal] != null)
+				return declaredTypes[ordinal];
+			Type type = Sqlite.GetFieldType(ordinal);
+			TypeCode code = Type.GetTypeCode(type);
+			if (code >= TypeCode.SByte && code <= TypeCode.Decimal)
+				return typeof(decimal);
+			try
+			{
+				return type == typeof(string) && GetValue(ordinal) is DateTime ? typeof(DateTime) : type;
+			}
+			catch (InvalidOperationException)
+			{
+				return type;
+			}
+		}
+
+		/// <summary>
+		/// The value typed as Oracle types it: NUMBER (and numeric expressions) as decimal, DATE as DateTime,
+		/// CLOB as OracleLob, NULL as DBNull.
+		/// </summary>
+		public override object GetValue(int ordinal)
+		{
+			object value;
+			try
+			{
+				value = Sqlite.GetValue(ordinal);
+			}
+			catch (FormatException)
+			{
+				value = Sqlite.GetString(ordinal);
+			}
+			if (value == null || value is DBNull)
+				return DBNull.Value;
+			Type declared = declaredTypes[ordinal];
+			if (declared == typeof(OracleLob))
+				return new OracleLob(Convert.ToString(value, CultureInfo.InvariantCulture));
+			if (declared == typeof(string) || value is byte[])
+				return value is byte[] ? value : Convert.ToString(value, CultureInfo.InvariantCulture);
+			if (value is string)
+			{
+				DateTime date;
+				if ((declared == typeof(DateTime) || declared == null && isoDate.IsMatch((string)value))
+					&& DateTime.TryParse((string)value, CultureInfo.InvariantCulture, DateTimeStyles.None, out date))
+					return date;
+				return value;
+			}
+			if (value is DateTime)
+				return value;
+			try
+			{
+				return Convert.ToDecimal(value, CultureInfo.InvariantCulture);
+			}
+			catch (OverflowException)
+			{
+				return value;
+			}
+		}
+
+		public override int GetValues(object[] values)
+		{
+			int count = Math.Min(values.Length, FieldCount);
+			for (int i = 0; i < count; i++)
+				values[i] = GetValue(i);
+			return count;
+		}
+
+		public override bool IsDBNull(int ordinal)
+		{
+			return Sqlite.IsDBNull(ordinal);
+		}
+
+		public override string GetString(int ordinal)
+		{
+			object value = GetValue(ordinal);
+			return value is OracleLob ? ((OracleLob)value).Value : (string)Convert.ChangeType(value, typeof(string), CultureInfo.InvariantCulture);
+		}
+
+		public override decimal GetDecimal(int ordinal)
+		{
+			return Convert.ToDecimal(GetValue(ordinal), CultureInfo.InvariantCulture);
+		}
+
+		public override double GetDouble(int ordinal)
+		{
+			return Convert.ToDouble(GetValue(ordinal), CultureInfo.InvariantCulture);
+		}
+
+		public override float GetFloat(int ordinal)
+		{
+			return Convert.ToSingle(GetValue(ordinal), CultureInfo.InvariantCulture);
+		}
+
+		public override short GetInt16(int ordinal)
+		{
+			return Convert.ToInt16(GetValue(ordinal), CultureInfo.InvariantCulture);
+		}
+
+		public override int GetInt32(int ordinal)
+		{
+			return Convert.ToInt32(GetValue(ordinal), CultureInfo.InvariantCulture);
+		}
+
+		public override long GetInt64(int ordinal)
+		{
+			return Convert.ToInt64(GetValue(ordinal), CultureInfo.InvariantCulture);
+		}
+
+		public override byte GetByte(int ordinal)
+		{
+			return Convert.ToByte(GetValue(ordinal), CultureInfo.InvariantCulture);
+		}
+
+		public override bool GetBoolean(int ordinal)
+		{
+			return Convert.ToBoolean(GetValue(ordinal), CultureInfo.InvariantCulture);
+		}
+
+		public override char GetChar(int ordinal)
+		{
+			return GetString(ordinal)[0];
+		}
+
+		public override DateTime GetDateTime(int ordinal)
+		{
+			return Convert.ToDateTime(GetValue(ordinal), CultureInfo.InvariantCulture);
+		}
+
+		public override Guid GetGuid(int ordinal)
+		{
+			object value = GetValue(ordinal);
+			return value is byte[] ? new Guid((byte[])value) : new Guid(GetString(ordinal));
+		}
+
+		public override long GetBytes(int ordinal, long dataOffset, byte[] buffer, int bufferOffset, int length)
+		{
+			byte[] bytes = (byte[])GetValue(ordinal);
+			if (buffer == null)
+				return bytes.Length;
+			int count = (int)Math.Max(0, Math.Min(length, bytes.Length - dataOffset));
+			Array.Copy(bytes, dataOffset, buffer, bufferOffset, count);
+			return count;
+		}
+
+		public override long GetChars(int ordinal, long dataOffset, char[] buffer, int bufferOffset, int length)
+		{
+			string text = GetString(ordinal);
+			if (buffer == null)
+				return text.Length;
+			int count = (int)Math.Max(0, Math.Min(length, text.Length - dataOffset));
+			text.CopyTo((int)dataOffset, buffer, bufferOffset, count);
+			return count;
+		}
+
+		public override IEnumerator GetEnumerator()
+		{
+			return new DbEnumerator(this, (behavior & CommandBehavior.CloseConnection) != 0);
+		}
+
+		/// <summary>
+		/// One row a column: ColumnName, ColumnOrdinal, ColumnSize, DataType, DataTypeName, AllowDBNull.
+		/// </summary>
+		public override DataTable GetSchemaTable()
+		{
+			DataTable table = new DataTable("SchemaTable");
+			table.Columns.Add("ColumnName", typeof(string));
+			table.Columns.Add("ColumnOrdinal", typeof(int));
+			table.Columns.Add("ColumnSize", typeof(int));
+			table.Columns.Add("DataType", typeof(Type));
+			table.Columns.Add("DataTypeName", typeof(string));
+			table.Columns.Add("AllowDBNull", typeof(bool));
+			DataTable sqliteTable = null;
+			try
+			{
+				if (reader != null)
+					sqliteTable = reader.GetSchemaTable();
+			}
+			catch (SqliteException)
+			{
+			}
+			for (int i = 0; i < FieldCount; i++)
+			{
+				DataRow sqliteRow = sqliteTable != null && i < sqliteTable.Rows.Count ? sqliteTable.Rows[i] : null;
+				object size = sqliteRow == null ? DBNull.Value : sqliteRow["ColumnSize"];
+				object allowNull = sqliteRow == null || sqliteRow["AllowDBNull"] is DBNull ? true : sqliteRow["AllowDBNull"];
+				table.Rows.Add(GetName(i), i, size, GetFieldType(i), GetDataTypeName(i), allowNull);
+			}
+			return table;
+		}
+
+		SqliteDataReader Sqlite
+		{
+			get
+			{
+				if (reader == null || closed)
+					throw new InvalidOperationException("The reader has no result to read.");
+				return reader;
+			}
+		}
+
+		void ReadDeclaredTypes()
+		{
+			declaredTypes = new Type[FieldCount];
+			for (int i = 0; i < declaredTypes.Length; i++)
+			{
+				string name = (reader.GetDataTypeName(i) ?? string.Empty).ToUpperInvariant();
+				int end = name.IndexOfAny(new[] { '(', ' ' });
+				switch (end < 0 ? name : name.Substring(0, end))
+				{
+					case "NUMBER":
+					case "INTEGER":
+					case "NUMERIC":
+					case "INT":
+					case "FLOAT":
+					case "DECIMAL":
+					case "REAL":
+					case "DOUBLE":
+						declaredTypes[i] = typeof(decimal);
+						break;
+					case "VARCHAR2":
+					case "NVARCHAR2":
+					case "VARCHAR":
+					case "CHAR":
+					case "NCHAR":
+					case "TEXT":
+						declaredTypes[i] = typeof(string);
+						break;
+					case "DATE":
+					case "TIMESTAMP":
+						declaredTypes[i] = typeof(DateTime);
+						break;
+					case "CLOB":
+					case "NCLOB":
+						declaredTypes[i] = typeof(OracleLob);
+						break;
+					case "BLOB":
+					case "RAW":
+						declaredTypes[i] = typeof(byte[]);
+						break;
+				}
+			}
+		}
+	}
+
+	/// <summary>
+	/// The text of a CLOB column.
+	/// </summary>
+	public class OracleLob
+	{
+		readonly string value;
+
+		public OracleLob(string value)
+		{
+			this.value = value;
+		}
+
+		public string Value
+		{
+			get { return value; }
+		}
+
+		public long Length
+		{
+			get { return value == null ? 0 : value.Length; }
+		}
+
+		public bool IsNull
+		{
+			get { return value == null; }
+		}
+
+		public override string ToString()
+		{
+			return value ?? string.Empty;
+		}
+	}
+
+	/// <summary>
+	/// A date, or null (the default value). Blittable, so Marshal.SizeOf works on it.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential)]
+	public struct OracleDate
+	{
+		readonly long ticks;
+		readonly int hasValue;
+
+		public OracleDate(DateTime value)
+		{
+			ticks = value.Ticks;
+			hasValue = 1;
+		}
+
+		public bool IsNull
+		{
+			get { return hasValue == 0; }
+		}
+
+		public DateTime Value
+		{
+			get
+			{
+				if (IsNull)
+					throw new InvalidOperationException("The date is null.");
+				return new DateTime(ticks);
+			}
+		}
+
+		public override string ToString()
+		{
+			return IsNull ? string.Empty : Value.ToString(CultureInfo.CurrentCulture);
+		}
+	}
+}
