@@ -57,6 +57,36 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ExplorerNodesAreReloadedAndDroppedOnTheServer()
+		{
+			OracleServer.ClearConnections();
+			string server = OracleServer.Create();
+			using (Studio studio = new Studio())
+			{
+				AddConnection(studio, "Sales", server, "scott", "tiger");
+				IHierarchy hierarchy = studio.Invoke(() => ServiceManager.GetService<IDataConnectionService>()[0].ConnectionSupport.Hierarchy);
+				int changed = 0, removed = 0;
+				hierarchy.NodeChanged += (s, e) => changed++;
+				hierarchy.NodeRemoved += (s, e) => removed++;
+				INode tables = studio.Invoke(() => hierarchy.ExpandPath("SCOTT\\Tables", false, true, true));
+				OracleServer.Execute(server, "INSERT INTO DBA_OBJECTS (OWNER, OBJECT_NAME, OBJECT_ID, OBJECT_TYPE, CREATED, LAST_DDL_TIME, STATUS) VALUES ('SCOTT', 'AUDIT_LOG', 9001, 'TABLE', '2024-01-02 03:04:05', '2024-01-02 03:04:05', 'VALID')");
+				Assert.DoesNotContain("AUDIT_LOG", Children(studio, "Sales\\SCOTT\\Tables"));
+				studio.Invoke(() => hierarchy.StartRefresh(tables));
+				Assert.Contains("AUDIT_LOG", Children(studio, "Sales\\SCOTT\\Tables"));
+				Assert.Equal(1, changed);
+
+				object emp = studio.Invoke(() => hierarchy.ExpandPath("SCOTT\\Tables\\EMP", false, false, true).NodeObject);
+				Assert.Equal("SCOTT\\Tables\\EMP", ((IDbObject)emp).GetPath());
+				Assert.False(studio.Invoke(() => hierarchy.DeleteObject(emp, true)));
+				studio.Messages.Answer = true;
+				Assert.True(studio.Invoke(() => hierarchy.DeleteObject(emp, true)));
+				Assert.DoesNotContain("EMP", Children(studio, "Sales\\SCOTT\\Tables"));
+				Assert.Equal(1, removed);
+				Assert.Equal(0L, OracleServer.Scalar(server, "SELECT COUNT(*) FROM DBA_OBJECTS WHERE OWNER = 'SCOTT' AND OBJECT_NAME = 'EMP'"));
+			}
+		}
+
+		[Fact]
 		public void AConnectionWithoutNameOrServerIsRefused()
 		{
 			OracleServer.ClearConnections();
@@ -159,9 +189,14 @@ namespace Tests
 				Assert.Equal(false, studio.Invoke(() => sales.GetProperty("HasDbaPrivileges")));
 				Assert.Equal(1, studio.Invoke(() => sales.GetProperty("InstanceCount")));
 				Assert.Equal(112004, sales.ServerVersionNumber);
-				OracleServer.Execute(server, "UPDATE \"GV$INSTANCE\" SET VERSION = '10.2.0.1.0'");
+				Assert.True(studio.Invoke(() => sales.IsPropertySupported("SupportsDisconnectSession")));
+				Assert.False(studio.Invoke(() => sales.IsPropertySupported("MaterializedView")));
+				OracleServer.Execute(server, "UPDATE \"GV$INSTANCE\" SET VERSION = '8.1.7.0.0'; CREATE TABLE ALL_MVIEWS (OWNER VARCHAR2(128), MVIEW_NAME VARCHAR2(128))");
 				studio.Invoke(() => { ServiceManager.GetService<IDataConnectionService>()[1].ConnectionSupport.Close(); return 0; });
-				Assert.Equal(102001, studio.Invoke(() => ServiceManager.GetService<IDataConnectionService>()[1].ConnectionSupport.ServerInformation.ServerVersionNumber));
+				IServerInformation older = studio.Invoke(() => ServiceManager.GetService<IDataConnectionService>()[1].ConnectionSupport.ServerInformation);
+				Assert.Equal(81700, older.ServerVersionNumber);
+				Assert.False(studio.Invoke(() => older.IsPropertySupported("SupportsDisconnectSession")));
+				Assert.True(studio.Invoke(() => older.IsPropertySupported("MaterializedView")));
 			}
 		}
 	}

@@ -43,14 +43,12 @@ namespace Devart.DbForge
 	/// <summary>
 	/// What the server of a connection is and allows, read from the server.
 	/// </summary>
-	public interface IServerInformation
+	public interface IServerInformation : IPropertyProvider
 	{
 		/// <summary>
 		/// The version as a number: 11.2.0.4 gives 112004.
 		/// </summary>
 		int ServerVersionNumber { get; }
-		object GetProperty(string name);
-		bool IsPropertySupported(string name);
 	}
 
 	public delegate void ReaderReadDelegate(IDataReader reader);

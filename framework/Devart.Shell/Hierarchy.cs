@@ -142,6 +142,15 @@ namespace Devart.Shell
 		}
 	}
 	/// <summary>
+	/// Named properties of an object, and which of them it has.
+	/// </summary>
+	public interface IPropertyProvider
+	{
+		bool IsPropertySupported(string name);
+		object GetProperty(string name);
+	}
+
+	/// <summary>
 	/// The files opened lately.
 	/// </summary>
 	public interface IRecentFileProvider

@@ -154,6 +154,8 @@ namespace Devart.Data.Oracle
 				Record();
 				return null;
 			}
+			if (DropObject(tokens))
+				return null;
 			SqliteCommand command = Connection.Sqlite.CreateCommand();
 			command.CommandText = SqlToken.Rewrite(tokens);
 			command.CommandTimeout = CommandTimeout;
@@ -213,6 +215,46 @@ namespace Devart.Data.Oracle
 				default:
 					return false;
 			}
+		}
+
+		/// <summary>
+		/// DROP of a schema object: the server forgets the object (a package or type with its body);
+		/// false for other statements.
+		/// </summary>
+		bool DropObject(List<SqlToken> tokens)
+		{
+			List<SqlToken> words = tokens.FindAll(t => t.Kind != SqlTokenKind.Space);
+			if (words.Count < 3 || !string.Equals(words[0].Text, "DROP", StringComparison.OrdinalIgnoreCase))
+				return false;
+			string type = words[1].Text.ToUpperInvariant();
+			int next = 2;
+			if ((type == "PACKAGE" || type == "TYPE") && string.Equals(words[2].Text, "BODY", StringComparison.OrdinalIgnoreCase)
+				|| type == "MATERIALIZED" && string.Equals(words[2].Text, "VIEW", StringComparison.OrdinalIgnoreCase))
+				type += " " + words[next++].Text.ToUpperInvariant();
+			if (Array.IndexOf(new[] { "TABLE", "VIEW", "MATERIALIZED VIEW", "PROCEDURE", "FUNCTION", "PACKAGE", "PACKAGE BODY", "TRIGGER", "TYPE", "TYPE BODY", "SEQUENCE", "SYNONYM", "INDEX" }, type) < 0 || next >= words.Count)
+				return false;
+			Func<SqlToken, string> name = t => t.Kind == SqlTokenKind.Quoted ? t.Text.Trim('"') : t.Text.ToUpperInvariant();
+			string owner = Connection.Database, objectName = name(words[next]);
+			if (next + 2 < words.Count && words[next + 1].Text == ".")
+			{
+				owner = objectName;
+				objectName = name(words[next + 2]);
+			}
+			using (SqliteCommand command = Connection.Sqlite.CreateCommand())
+			{
+				command.CommandText = "DELETE FROM DBA_OBJECTS WHERE OWNER = :o AND OBJECT_NAME = :n AND OBJECT_TYPE IN (:t, :b)";
+				command.Transaction = DbTransaction as SqliteTransaction;
+				command.Parameters.Add(new SqliteParameter(":o", owner));
+				command.Parameters.Add(new SqliteParameter(":n", objectName));
+				command.Parameters.Add(new SqliteParameter(":t", type));
+				command.Parameters.Add(new SqliteParameter(":b", type == "PACKAGE" || type == "TYPE" ? type + " BODY" : type));
+				if (command.ExecuteNonQuery() == 0)
+					throw type == "TABLE" || type == "VIEW"
+						? new OracleException(942, "ORA-00942: table or view does not exist")
+						: new OracleException(4043, string.Format("ORA-04043: object {0} does not exist", objectName));
+			}
+			Record();
+			return true;
 		}
 
 		void Record()

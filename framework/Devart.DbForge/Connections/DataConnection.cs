@@ -272,7 +272,9 @@ namespace Devart.DbForge
 
 		/// <summary>
 		/// HasDbaPrivileges: the session may read the DBA_ views; InstanceCount: the instances of a
-		/// cluster.
+		/// cluster; MaterializedView: the server has materialized views; SupportsDisconnectSession,
+		/// SupportsUserAuthentication: the server (9i and later) can disconnect a session and
+		/// authenticate users externally or globally.
 		/// </summary>
 		public object GetProperty(string name)
 		{
@@ -287,6 +289,21 @@ namespace Devart.DbForge
 				case "InstanceCount":
 					value = Convert.ToInt32(Scalar("SELECT COUNT(*) FROM GV$INSTANCE"));
 					break;
+				case "MaterializedView":
+					try
+					{
+						Scalar("SELECT COUNT(*) FROM ALL_MVIEWS WHERE ROWNUM <= 1");
+						value = true;
+					}
+					catch (Data.Oracle.OracleException ex) when (ex.Code == 942)
+					{
+						value = false;
+					}
+					break;
+				case "SupportsDisconnectSession":
+				case "SupportsUserAuthentication":
+					value = ServerVersionNumber >= 90000;
+					break;
 				default:
 					throw new NotSupportedException(string.Format("The server property '{0}' is not known.", name));
 			}
@@ -294,6 +311,10 @@ namespace Devart.DbForge
 			return value;
 		}
 
+		/// <summary>
+		/// Whether the server has the feature a property names; HasDbaPrivileges and InstanceCount
+		/// are always there.
+		/// </summary>
 		public bool IsPropertySupported(string name)
 		{
 			switch (name)
@@ -301,6 +322,10 @@ namespace Devart.DbForge
 				case "HasDbaPrivileges":
 				case "InstanceCount":
 					return true;
+				case "MaterializedView":
+				case "SupportsDisconnectSession":
+				case "SupportsUserAuthentication":
+					return (bool)GetProperty(name);
 				default:
 					return false;
 			}
