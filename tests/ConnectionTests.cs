@@ -190,13 +190,13 @@ namespace Tests
 				Assert.Equal(1, studio.Invoke(() => sales.GetProperty("InstanceCount")));
 				Assert.Equal(112004, sales.ServerVersionNumber);
 				Assert.True(studio.Invoke(() => sales.IsPropertySupported("SupportsDisconnectSession")));
-				Assert.False(studio.Invoke(() => sales.IsPropertySupported("MaterializedView")));
-				OracleServer.Execute(server, "UPDATE \"GV$INSTANCE\" SET VERSION = '8.1.7.0.0'; CREATE TABLE ALL_MVIEWS (OWNER VARCHAR2(128), MVIEW_NAME VARCHAR2(128))");
+				Assert.True(studio.Invoke(() => sales.IsPropertySupported("MaterializedView")));
+				OracleServer.Execute(server, "UPDATE \"GV$INSTANCE\" SET VERSION = '8.1.7.0.0'; DROP TABLE ALL_MVIEWS");
 				studio.Invoke(() => { ServiceManager.GetService<IDataConnectionService>()[1].ConnectionSupport.Close(); return 0; });
 				IServerInformation older = studio.Invoke(() => ServiceManager.GetService<IDataConnectionService>()[1].ConnectionSupport.ServerInformation);
 				Assert.Equal(81700, older.ServerVersionNumber);
 				Assert.False(studio.Invoke(() => older.IsPropertySupported("SupportsDisconnectSession")));
-				Assert.True(studio.Invoke(() => older.IsPropertySupported("MaterializedView")));
+				Assert.False(studio.Invoke(() => older.IsPropertySupported("MaterializedView")));
 			}
 		}
 	}

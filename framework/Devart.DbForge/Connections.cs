@@ -38,6 +38,18 @@ namespace Devart.DbForge
 		void Open();
 		void Close();
 		IDbCommand CreateCommand(string sql);
+
+		/// <summary>
+		/// The DbObjectManager that lists the objects of a container of this connection.
+		/// </summary>
+		object DbObjectManager { get; }
+
+		/// <summary>
+		/// The object of one of the types given (model type names, e.g. "Table", "Procedure";
+		/// "Database" gives the schema) by its name, "schema.name" or, for a packaged routine,
+		/// "schema.package.routine"; described when describe is set. Null when there is none.
+		/// </summary>
+		object CreateObjectByType(string name, bool describe, bool reserved, bool quoted, string ownerObjectType, string[] types);
 	}
 
 	/// <summary>

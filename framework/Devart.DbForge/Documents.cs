@@ -37,9 +37,52 @@ namespace Devart.DbForge
 		}
 	}
 
+	/// <summary>
+	/// A document that shows a database object.
+	/// </summary>
+	public interface IDbObjectDocument : IDocument
+	{
+		IDbObject DbObject { get; }
+	}
+
 	public static class DocumentUtils
 	{
 		private static int counter;
+
+		/// <summary>
+		/// The name of an object's document: its schema-qualified name and type.
+		/// </summary>
+		public static string GenerateObjectMoniker(IDbObject dbObject)
+		{
+			return dbObject.FullName + " (" + dbObject.ObjectType + ")";
+		}
+
+		public static IDocument EditObject(object editorFactory, IDbObject dbObject)
+		{
+			return EditObject(editorFactory, dbObject, true);
+		}
+
+		/// <summary>
+		/// Opens the object's CREATE script, read from the server, in a read-only SQL document on its
+		/// connection; an object already open is shown again.
+		/// </summary>
+		public static IDocument EditObject(object editorFactory, IDbObject dbObject, bool activate)
+		{
+			string moniker = GenerateObjectMoniker(dbObject);
+			IDocument document = ServiceManager.Documents.FindDocument(moniker);
+			if (document == null)
+			{
+				dbObject.Describe(true, null);
+				DbObjectDocument objectDocument = new DbObjectDocument(moniker, dbObject);
+				ServiceManager.Windows.CreateDocumentWindow(objectDocument);
+				document = objectDocument;
+			}
+			if (activate)
+				document.Window.Activate();
+			else
+				document.Window.ShowNoActivate();
+			return document;
+		}
 
 		/// <summary>
 		/// A new document's name: the name given, or "SQL1", "SQL2", ... for a new code document
@@ -62,7 +105,7 @@ namespace Devart.DbForge
 	/// <summary>
 	/// The "Code" document: a text editor for SQL.
 	/// </summary>
-	internal sealed class SqlDocument : Document, ISqlDocument
+	internal class SqlDocument : Document, ISqlDocument
 	{
 		private readonly TextBox editor = new TextBox { Name = "editor", Dock = DockStyle.Fill, Multiline = true, AcceptsTab = true, AcceptsReturn = true, ScrollBars = ScrollBars.Both, WordWrap = false, Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 10f) };
 		private readonly Label connectionLabel = new Label { Name = "connection", Dock = DockStyle.Top, Height = 22, TextAlign = System.Drawing.ContentAlignment.MiddleLeft };
@@ -97,6 +140,29 @@ namespace Devart.DbForge
 			get { return editor.Text; }
 			set { editor.Text = value; }
 		}
+
+		public bool ReadOnly
+		{
+			get { return editor.ReadOnly; }
+			set { editor.ReadOnly = value; }
+		}
+	}
+
+	/// <summary>
+	/// An object's CREATE script, shown read-only.
+	/// </summary>
+	internal sealed class DbObjectDocument : SqlDocument, IDbObjectDocument
+	{
+		public DbObjectDocument(string moniker, IDbObject dbObject)
+			: base(moniker)
+		{
+			DbObject = dbObject;
+			ConnectionSupport = dbObject.ConnectionSupport;
+			Text = dbObject.GetDdlText(null).Replace("\n", Environment.NewLine);
+			ReadOnly = true;
+		}
+
+		public IDbObject DbObject { get; private set; }
 	}
 
 	/// <summary>

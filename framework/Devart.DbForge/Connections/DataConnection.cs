@@ -9,26 +9,6 @@ using Devart.Shell;
 namespace Devart.DbForge
 {
 	/// <summary>
-	/// An object of a schema, as the Database Explorer lists it.
-	/// </summary>
-	public interface IDbObject
-	{
-		string Name { get; }
-		string Schema { get; }
-
-		/// <summary>
-		/// The server's type name, e.g. "TABLE", "PACKAGE BODY".
-		/// </summary>
-		string ObjectType { get; }
-		IDataConnectionSupport ConnectionSupport { get; }
-
-		/// <summary>
-		/// The path of its node below its connection, e.g. "SCOTT\Tables\EMP".
-		/// </summary>
-		string GetPath();
-	}
-
-	/// <summary>
 	/// A saved connection and its node in the Database Explorer: below it, the schemas of its
 	/// server.
 	/// </summary>
@@ -72,15 +52,8 @@ namespace Devart.DbForge
 	/// <summary>
 	/// A session of a connection on its Oracle server, and the explorer nodes below the connection.
 	/// </summary>
-	public sealed class OracleConnectionSupport : ExplorerHierarchy, IDataConnectionSupport
+	public sealed class OracleConnectionSupport : DataConnectionSupport
 	{
-		private static readonly string[][] folders =
-		{
-			new[] { "Tables", "TABLE" }, new[] { "Views", "VIEW" }, new[] { "MaterializedViews", "MATERIALIZED VIEW" },
-			new[] { "Procedures", "PROCEDURE" }, new[] { "Functions", "FUNCTION" }, new[] { "Packages", "PACKAGE" },
-			new[] { "Triggers", "TRIGGER" }, new[] { "Types", "TYPE" }, new[] { "Sequences", "SEQUENCE" }, new[] { "Synonyms", "SYNONYM" }
-		};
-
 		private readonly DataConnection connection;
 		private OracleConnection session;
 		private ServerInformation serverInformation;
@@ -90,27 +63,27 @@ namespace Devart.DbForge
 			this.connection = connection;
 		}
 
-		public bool IsOpen
+		public override bool IsOpen
 		{
 			get { return session != null && session.State == ConnectionState.Open; }
 		}
 
-		public Guid Provider
+		public override Guid Provider
 		{
 			get { return connection.Provider; }
 		}
 
-		public IDataConnection DataConnection
+		public override IDataConnection DataConnection
 		{
 			get { return connection; }
 		}
 
-		public string Database
+		public override string Database
 		{
 			get { return IsOpen ? session.Database : connection.UserId.ToUpperInvariant(); }
 		}
 
-		public IServerInformation ServerInformation
+		public override IServerInformation ServerInformation
 		{
 			get
 			{
@@ -118,11 +91,6 @@ namespace Devart.DbForge
 					Open();
 				return serverInformation;
 			}
-		}
-
-		public IHierarchy Hierarchy
-		{
-			get { return this; }
 		}
 
 		protected override IList<Node> Roots
@@ -145,7 +113,7 @@ namespace Devart.DbForge
 			return builder.ConnectionString;
 		}
 
-		public void Open()
+		public override void Open()
 		{
 			if (IsOpen)
 				return;
@@ -155,19 +123,14 @@ namespace Devart.DbForge
 			serverInformation = new ServerInformation(this);
 		}
 
-		public void Close()
+		public override void Close()
 		{
 			if (session != null)
 				session.Close();
 			session = null;
 		}
 
-		public void Dispose()
-		{
-			Close();
-		}
-
-		public IDbCommand CreateCommand(string sql)
+		public override IDbCommand CreateCommand(string sql)
 		{
 			if (!IsOpen)
 				Open();
@@ -187,7 +150,7 @@ namespace Devart.DbForge
 
 		private IEnumerable<Node> LoadFolders(Node schema)
 		{
-			return folders.Select(folder => new Node(this, schema, GlossaryRes.ResourceManager.GetString(folder[0]), folder[1], 2003, LoadObjects));
+			return DbObjects.DbObjectManager.FolderTypes.Select(type => new Node(this, schema, DbObjects.DbObjectManager.GetFolderName(type), type, 2003, LoadObjects));
 		}
 
 		private IEnumerable<Node> LoadObjects(Node folder)
@@ -203,46 +166,12 @@ namespace Devart.DbForge
 				{
 					while (reader.Read())
 					{
-						ExplorerObject dbObject = new ExplorerObject(this, schema, reader.GetString(0), objectType, folder.Text, reader.GetString(1));
-						objects.Add(new Node(this, folder, dbObject.Name, dbObject, DbForgeUtils.GetImageByType(objectType), null));
+						IDbObject dbObject = DbObjects.DbObjectManager.CreateObject(this, schema, reader.GetString(0), objectType);
+						objects.Add(new Node(this, folder, dbObject.Name, dbObject, DbForgeUtils.GetImageByType(dbObject.ObjectType), null));
 					}
 				}
 			}
 			return objects;
-		}
-	}
-
-	/// <summary>
-	/// An object of the explorer: its schema, name, type and status.
-	/// </summary>
-	internal sealed class ExplorerObject : IDbObject
-	{
-		private readonly string folder;
-
-		public ExplorerObject(IDataConnectionSupport connectionSupport, string schema, string name, string objectType, string folder, string status)
-		{
-			ConnectionSupport = connectionSupport;
-			Schema = schema;
-			Name = name;
-			ObjectType = objectType;
-			Status = status;
-			this.folder = folder;
-		}
-
-		public string Name { get; private set; }
-		public string Schema { get; private set; }
-		public string ObjectType { get; private set; }
-		public string Status { get; private set; }
-		public IDataConnectionSupport ConnectionSupport { get; private set; }
-
-		public string GetPath()
-		{
-			return Schema + "\\" + folder + "\\" + Name;
-		}
-
-		public override string ToString()
-		{
-			return Name;
 		}
 	}
 

@@ -56,13 +56,13 @@ namespace Devart.DbForge
 
 		public bool DeleteObject(object dbObject, bool ask)
 		{
-			IDbObject target = dbObject as IDbObject;
+			DbObjects.DbObject target = dbObject as DbObjects.DbObject;
 			Node node = Find(dbObject);
 			if (target == null)
 				return false;
-			if (ask && !ServiceManager.Messages.AskQuestion(null, string.Format("Drop {0} {1}.{2}?", target.ObjectType.ToLowerInvariant(), target.Schema, target.Name)))
+			if (ask && !ServiceManager.Messages.AskQuestion(null, string.Format("Drop {0} {1}?", target.ServerObjectType.ToLowerInvariant(), target.FullName)))
 				return false;
-			using (System.Data.IDbCommand command = target.ConnectionSupport.CreateCommand(string.Format("DROP {0} \"{1}\".\"{2}\"", target.ObjectType, target.Schema, target.Name)))
+			using (System.Data.IDbCommand command = target.ConnectionSupport.CreateCommand(string.Format("DROP {0} {1}", target.ServerObjectType, target.FullName)))
 				command.ExecuteNonQuery();
 			if (node != null && node.ParentNode != null)
 			{

@@ -110,8 +110,14 @@ namespace Devart.DbForge
 			service = (DataConnectionService)ServiceManager.GetService<IDataConnectionService>();
 			service.HierarchyWindow = this;
 			tree.ImageList = ServiceManager.Images.ImageList;
-			tree.BeforeExpand += (s, e) => Load(e.Node);
+			tree.BeforeExpand += (s, e) => LoadChildren(e.Node);
 			tree.AfterSelect += (s, e) => Explorer.CurrentConnection = ConnectionOf(e.Node);
+			tree.NodeMouseDoubleClick += (s, e) => Open(e.Node);
+			tree.KeyDown += (s, e) =>
+			{
+				if (e.KeyCode == Keys.Enter && tree.SelectedNode != null)
+					Open(tree.SelectedNode);
+			};
 			Controls.Add(tree);
 			service.NodeAdded += (s, e) => Reload();
 			service.NodeRemoved += (s, e) => Reload();
@@ -122,6 +128,24 @@ namespace Devart.DbForge
 		private static ExplorerService Explorer
 		{
 			get { return (ExplorerService)ServiceManager.Container.Resolve<IExplorerService>(); }
+		}
+
+		/// <summary>
+		/// Opens an object node's CREATE script.
+		/// </summary>
+		private void Open(TreeNode treeNode)
+		{
+			IDbObject dbObject = ((Node)treeNode.Tag).NodeObject as IDbObject;
+			if (dbObject == null)
+				return;
+			try
+			{
+				DocumentUtils.EditObject(null, dbObject);
+			}
+			catch (Exception ex)
+			{
+				ServiceManager.HandleException(this, ex);
+			}
 		}
 
 		private static IDataConnection ConnectionOf(TreeNode treeNode)
@@ -153,7 +177,7 @@ namespace Devart.DbForge
 		/// Fills a tree node with its node's children; an error of the server is shown, and the node
 		/// stays closed.
 		/// </summary>
-		private void Load(TreeNode treeNode)
+		private void LoadChildren(TreeNode treeNode)
 		{
 			Node node = (Node)treeNode.Tag;
 			if (treeNode.Nodes.Count == 1 && treeNode.Nodes[0].Tag == null)
@@ -212,7 +236,7 @@ namespace Devart.DbForge
 			TreeNode parent = Reveal(node.Parent);
 			if (parent == null)
 				return null;
-			Load(parent);
+			LoadChildren(parent);
 			parent.Expand();
 			return parent.Nodes.Cast<TreeNode>().FirstOrDefault(n => n.Tag == node);
 		}
@@ -231,7 +255,7 @@ namespace Devart.DbForge
 			TreeNode treeNode = Reveal(node);
 			if (treeNode != null)
 			{
-				Load(treeNode);
+				LoadChildren(treeNode);
 				treeNode.Expand();
 			}
 		}

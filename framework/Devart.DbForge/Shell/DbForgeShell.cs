@@ -25,6 +25,8 @@ namespace Devart.DbForge.Shell
 			ServiceManager.Documents.RegisterDocumentKind("Code", moniker => new SqlDocument(moniker));
 			ServiceManager.Documents.RegisterDocumentKind("Design", moniker => new DesignDocument(moniker));
 			GetRegistrationContainer().RegisterInstance(new DbDiagramUIConsts());
+			GetRegistrationContainer().RegisterInstance<ISchemaObjectNameConverter>(new OracleNameConverter());
+			GetRegistrationContainer().RegisterInstance<Compare.IComparisonService>(new Compare.ComparisonService());
 			DataConnectionService connections = new DataConnectionService();
 			ServiceManager.AddService<IDataConnectionService>(connections);
 			IIocContainerBuilder shell = (IIocContainerBuilder)ServiceManager.Container;

@@ -1,0 +1,81 @@
+using System;
+using System.Data;
+using System.Linq;
+using Devart.DbForge.DbObjects;
+using Devart.DbForge.DbObjects.Oracle;
+using Devart.Shell;
+
+namespace Devart.DbForge
+{
+	/// <summary>
+	/// What every connection's session offers: its objects by name and type.
+	/// </summary>
+	public abstract class DataConnectionSupport : ExplorerHierarchy, IDataConnectionSupport
+	{
+		private readonly DbObjectManager dbObjectManager = new DbObjectManager();
+
+		public abstract bool IsOpen { get; }
+		public abstract Guid Provider { get; }
+		public abstract IDataConnection DataConnection { get; }
+		public abstract string Database { get; }
+		public abstract IServerInformation ServerInformation { get; }
+		public abstract void Open();
+		public abstract void Close();
+		public abstract IDbCommand CreateCommand(string sql);
+
+		public IHierarchy Hierarchy
+		{
+			get { return this; }
+		}
+
+		public object DbObjectManager
+		{
+			get { return dbObjectManager; }
+		}
+
+		public void Dispose()
+		{
+			Close();
+		}
+
+		public object CreateObjectByType(string name, bool describe, bool reserved, bool quoted, string ownerObjectType, string[] types)
+		{
+			ISchemaObjectNameConverter converter = ServiceManager.GetContainer(Provider).Resolve<ISchemaObjectNameConverter>();
+			string[] parts = converter.Split(name);
+			Func<string, bool> wanted = type => types == null || types.Any(t => string.Equals(t, type, StringComparison.OrdinalIgnoreCase));
+			if (wanted("Database") && types != null)
+				return new OracleSchema(this, parts[parts.Length - 1]);
+			string owner = parts.Length > 1 ? parts[0] : Database, objectName = parts[parts.Length > 1 ? 1 : 0];
+			if (parts.Length > 2)
+			{
+				OraclePackage package = new OraclePackage(this, owner, objectName);
+				package.Describe();
+				return package.ProcAndFunc.FirstOrDefault(p => wanted(p.ObjectType) && converter.Compare(p.Name, parts[2], ValidateOptions.CompareQuoteSettings) == 0);
+			}
+			IDbObject found = null;
+			using (IDbCommand command = CreateCommand("SELECT OBJECT_TYPE FROM ALL_OBJECTS WHERE OWNER = :owner AND OBJECT_NAME = :name ORDER BY OBJECT_TYPE"))
+			{
+				command.Parameters.Add(new Data.Oracle.OracleParameter("owner", owner));
+				command.Parameters.Add(new Data.Oracle.OracleParameter("name", objectName));
+				using (IDataReader reader = command.ExecuteReader())
+					while (found == null && reader.Read())
+					{
+						IDbObject candidate = DbObjects.DbObjectManager.CreateObject(this, owner, objectName, reader.GetString(0));
+						if (candidate != null && wanted(candidate.ObjectType))
+							found = candidate;
+					}
+			}
+			if (found != null && describe)
+				found.Describe(false, null);
+			return found;
+		}
+
+		/// <summary>
+		/// The described object of one of the types given.
+		/// </summary>
+		public IDbObject DescribeDatabaseObject(string fullName, bool describe, string[] types)
+		{
+			return CreateObjectByType(fullName, describe, false, true, null, types) as IDbObject;
+		}
+	}
+}
