@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -12,12 +13,16 @@ using Shell;
 namespace Tests
 {
 	/// <summary>
-	/// Runs the studio as its Main does, on a thread of its own, with its settings in a folder of the
+	/// Runs the studio as its Main does, on a thread of its own (the same for every studio), with its settings in a folder of the
 	/// test's; the messages it shows are recorded instead of waiting for a click.
 	/// </summary>
 	sealed class Studio : IDisposable
 	{
-		private readonly Thread thread;
+		// Mono's WinForms posts the tasks' continuations to the thread of the first window of the
+		// process, so every studio runs on that one thread.
+		private static readonly BlockingCollection<Action> runs = new BlockingCollection<Action>();
+		private static readonly Thread thread = StartThread();
+		private readonly ManualResetEventSlim ended = new ManualResetEventSlim();
 		private readonly ManualResetEventSlim started = new ManualResetEventSlim();
 		private Exception failure;
 
@@ -37,7 +42,7 @@ namespace Tests
 		{
 			Messages.Answer = answer;
 			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", configHome ?? NewConfigHome());
-			thread = new Thread(() =>
+			runs.Add(() =>
 			{
 				try
 				{
@@ -52,13 +57,25 @@ namespace Tests
 					failure = ex;
 					started.Set();
 				}
+				ended.Set();
 			});
-			thread.SetApartmentState(ApartmentState.STA);
-			thread.Start();
 			if (!started.Wait(60000) || failure != null)
 				throw new InvalidOperationException("The studio did not start.", failure);
 			// The rest of the first idle (e.g. the import of old connections) is done before this.
 			Invoke(() => 0);
+		}
+
+		private static Thread StartThread()
+		{
+			Thread thread = new Thread(() =>
+			{
+				foreach (Action run in runs.GetConsumingEnumerable())
+					run();
+			});
+			thread.IsBackground = true;
+			thread.SetApartmentState(ApartmentState.STA);
+			thread.Start();
+			return thread;
 		}
 
 		private void OnIdle(object sender, EventArgs e)
@@ -159,9 +176,9 @@ namespace Tests
 		/// </summary>
 		public void Close()
 		{
-			if (thread.IsAlive)
+			if (!ended.IsSet)
 				Window.BeginInvoke((Action)Window.Close);
-			if (!thread.Join(30000))
+			if (!ended.Wait(30000))
 				throw new TimeoutException("The studio did not end.");
 			if (failure != null)
 				throw new InvalidOperationException("The studio failed.", failure);
@@ -169,7 +186,7 @@ namespace Tests
 
 		public void Dispose()
 		{
-			if (thread.IsAlive)
+			if (!ended.IsSet)
 				Close();
 		}
 	}

@@ -171,7 +171,7 @@ internal class CompileDocument : Document, ICommandTarget, IErrorProvider
 	public void NavigateToError(IError error)
 	{
 		// Selects in the view the item attached to the error when it was added.
-		this.designView.CompileManagerView.GetModel().NavigateToItem(((ObjectError)error).GetSourceObject());
+		this.designView.CompileManagerView.GetModel().SelectObjectRow(((ObjectError)error).GetSourceObject());
 	}
 	public void OnRemoveError(IError error)
 	{

@@ -39,8 +39,8 @@ internal class ObjectCompileTask : ScriptTaskBase
 			token.ThrowIfCancellationRequested();
 			var operation = new CompileTaskInfo();
 			operation.UpdateFromObject(item);
-			operation.Operation = OperationKind.Compile;
-			operation.Result = CompileResultCode.None;
+			operation.SetOperation(OperationKind.Compile);
+			operation.SetStatus(CompileResultCode.None);
 			// The first report carries Result None so the listener can show the item as in
 			// progress before execution starts.
 			ReportResult(operation);
@@ -59,22 +59,21 @@ internal class ObjectCompileTask : ScriptTaskBase
 				// so an empty capture means success.
 				if (errorProvider.HasErrors())
 				{
-					operation.Exception = new MessageException(errorProvider.GetErrorText());
-					operation.Result = CompileResultCode.Error;
-					operation.IsWarning = true;
+					operation.SetError(new MessageException(errorProvider.GetErrorText()));
+					operation.SetStatus(CompileResultCode.Invalid);
+					operation.SetErrorReported(true);
 				}
 				else
 				{
-					operation.Result = CompileResultCode.Success;
+					operation.SetStatus(CompileResultCode.Valid);
 				}
 			}
 			catch (Exception ex)
 			{
 				// The exception is recorded on the item and the loop continues, so one failure
 				// does not stop the remaining items.
-				operation.IsWarning = ServiceManager.GetService<IErrorReportService>().IsMessageException(this, ex);
-				operation.Result = CompileResultCode.Error;
-				operation.Exception = ex;
+				operation.SetStatus(CompileResultCode.Failed);
+				operation.SetError(ex);
 			}
 			finally
 			{
@@ -82,7 +81,7 @@ internal class ObjectCompileTask : ScriptTaskBase
 			}
 			// Runs after both success and failure, but not on cancellation, which throws before
 			// this point.
-			item.ChangingState = ObjectKind.StoredInBase;
+			item.SetKind(ObjectKind.StoredInBase);
 		}
 	}
 	#endregion

@@ -31,7 +31,7 @@ internal abstract class ScriptTaskBase
 	protected void ReportResult(CompileTaskInfo info)
 	{
 		if (context.Listener() != null)
-			context.Listener().ProcessItem(info);
+			context.Listener().Visit(info);
 	}
 	#endregion
 }

@@ -99,12 +99,19 @@ namespace Devart.DbForge
 	/// <summary>
 	/// The saved connections.
 	/// </summary>
+	public delegate void ConnectionEventHandler(object sender, IDataConnection connection);
+
 	public interface IDataConnectionService
 	{
 		int Count { get; }
 		IDataConnection this[int index] { get; }
-		event EventHandler<IDataConnection> ConnectionAdded;
-		event EventHandler<IDataConnection> ConnectionRemoved;
+		event ConnectionEventHandler ConnectionAdded;
+		event ConnectionEventHandler ConnectionRemoved;
+
+		/// <summary>
+		/// The first connection of the provider; null while there is none.
+		/// </summary>
+		IDataConnection GetDefaultConnection(Guid providerId);
 
 		/// <summary>
 		/// Reloads the connections from where they are saved.

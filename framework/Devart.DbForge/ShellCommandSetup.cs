@@ -1,3 +1,4 @@
+using Devart.DbForge;
 using Devart.Shell;
 using Devart.Shell.Core.Interfaces.Services.Command;
 using Devart.Shell.Integration.Interfaces;
@@ -13,7 +14,31 @@ namespace df
 		public static void RegisterSecurityManagerCommands() { }
 		public static void RegisterSessionManagerCommands() { }
 		public static void RegisterSchemaExportImportCommands() { }
-		public static void RegisterFindInvalidObjectsCommands() { }
+		/// <summary>
+		/// Database › Find Invalid Objects: the Invalid Object Manager, for the connection, schema or
+		/// folder selected in the Database Explorer, else for the current connection.
+		/// </summary>
+		public static void RegisterFindInvalidObjectsCommands()
+		{
+			if (!ServiceManager.Features.IsAvailable("FindInvalidObjects"))
+				return;
+			ServiceManager.Commands.AddCommand("FindInvalidObjects", "FindInvalidObjects", null, "Find &Invalid Objects...", "Finds the invalid objects of a database and compiles them", 1356, CommandBehaviour.None);
+			ServiceManager.CommandBars.AddBarControl(CommandBarControlType.MenuItem, "FindInvalidObjects", "FindInvalidObjects", "CRDatabaseMenu", 410);
+			((ShellApplicationBase)ServiceManager.Shell).CommandTarget.RegisterCommandHandlers("FindInvalidObjects", "FindInvalidObjects", FindInvalidObjects, null);
+		}
+
+		private static void FindInvalidObjects(ICommand command, ref CommandStatus status, object parameter)
+		{
+			ICommand manager = ServiceManager.Commands.FindCommand("ShowCompileManager", "CompileManager");
+			if (manager == null)
+			{
+				DbForgeUtils.ShowNotSupportedMessage(ErrorsRes.FeatureNotSupported);
+				return;
+			}
+			INode selected = ((ExplorerService)ServiceManager.Container.Resolve<IExplorerService>()).SelectedNode;
+			object context = selected != null && (selected is IDataConnection || selected.NodeObject is IDatabase || selected.NodeObject is IDbObjectCollection) ? selected : null;
+			ServiceManager.Commands.InvokeCommand(manager, context);
+		}
 
 		public static void RegisterDiagramCommands() { }
 		public static void RegisterDataReportLocalCommands() { }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml;
 
 namespace Devart.Shell
 {
@@ -25,6 +26,19 @@ namespace Devart.Shell
 		void Activate();
 		void ShowNoActivate();
 		void Close();
+	}
+
+	/// <summary>
+	/// The control of a document's view.
+	/// </summary>
+public interface IDocumentViewControl
+	{
+		IDocument Document { get; set; }
+		bool HasDataToSerialize { get; }
+		bool Modified { get; set; }
+		event EventHandler Changed;
+		void LoadFromXml(XmlReader reader);
+		void SaveToXml(XmlWriter writer, bool force = false);
 	}
 
 	public interface IDocumentWindow : IWindow

@@ -2,8 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace Devart.Shell
+namespace Devart.DbForge
 {
+	/// <summary>
+	/// A node that a hierarchy changed.
+	/// </summary>
 	public class NodeEventArgs : EventArgs
 	{
 		public NodeEventArgs(object node)
@@ -24,6 +27,11 @@ namespace Devart.Shell
 
 		public object Parent { get; private set; }
 	}
+}
+
+namespace Devart.Shell
+{
+	using Devart.DbForge;
 
 	/// <summary>
 	/// A node of a hierarchy: its text and the object it stands for.
@@ -180,9 +188,19 @@ namespace Devart.Shell
 			get { return resourceMan ?? (resourceMan = new System.Resources.ResourceManager("Devart.Shell.GlossaryRes", typeof(GlossaryRes).Assembly)); }
 		}
 
-		public static string Version
-		{
-			get { return ResourceManager.GetString("Version"); }
-		}
+		public static string Version { get { return ResourceManager.GetString("Version"); } }
+		public static string CancelButton { get { return ResourceManager.GetString("CancelButton"); } }
+		public static string CancelButtonText { get { return ResourceManager.GetString("CancelButtonText"); } }
+		public static string OkButton { get { return ResourceManager.GetString("OkButton"); } }
+		public static string Stop { get { return ResourceManager.GetString("Stop"); } }
+		public static string Error { get { return ResourceManager.GetString("Error"); } }
+		public static string Functions { get { return ResourceManager.GetString("Functions"); } }
+		public static string Procedures { get { return ResourceManager.GetString("Procedures"); } }
+		public static string Triggers { get { return ResourceManager.GetString("Triggers"); } }
+		public static string Packages { get { return ResourceManager.GetString("Packages"); } }
+		public static string PackageBodies { get { return ResourceManager.GetString("PackageBodies"); } }
+		public static string Types { get { return ResourceManager.GetString("Types"); } }
+		public static string TypeBodies { get { return ResourceManager.GetString("TypeBodies"); } }
+		public static string CsvFileFilter { get { return ResourceManager.GetString("CsvFileFilter"); } }
 	}
 }

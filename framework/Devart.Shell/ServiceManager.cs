@@ -55,21 +55,43 @@ namespace Devart.Shell
 				action(service);
 		}
 
+		private sealed class Subscription : IDisposable
+		{
+			private readonly KeyValuePair<Type, Delegate>[] handlers;
+			private readonly Action unload;
+
+			public Subscription(KeyValuePair<Type, Delegate>[] handlers, Action unload)
+			{
+				this.handlers = handlers;
+				this.unload = unload;
+			}
+
+			public void Dispose()
+			{
+				lock (services)
+					foreach (KeyValuePair<Type, Delegate> handler in handlers)
+						createdHandlers.Remove(handler);
+				unload?.Invoke();
+			}
+		}
+
 		/// <summary>
 		/// Runs the action once the service exists (at once when it already does); the second action,
-		/// which may be null, runs when the shell unloads the service.
+		/// which may be null, runs when the shell unloads the service or the returned subscription is
+		/// disposed.
 		/// </summary>
-		public static void DoWhenServiceCreated<T>(Action<T> created, Action<T> destroyed) where T : class
+		public static IDisposable DoWhenServiceCreated<T>(Action<T> created, Action<T> destroyed) where T : class
 		{
 			T service = GetService<T>();
+			Action unload = destroyed == null ? null : (Action)(() => { T current = GetService<T>(); if (current != null) destroyed(current); });
+			List<KeyValuePair<Type, Delegate>> added = new List<KeyValuePair<Type, Delegate>> { new KeyValuePair<Type, Delegate>(typeof(T), created) };
+			if (unload != null)
+				added.Add(new KeyValuePair<Type, Delegate>(typeof(IDisposable), unload));
 			lock (services)
-			{
-				createdHandlers.Add(new KeyValuePair<Type, Delegate>(typeof(T), created));
-				if (destroyed != null)
-					createdHandlers.Add(new KeyValuePair<Type, Delegate>(typeof(IDisposable), (Action)(() => { T current = GetService<T>(); if (current != null) destroyed(current); })));
-			}
+				createdHandlers.AddRange(added);
 			if (service != null)
 				created(service);
+			return new Subscription(added.ToArray(), unload);
 		}
 
 		public static IShell Shell { get { return GetService<IShell>(); } }

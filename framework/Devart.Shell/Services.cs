@@ -137,6 +137,11 @@ namespace Devart.Shell
 		/// </summary>
 		Image GetImage(int imageId);
 		int GetImageIndex(int imageId);
+
+		/// <summary>
+		/// The index of an image drawn with an overlay image on it (-1 for none).
+		/// </summary>
+		int GetImageIndex(int imageId, int overlayId);
 		ImageList ImageList { get; }
 	}
 
@@ -161,6 +166,11 @@ namespace Devart.Shell
 				indexes[imageId] = index = imageList.Images.Count - 1;
 			}
 			return index;
+		}
+
+		public int GetImageIndex(int imageId, int overlayId)
+		{
+			return overlayId < 0 ? GetImageIndex(imageId) : GetImageIndex(imageId * 1000 + overlayId);
 		}
 
 		public Image GetImage(int imageId)
@@ -244,8 +254,22 @@ namespace Devart.Shell
 		}
 	}
 
+	public enum VisualStyle
+	{
+		Standard,
+		Flat,
+		Office2007,
+		Office2007Blue,
+		Office2007Black
+	}
+
 	public enum SkinColors
 	{
+		Button,
+		ButtonText,
+		Text,
+		ItemText,
+		ColumnHeaderText,
 		Window,
 		WindowText,
 		Highlight,
@@ -260,7 +284,7 @@ namespace Devart.Shell
 	{
 		Color GetColor(SkinColors color);
 		bool IsDark { get; }
-		string Style { get; }
+		VisualStyle Style { get; }
 		event EventHandler StyleChanged;
 	}
 
@@ -284,6 +308,10 @@ namespace Devart.Shell
 					return SystemColors.Window;
 				case SkinColors.WindowText:
 				case SkinColors.Label:
+				case SkinColors.ButtonText:
+				case SkinColors.Text:
+				case SkinColors.ItemText:
+				case SkinColors.ColumnHeaderText:
 					return SystemColors.WindowText;
 				case SkinColors.Highlight:
 					return SystemColors.Highlight;
@@ -301,9 +329,9 @@ namespace Devart.Shell
 			get { return false; }
 		}
 
-		public string Style
+		public VisualStyle Style
 		{
-			get { return "Light"; }
+			get { return VisualStyle.Standard; }
 		}
 	}
 }

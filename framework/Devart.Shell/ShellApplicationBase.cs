@@ -241,6 +241,7 @@ namespace Devart.Shell
 		{
 			ServiceManager.AddService<IImageService>(new ImageService());
 			ServiceManager.AddService<IMessageService>(new MessageService());
+			ServiceManager.AddService<IErrorReportService>(new ErrorReportService());
 			ServiceManager.AddService<IWaitService>(new WaitService());
 			ServiceManager.AddService<IVisualStyleService>(new VisualStyleService());
 			ServiceManager.AddService<ICommandService>(new CommandService(CommandTargets));

@@ -3,6 +3,7 @@
 // file; statements SQLite can't run (PL/SQL, DCL, user DDL, ALTER ... COMPILE) are recorded in
 // EXECUTED_STATEMENTS instead.
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
@@ -152,6 +153,7 @@ namespace Devart.Data.Oracle
 			if (IsRecorded(tokens))
 			{
 				Record();
+				CompileObject(tokens);
 				return null;
 			}
 			if (DropObject(tokens))
@@ -215,6 +217,56 @@ namespace Devart.Data.Oracle
 				default:
 					return false;
 			}
+		}
+
+		/// <summary>
+		/// ALTER type [schema.]name COMPILE [DEBUG] [SPECIFICATION|BODY]: the object (a package or type
+		/// with its body, unless one part is named) becomes VALID while ALL_ERRORS holds no error of it,
+		/// else INVALID.
+		/// </summary>
+		void CompileObject(List<SqlToken> tokens)
+		{
+			List<SqlToken> words = tokens.FindAll(t => t.Kind != SqlTokenKind.Space);
+			int compile = words.FindIndex(t => t.Kind == SqlTokenKind.Word && string.Equals(t.Text, "COMPILE", StringComparison.OrdinalIgnoreCase));
+			if (compile < 3 || !string.Equals(words[0].Text, "ALTER", StringComparison.OrdinalIgnoreCase))
+				return;
+			string type = words[1].Text.ToUpperInvariant();
+			int next = 2;
+			if (type == "MATERIALIZED")
+				type += " " + words[next++].Text.ToUpperInvariant();
+			if (Array.IndexOf(new[] { "PACKAGE", "TYPE", "PROCEDURE", "FUNCTION", "TRIGGER", "VIEW", "MATERIALIZED VIEW" }, type) < 0)
+				return;
+			Func<SqlToken, string> name = t => t.Kind == SqlTokenKind.Quoted ? t.Text.Trim('"') : t.Text.ToUpperInvariant();
+			string owner = Connection.Database, objectName = name(words[next]);
+			if (next + 2 < compile && words[next + 1].Text == ".")
+			{
+				owner = objectName;
+				objectName = name(words[next + 2]);
+			}
+			bool body = words.Skip(compile + 1).Any(w => string.Equals(w.Text, "BODY", StringComparison.OrdinalIgnoreCase));
+			bool specification = words.Skip(compile + 1).Any(w => string.Equals(w.Text, "SPECIFICATION", StringComparison.OrdinalIgnoreCase));
+			List<string> types = new List<string>();
+			if (!body)
+				types.Add(type);
+			if ((type == "PACKAGE" || type == "TYPE") && !specification)
+				types.Add(type + " BODY");
+			int found = 0;
+			foreach (string compiled in types)
+			{
+				using (SqliteCommand command = Connection.Sqlite.CreateCommand())
+				{
+					command.CommandText = @"UPDATE DBA_OBJECTS SET STATUS = CASE WHEN EXISTS (SELECT 1 FROM ALL_ERRORS e WHERE e.OWNER = :o AND e.NAME = :n AND e.TYPE = :t) THEN 'INVALID' ELSE 'VALID' END,
+LAST_DDL_TIME = :d WHERE OWNER = :o AND OBJECT_NAME = :n AND OBJECT_TYPE = :t";
+					command.Transaction = DbTransaction as SqliteTransaction;
+					command.Parameters.Add(new SqliteParameter(":o", owner));
+					command.Parameters.Add(new SqliteParameter(":n", objectName));
+					command.Parameters.Add(new SqliteParameter(":t", compiled));
+					command.Parameters.Add(new SqliteParameter(":d", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)));
+					found += command.ExecuteNonQuery();
+				}
+			}
+			if (found == 0)
+				throw new OracleException(4043, string.Format("ORA-04043: object {0} does not exist", objectName));
 		}
 
 		/// <summary>

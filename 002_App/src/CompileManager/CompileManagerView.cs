@@ -324,8 +324,9 @@ namespace CompileManager
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    internal void SelectRow2(int rowHandle)
+    internal void SelectRow2(int rowIndex)
     {
+      int rowHandle = this.gvAction.GetRowHandle(rowIndex);
       this.gvAction.ClearSelection();
       this.gvAction.SelectRow(rowHandle);
     }
@@ -500,7 +501,7 @@ namespace CompileManager
         viewModel.ActionRequiredCount());
       this.lbNoActionRequired.Text = String.Format(
         OracleCompileManagerRes.CompileManagerView_lbNoActionRequired_Text,
-        viewModel.NoActionRequiredCount(), viewModel.NoActionRequiredCount());
+        this.gvNoAction.RowCount, viewModel.NoActionRequiredCount());
       this.btFix.Enabled = viewModel.CheckedCount() > 0;
       // Scripting and export also stay disabled while the model is busy. Compile stays enabled
       // then, because during a compile the same button acts as Stop.
@@ -671,7 +672,7 @@ namespace CompileManager
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void pbtScriptToQuery_ItemClick(object sender, ItemClickEventArgs e)
     {
-      viewModel.ScriptToQuery();
+      viewModel.OpenScript();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -683,7 +684,7 @@ namespace CompileManager
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void btScriptChanges_Click(object sender, EventArgs e)
     {
-      viewModel.ScriptToQuery();
+      viewModel.OpenScript();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -780,11 +781,11 @@ namespace CompileManager
       if (grid == null)
         return;
       GridHitInfo hi = grid.MainView.CalcHitInfo(e.ControlMousePosition) as GridHitInfo;
-      // A tooltip appears only over a Result cell whose status is Failed, and only if that row
+      // A tooltip appears only over a Result cell whose status is Error, and only if that row
       // carries an exception.
       if (hi == null || !hi.IsValid || !hi.InRowCell || hi.Column.FieldName != "Result")
         return;
-      if ((OperationStatus)hi.View.GetRowCellValue(hi.RowHandle, hi.Column) != OperationStatus.Failed)
+      if ((OperationStatus)hi.View.GetRowCellValue(hi.RowHandle, hi.Column) != OperationStatus.Error)
         return;
       DataRow row = ((GridView)grid.MainView).GetDataRow(hi.RowHandle);
       Exception exception = (Exception)row["Exception"];

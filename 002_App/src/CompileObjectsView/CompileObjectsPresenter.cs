@@ -6,16 +6,14 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using a3YKDo8SZcdqmP1a36;
 using App.Compile.Items;
 using App.Operations;
 using CompileManager;
 using Devart.DbForge;
 using Devart.Shell;
 using Devart.Shell.Common.Utils;
-using FTpbmpZ9QtiOc9Yohp;
-using gs0YIQDtI0AQrD85dE;
-using uc0LWYz59bays4KADi;
+using ObjectFiltering;
+using Visiting;
 namespace CompileObjectsView {
 internal class CompileObjectsPresenter : IObjectVisitor {
 	private DatabaseTaskRunner manager;
@@ -65,35 +63,25 @@ internal class CompileObjectsPresenter : IObjectVisitor {
 		this.view = view;
 		this.InitializeTables();
 	}
-	public bool IsBusy {
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		get {
-			return this.currentTask != null && this.currentTask.IsCompleted == false;
-		}
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public bool IsBusy() {
+		return this.currentTask != null && this.currentTask.IsCompleted == false;
 	}
-	public int ActionRequiredCount {
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		get {
-			return this.actionRequiredTable.Rows.Count;
-		}
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public int ActionRequiredCount() {
+		return this.actionRequiredTable.Rows.Count;
 	}
-	public int NoActionRequiredCount {
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		get {
-			return this.noActionRequiredTable.Rows.Count;
-		}
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public int NoActionRequiredCount() {
+		return this.noActionRequiredTable.Rows.Count;
 	}
-	public int CheckedCount {
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		get {
-			return this.GetCheckedItems().Count;
-		}
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public int CheckedCount() {
+		return this.GetCheckedItems().Count;
 	}
-	public IObjectFilter CurrentLink {
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		get {
-			return Manager.Provider;
-		}
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public IObjectFilter CurrentLink() {
+		return Manager.Provider;
 	}
 	/// <summary>
 	/// Fails with the guard's exception until ChangeLink has set a runner.
@@ -185,7 +173,7 @@ internal class CompileObjectsPresenter : IObjectVisitor {
 				script = this.Manager.RunQueryOperation(itemsToScript, this.cancellationSource.Token);
 			}, 
 			delegate(Task t){
-				ServiceManager.Container[this.Manager.Provider.GetContainerKey()].Resolve<IOpenSqlDocumentProvider>(new object[0]).OpenSqlDocument(script, this.Manager.Provider.DataConnection, null);
+				ServiceManager.Container[this.Manager.Provider.GetContainerKey()].Resolve<IOpenSqlDocumentProvider>(new object[0]).OpenSqlDocument(script, this.Manager.Provider.DataConnection(), null);
 			}, 
 			null);
 	}
@@ -205,7 +193,7 @@ internal class CompileObjectsPresenter : IObjectVisitor {
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void CancelOperation() {
-		if (this.IsBusy) {
+		if (this.IsBusy()) {
 			this.cancellationSource.Cancel();
 		} //if..
 	}
@@ -300,7 +288,7 @@ internal class CompileObjectsPresenter : IObjectVisitor {
 	private void RunTask(Action action = null, Action<Task> successAction = null, Action<Task> finishAction = null) {
 		// Only one operation runs at a time; callers that start work while busy get
 		// InvalidOperationException.
-		if (this.IsBusy) {
+		if (this.IsBusy()) {
 			throw new System.InvalidOperationException("Is busy");
 		} //if..
 		// A new token source per run; the cleanup continuation disposes and nulls it, so tokens
@@ -452,6 +440,9 @@ internal class CompileObjectsPresenter : IObjectVisitor {
 			if (row["CompileObjectInstance"] == (object) taskInfo.GetCompileItem()) {
 				OperationStatus? status = default(OperationStatus?);
 				switch (taskInfo.GetResultCode()) {
+					case CompileResultCode.None:
+						status = OperationStatus.InProgress;
+						break;
 					case CompileResultCode.Valid:
 						status = OperationStatus.Success;
 						break;
@@ -500,8 +491,8 @@ internal class CompileObjectsPresenter : IObjectVisitor {
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	private void FillTables(Task task) {
-		this.FillTable(this.actionRequiredTable, this.Manager.ItemSet.GetActionRequiredItems());
-		this.FillTable(this.noActionRequiredTable, this.Manager.ItemSet.GetNoActionRequiredItems());
+		this.FillTable(this.actionRequiredTable, this.Manager.ItemSet.PrimaryItems());
+		this.FillTable(this.noActionRequiredTable, this.Manager.ItemSet.SecondaryItems());
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	private void OnRefreshFinished(Task task) {

@@ -14,5 +14,10 @@ namespace ObjectFiltering
         IList<string> Owners();
         IList<string> ObjectTypes();
         Guid ProviderId();
+
+        /// <summary>
+        /// The key of the provider's container (ServiceManager.Container[key]).
+        /// </summary>
+        string GetContainerKey();
     }
 }

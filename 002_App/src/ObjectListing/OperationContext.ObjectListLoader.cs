@@ -6,9 +6,7 @@ using Devart.DbForge;
 using Devart.DbForge.Utils;
 using System.Data;
 using System.Linq;
-using App.Compile.Status;
 using App.Compile.Items;
-using App.Scripting;
 using Devart.Shell;
 using Devart.DbForge.Oracle;
 
@@ -49,8 +47,8 @@ ORDER BY OWNER, OBJECT_TYPE, OBJECT_NAME", dbaQueries, tc, queryStr);
             {
                 // Both lists are cleared inside the reader callback, so a reload replaces earlier
                 // results instead of appending.
-                context.ItemSet().InvalidObjects().Clear();
-                context.ItemSet().ValidObjects().Clear();
+                context.ItemSet().PrimaryItems().Clear();
+                context.ItemSet().SecondaryItems().Clear();
                 while (reader.Read())
                 {
                     // Cancellation is checked per row; already-added items stay in the lists when
@@ -66,12 +64,12 @@ ORDER BY OWNER, OBJECT_TYPE, OBJECT_NAME", dbaQueries, tc, queryStr);
                     if (String.Compare(obj.Status, "VALID", true) == 0)
                     {
                         obj.SetKind(ObjectKind.Valid);
-                        context.ItemSet().ValidObjects().Add(obj);
+                        context.ItemSet().SecondaryItems().Add(obj);
                     }
                     else
                     {
                         obj.SetKind(ObjectKind.Invalid);
-                        context.ItemSet().InvalidObjects().Add(obj);
+                        context.ItemSet().PrimaryItems().Add(obj);
                     }
                 }
             });

@@ -1,5 +1,3 @@
-using App.Compile.Tasks;
-
 namespace Visiting
 {
     internal interface IObjectVisitor

@@ -4,6 +4,7 @@ using System.Data;
 using System.Data.Common;
 using System.Linq;
 using Devart.Data.Oracle;
+using Devart.DbForge.DbObjects.Oracle;
 using Devart.Shell;
 
 namespace Devart.DbForge
@@ -145,19 +146,19 @@ namespace Devart.DbForge
 				while (reader.Read())
 					schemas.Add(reader.GetString(0));
 			});
-			return schemas.Select(schema => new Node(this, connection, schema, null, 2002, LoadFolders));
+			return schemas.Select(schema => new Node(this, connection, schema, new OracleSchema(this, schema), 2002, LoadFolders));
 		}
 
 		private IEnumerable<Node> LoadFolders(Node schema)
 		{
-			return DbObjects.DbObjectManager.FolderTypes.Select(type => new Node(this, schema, DbObjects.DbObjectManager.GetFolderName(type), type, 2003, LoadObjects));
+			return DbObjects.DbObjectManager.FolderTypes.Select(type => new Node(this, schema, DbObjects.DbObjectManager.GetFolderName(type), new DbObjects.DbObjectCollection((IDbObject)schema.NodeObject, type), 2003, LoadObjects));
 		}
 
 		private IEnumerable<Node> LoadObjects(Node folder)
 		{
 			List<Node> objects = new List<Node>();
 			string schema = folder.ParentNode.Text;
-			string objectType = (string)folder.NodeObject;
+			string objectType = ((DbObjects.DbObjectCollection)folder.NodeObject).ServerObjectType;
 			using (IDbCommand command = CreateCommand("SELECT OBJECT_NAME, STATUS FROM ALL_OBJECTS WHERE OWNER = :owner AND OBJECT_TYPE = :type ORDER BY OBJECT_NAME"))
 			{
 				command.Parameters.Add(new OracleParameter("owner", schema));

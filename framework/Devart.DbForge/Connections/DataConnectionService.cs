@@ -127,8 +127,13 @@ namespace Devart.DbForge
 
 		private readonly List<Node> connections = new List<Node>();
 
-		public event EventHandler<IDataConnection> ConnectionAdded;
-		public event EventHandler<IDataConnection> ConnectionRemoved;
+		public event ConnectionEventHandler ConnectionAdded;
+		public event ConnectionEventHandler ConnectionRemoved;
+
+		public IDataConnection GetDefaultConnection(Guid providerId)
+		{
+			return connections.Cast<IDataConnection>().FirstOrDefault(c => c.Provider == providerId);
+		}
 
 		public DataConnectionService()
 		{

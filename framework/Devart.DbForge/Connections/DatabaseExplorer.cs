@@ -30,6 +30,11 @@ namespace Devart.DbForge
 		}
 
 		/// <summary>
+		/// The node selected in the explorer.
+		/// </summary>
+		public INode SelectedNode { get; internal set; }
+
+		/// <summary>
 		/// The explorer's tool window; null while it was never shown.
 		/// </summary>
 		public IToolWindow Window
@@ -111,7 +116,11 @@ namespace Devart.DbForge
 			service.HierarchyWindow = this;
 			tree.ImageList = ServiceManager.Images.ImageList;
 			tree.BeforeExpand += (s, e) => LoadChildren(e.Node);
-			tree.AfterSelect += (s, e) => Explorer.CurrentConnection = ConnectionOf(e.Node);
+			tree.AfterSelect += (s, e) =>
+			{
+				Explorer.SelectedNode = (INode)e.Node.Tag;
+				Explorer.CurrentConnection = ConnectionOf(e.Node);
+			};
 			tree.NodeMouseDoubleClick += (s, e) => Open(e.Node);
 			tree.KeyDown += (s, e) =>
 			{

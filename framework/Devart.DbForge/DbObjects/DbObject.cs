@@ -222,6 +222,35 @@ namespace Devart.DbForge.DbObjects
 	}
 
 	/// <summary>
+	/// The objects of one type in a schema: a folder of the Database Explorer.
+	/// </summary>
+	public class DbObjectCollection : IDbObjectCollection
+	{
+		private static readonly Dictionary<string, string> itemTypes = new Dictionary<string, string>
+		{
+			{ "TABLE", "Table" }, { "VIEW", "View" }, { "MATERIALIZED VIEW", "MaterializedView" }, { "PROCEDURE", "Procedure" },
+			{ "FUNCTION", "Function" }, { "PACKAGE", "Package" }, { "TRIGGER", "Trigger" }, { "TYPE", "ObjectType" },
+			{ "SEQUENCE", "Sequence" }, { "SYNONYM", "Synonym" }
+		};
+
+		public DbObjectCollection(IDbObject ownerObject, string serverObjectType)
+		{
+			OwnerObject = ownerObject;
+			ServerObjectType = serverObjectType;
+			ItemType = itemTypes[serverObjectType];
+		}
+
+		public IDataConnectionSupport ConnectionSupport
+		{
+			get { return OwnerObject.ConnectionSupport; }
+		}
+
+		public IDbObject OwnerObject { get; private set; }
+		public string ItemType { get; private set; }
+		public string ServerObjectType { get; private set; }
+	}
+
+	/// <summary>
 	/// Makes the objects of a schema, and the explorer folder each type goes into.
 	/// </summary>
 	public class DbObjectManager

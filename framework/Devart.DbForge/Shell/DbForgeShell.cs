@@ -27,6 +27,7 @@ namespace Devart.DbForge.Shell
 			GetRegistrationContainer().RegisterInstance(new DbDiagramUIConsts());
 			GetRegistrationContainer().RegisterInstance<ISchemaObjectNameConverter>(new OracleNameConverter());
 			GetRegistrationContainer().RegisterInstance<Compare.IComparisonService>(new Compare.ComparisonService());
+			GetRegistrationContainer().Register(typeof(SqlExecutor), typeof(ISqlExecutor), null, false);
 			DataConnectionService connections = new DataConnectionService();
 			ServiceManager.AddService<IDataConnectionService>(connections);
 			IIocContainerBuilder shell = (IIocContainerBuilder)ServiceManager.Container;

@@ -1,4 +1,10 @@
 // Stand-in for DevExpress.Utils: called members only.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Text;
+using System.Text.RegularExpressions;
+
 namespace DevExpress.Utils
 {
 	public enum DefaultBoolean
@@ -6,6 +12,136 @@ namespace DevExpress.Utils
 		True,
 		False,
 		Default
+	}
+
+	public enum HorzAlignment
+	{
+		Default,
+		Near,
+		Center,
+		Far
+	}
+
+	public enum VertAlignment
+	{
+		Default,
+		Top,
+		Center,
+		Bottom
+	}
+
+	public class TextOptions
+	{
+		public HorzAlignment HAlignment { get; set; }
+		public VertAlignment VAlignment { get; set; }
+	}
+
+	public class AppearanceOptions
+	{
+		public bool UseFont { get; set; }
+	}
+
+	/// <summary>
+	/// The look of an editor's text; Changed tells the editor to apply it.
+	/// </summary>
+	public class AppearanceObject
+	{
+		private readonly TextOptions textOptions = new TextOptions();
+		private readonly AppearanceOptions options = new AppearanceOptions();
+		private Font font;
+
+		internal event EventHandler Changed;
+
+		public Font Font
+		{
+			get { return font; }
+			set
+			{
+				font = value;
+				options.UseFont = value != null;
+				Changed?.Invoke(this, EventArgs.Empty);
+			}
+		}
+
+		public TextOptions TextOptions
+		{
+			get { return textOptions; }
+		}
+
+		public AppearanceOptions Options
+		{
+			get { return options; }
+		}
+	}
+
+	/// <summary>
+	/// Draws and measures one line of text with &lt;b&gt; and &lt;i&gt; tags (other tags are dropped), with
+	/// '&amp;' underlining the next letter.
+	/// </summary>
+	internal static class HtmlText
+	{
+		private static readonly Regex tag = new Regex("<(/?)([a-zA-Z]+)[^>]*>");
+
+		private static StringFormat CreateFormat()
+		{
+			StringFormat format = new StringFormat(StringFormat.GenericTypographic);
+			format.FormatFlags |= StringFormatFlags.MeasureTrailingSpaces | StringFormatFlags.NoWrap;
+			format.HotkeyPrefix = HotkeyPrefix.Show;
+			return format;
+		}
+
+		private static IEnumerable<KeyValuePair<string, FontStyle>> Runs(string html)
+		{
+			FontStyle style = FontStyle.Regular;
+			int start = 0;
+			foreach (Match match in tag.Matches(html ?? string.Empty))
+			{
+				if (match.Index > start)
+					yield return new KeyValuePair<string, FontStyle>(html.Substring(start, match.Index - start), style);
+				start = match.Index + match.Length;
+				FontStyle flag = match.Groups[2].Value.ToLowerInvariant() == "b" ? FontStyle.Bold : match.Groups[2].Value.ToLowerInvariant() == "i" ? FontStyle.Italic : FontStyle.Regular;
+				style = match.Groups[1].Value == "/" ? style & ~flag : style | flag;
+			}
+			if (html != null && start < html.Length)
+				yield return new KeyValuePair<string, FontStyle>(html.Substring(start), style);
+		}
+
+		public static string Strip(string html)
+		{
+			return tag.Replace(html ?? string.Empty, string.Empty);
+		}
+
+		public static Size Measure(Graphics g, string html, Font font)
+		{
+			return Draw(g, html, font, Color.Empty, Point.Empty, false);
+		}
+
+		public static Size Measure(string html, Font font)
+		{
+			using (Bitmap bitmap = new Bitmap(1, 1))
+			using (Graphics g = Graphics.FromImage(bitmap))
+				return Measure(g, html, font);
+		}
+
+		public static Size Draw(Graphics g, string html, Font font, Color color, Point location, bool paint = true)
+		{
+			float x = location.X;
+			int height = font.Height;
+			using (StringFormat format = CreateFormat())
+			using (Brush brush = new SolidBrush(color))
+			{
+				foreach (KeyValuePair<string, FontStyle> run in Runs(html))
+				{
+					using (Font runFont = new Font(font, font.Style | run.Value))
+					{
+						if (paint)
+							g.DrawString(run.Key, runFont, brush, x, location.Y, format);
+						x += g.MeasureString(run.Key, runFont, PointF.Empty, format).Width;
+					}
+				}
+			}
+			return new Size((int)Math.Ceiling(x - location.X), height);
+		}
 	}
 }
 

@@ -3,15 +3,22 @@
 using System;
 using System.Collections;
 using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
+using System.Windows.Forms.VisualStyles;
+using DevExpress.Utils;
+using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.ViewInfo;
 
 namespace DevExpress.XtraEditors.Controls
 {
 	public enum ButtonPredefines
 	{
 		Combo,
-		Ellipsis
+		Ellipsis,
+		Down,
+		Right
 	}
 
 	public enum BorderStyles
@@ -26,6 +33,12 @@ namespace DevExpress.XtraEditors.Controls
 		DisableTextEditor
 	}
 
+	public enum CheckStyles
+	{
+		Standard,
+		UserDefined
+	}
+
 	public class EditorButton
 	{
 		public EditorButton(ButtonPredefines kind)
@@ -38,10 +51,37 @@ namespace DevExpress.XtraEditors.Controls
 
 	public class EditorButtonCollection : CollectionBase
 	{
+		internal event EventHandler Changed;
+
+		public int Add(EditorButton button)
+		{
+			return List.Add(button);
+		}
+
 		public void AddRange(EditorButton[] buttons)
 		{
 			foreach (EditorButton button in buttons)
 				List.Add(button);
+		}
+
+		public EditorButton this[int index]
+		{
+			get { return (EditorButton)List[index]; }
+		}
+
+		protected override void OnInsertComplete(int index, object value)
+		{
+			Changed?.Invoke(this, EventArgs.Empty);
+		}
+
+		protected override void OnRemoveComplete(int index, object value)
+		{
+			Changed?.Invoke(this, EventArgs.Empty);
+		}
+
+		protected override void OnClearComplete()
+		{
+			Changed?.Invoke(this, EventArgs.Empty);
 		}
 	}
 
@@ -61,17 +101,118 @@ namespace DevExpress.XtraEditors.Controls
 			get { return List[index]; }
 		}
 	}
+
+	public class ImageComboBoxItem
+	{
+		public ImageComboBoxItem(string description, object value, int imageIndex)
+		{
+			Description = description;
+			Value = value;
+			ImageIndex = imageIndex;
+		}
+
+		public string Description { get; set; }
+		public object Value { get; set; }
+		public int ImageIndex { get; set; }
+	}
+
+	public class ImageComboBoxItemCollection : CollectionBase
+	{
+		public int Add(ImageComboBoxItem item)
+		{
+			return List.Add(item);
+		}
+
+		public ImageComboBoxItem this[int index]
+		{
+			get { return (ImageComboBoxItem)List[index]; }
+		}
+	}
+
+	public class ChangingEventArgs : CancelEventArgs
+	{
+		public ChangingEventArgs(object oldValue, object newValue)
+		{
+			OldValue = oldValue;
+			NewValue = newValue;
+		}
+
+		public object OldValue { get; private set; }
+		public object NewValue { get; set; }
+	}
+
+	public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
+}
+
+namespace DevExpress.XtraEditors.ViewInfo
+{
+	public enum CalcButtonType
+	{
+		Default,
+		Custom
+	}
+
+	/// <summary>
+	/// What an editor paints in one place; Tag says where (a grid's GridCellInfo).
+	/// </summary>
+	public class BaseEditViewInfo
+	{
+		public BaseEditViewInfo(object tag)
+		{
+			Tag = tag;
+		}
+
+		public object Tag { get; set; }
+	}
 }
 
 namespace DevExpress.XtraEditors.Repository
 {
 	/// <summary>
-	/// The settings of an editor.
+	/// The settings of an editor: of the control it belongs to (OwnerEdit), or of the cells of a grid
+	/// column that shows its values with it.
 	/// </summary>
 	public class RepositoryItem : ISupportInitialize
 	{
+		private readonly AppearanceObject appearance = new AppearanceObject();
+		private bool autoWidth;
+		private Control ownerEdit;
+
+		public RepositoryItem()
+		{
+			appearance.Changed += (sender, e) =>
+			{
+				if (ownerEdit != null && appearance.Font != null)
+					ownerEdit.Font = appearance.Font;
+			};
+		}
+
+		public event EventHandler EditValueChanged;
+
 		public BorderStyles BorderStyle { get; set; }
-		public bool AutoWidth { get; set; }
+		public string Name { get; set; }
+
+		public bool AutoWidth
+		{
+			get { return autoWidth; }
+			set
+			{
+				autoWidth = value;
+				if (ownerEdit != null)
+					ownerEdit.AutoSize = value;
+			}
+		}
+
+		public AppearanceObject Appearance
+		{
+			get { return appearance; }
+		}
+
+		internal Control OwnerEdit
+		{
+			get { return ownerEdit; }
+			set { ownerEdit = value; }
+		}
 
 		public void BeginInit()
 		{
@@ -80,10 +221,110 @@ namespace DevExpress.XtraEditors.Repository
 		public void EndInit()
 		{
 		}
+
+		internal void RaiseEditValueChanged(object sender)
+		{
+			EditValueChanged?.Invoke(sender, EventArgs.Empty);
+		}
+
+		/// <summary>
+		/// The text a grid cell shows, and is searched by, for the value.
+		/// </summary>
+		protected internal virtual string GetDisplayText(object value)
+		{
+			return value == null || value is DBNull ? string.Empty : Convert.ToString(value);
+		}
+
+		/// <summary>
+		/// The width a grid cell needs to show the value whole.
+		/// </summary>
+		protected internal virtual int CalcCellWidth(object value, Font font, BaseEditViewInfo viewInfo)
+		{
+			return TextRenderer.MeasureText(GetDisplayText(value), font).Width;
+		}
+
+		/// <summary>
+		/// Paints a grid cell that shows the value; an editor that does sets e.Handled, else the grid
+		/// paints the display text.
+		/// </summary>
+		protected internal virtual void PaintCell(DataGridViewCellPaintingEventArgs e, object value, BaseEditViewInfo viewInfo)
+		{
+		}
 	}
 
 	public class RepositoryItemCheckEdit : RepositoryItem
 	{
+		private string caption = string.Empty;
+		private bool allowGrayed;
+		private DefaultBoolean allowHtmlDraw = DefaultBoolean.Default;
+		private CheckStyles checkStyle;
+		private Image pictureUnchecked;
+
+		public string Caption
+		{
+			get { return OwnerEdit != null ? OwnerEdit.Text : caption; }
+			set
+			{
+				caption = value;
+				if (OwnerEdit != null)
+					OwnerEdit.Text = value;
+			}
+		}
+
+		/// <summary>
+		/// Whether a click can also make the box grayed (indeterminate).
+		/// </summary>
+		public bool AllowGrayed
+		{
+			get { return allowGrayed; }
+			set
+			{
+				allowGrayed = value;
+				if (OwnerEdit is CheckBox)
+					((CheckBox)OwnerEdit).ThreeState = value;
+			}
+		}
+
+		/// <summary>
+		/// True: the caption's &lt;b&gt; and &lt;i&gt; tags are drawn as bold and italic.
+		/// </summary>
+		public DefaultBoolean AllowHtmlDraw
+		{
+			get { return allowHtmlDraw; }
+			set
+			{
+				allowHtmlDraw = value;
+				OwnerEdit?.Invalidate();
+			}
+		}
+
+		/// <summary>
+		/// UserDefined: the box is drawn as the picture of its state (none given: nothing).
+		/// </summary>
+		public CheckStyles CheckStyle
+		{
+			get { return checkStyle; }
+			set
+			{
+				checkStyle = value;
+				OwnerEdit?.Invalidate();
+			}
+		}
+
+		public Image PictureUnchecked
+		{
+			get { return pictureUnchecked; }
+			set
+			{
+				pictureUnchecked = value;
+				OwnerEdit?.Invalidate();
+			}
+		}
+
+		protected internal override string GetDisplayText(object value)
+		{
+			return string.Empty;
+		}
 	}
 
 	public class RepositoryItemComboBox : RepositoryItem
@@ -103,19 +344,230 @@ namespace DevExpress.XtraEditors.Repository
 			get { return items; }
 		}
 	}
+
+	/// <summary>
+	/// Shows each value as the image (and description) of the item with that value.
+	/// </summary>
+	public class RepositoryItemImageComboBox : RepositoryItem
+	{
+		private readonly ImageComboBoxItemCollection items = new ImageComboBoxItemCollection();
+
+		public HorzAlignment GlyphAlignment { get; set; }
+		public ImageList SmallImages { get; set; }
+
+		public ImageComboBoxItemCollection Items
+		{
+			get { return items; }
+		}
+
+		private ImageComboBoxItem Find(object value)
+		{
+			foreach (ImageComboBoxItem item in items)
+				if (Equals(item.Value, value) || ((item.Value is Enum || value is Enum) && item.Value is IConvertible && value is IConvertible && !(item.Value is string || value is string)
+					&& Convert.ToInt64(item.Value) == Convert.ToInt64(value)))
+					return item;
+			return null;
+		}
+
+		private Image GetImage(ImageComboBoxItem item)
+		{
+			return item != null && SmallImages != null && item.ImageIndex >= 0 && item.ImageIndex < SmallImages.Images.Count ? SmallImages.Images[item.ImageIndex] : null;
+		}
+
+		protected internal override string GetDisplayText(object value)
+		{
+			ImageComboBoxItem item = Find(value);
+			return item != null ? item.Description ?? string.Empty : base.GetDisplayText(value);
+		}
+
+		protected internal override int CalcCellWidth(object value, Font font, BaseEditViewInfo viewInfo)
+		{
+			Image image = GetImage(Find(value));
+			string text = GetDisplayText(value);
+			return (image != null ? image.Width + (text.Length > 0 ? 3 : 0) : 0) + (text.Length > 0 ? TextRenderer.MeasureText(text, font).Width : 0);
+		}
+
+		protected internal override void PaintCell(DataGridViewCellPaintingEventArgs e, object value, BaseEditViewInfo viewInfo)
+		{
+			e.Paint(e.CellBounds, DataGridViewPaintParts.All & ~DataGridViewPaintParts.ContentForeground);
+			Image image = GetImage(Find(value));
+			string text = GetDisplayText(value);
+			Rectangle bounds = Rectangle.Inflate(e.CellBounds, -2, 0);
+			int width = CalcCellWidth(value, e.CellStyle.Font, viewInfo);
+			int x = GlyphAlignment == HorzAlignment.Center ? bounds.X + (bounds.Width - width) / 2 : GlyphAlignment == HorzAlignment.Far ? bounds.Right - width : bounds.X;
+			if (image != null)
+			{
+				e.Graphics.DrawImage(image, x, bounds.Y + (bounds.Height - image.Height) / 2, image.Width, image.Height);
+				x += image.Width + 3;
+			}
+			bool selected = (e.State & DataGridViewElementStates.Selected) != 0;
+			TextRenderer.DrawText(e.Graphics, text, e.CellStyle.Font, new Rectangle(x, bounds.Y, Math.Max(0, bounds.Right - x), bounds.Height), selected ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+			e.Handled = true;
+		}
+	}
 }
 
 namespace DevExpress.XtraEditors
 {
 	using DevExpress.XtraEditors.Repository;
 
-	public class CheckEdit : CheckBox
+	/// <summary>
+	/// A check box. While it is being initialized (BeginInit) its changes raise no events; a change
+	/// that EditValueChanging cancels is not made. With HTML drawing or a user-defined check style
+	/// it paints itself.
+	/// </summary>
+	public class CheckEdit : CheckBox, ISupportInitialize
 	{
 		private readonly RepositoryItemCheckEdit properties = new RepositoryItemCheckEdit();
+		private int initCount;
+
+		public CheckEdit()
+		{
+			properties.OwnerEdit = this;
+		}
+
+		public event ChangingEventHandler EditValueChanging;
 
 		public RepositoryItemCheckEdit Properties
 		{
 			get { return properties; }
+		}
+
+		public new CheckState CheckState
+		{
+			get { return base.CheckState; }
+			set
+			{
+				if (value != base.CheckState && CanChange(value))
+					base.CheckState = value;
+			}
+		}
+
+		public new bool Checked
+		{
+			get { return base.Checked; }
+			set { CheckState = value ? CheckState.Checked : CheckState.Unchecked; }
+		}
+
+		private bool OwnerDraws
+		{
+			get { return properties.AllowHtmlDraw == DefaultBoolean.True || properties.CheckStyle == CheckStyles.UserDefined; }
+		}
+
+		public void BeginInit()
+		{
+			initCount++;
+		}
+
+		public void EndInit()
+		{
+			if (initCount > 0)
+				initCount--;
+		}
+
+		private static object ToEditValue(CheckState state)
+		{
+			return state == CheckState.Indeterminate ? null : (object)(state == CheckState.Checked);
+		}
+
+		private bool CanChange(CheckState state)
+		{
+			if (initCount > 0 || EditValueChanging == null)
+				return true;
+			ChangingEventArgs e = new ChangingEventArgs(ToEditValue(base.CheckState), ToEditValue(state));
+			EditValueChanging(this, e);
+			return !e.Cancel;
+		}
+
+		protected override void OnClick(EventArgs e)
+		{
+			CheckState next = base.CheckState == CheckState.Unchecked ? CheckState.Checked
+				: base.CheckState == CheckState.Checked && ThreeState ? CheckState.Indeterminate : CheckState.Unchecked;
+			if (AutoCheck && !CanChange(next))
+				return;
+			base.OnClick(e);
+		}
+
+		protected override void OnCheckedChanged(EventArgs e)
+		{
+			if (initCount == 0)
+				base.OnCheckedChanged(e);
+		}
+
+		protected override void OnCheckStateChanged(EventArgs e)
+		{
+			Invalidate();
+			if (initCount == 0)
+				base.OnCheckStateChanged(e);
+		}
+
+		public Size CalcBestSize()
+		{
+			return GetPreferredSize(Size.Empty);
+		}
+
+		private Image UserPicture()
+		{
+			return base.CheckState == CheckState.Unchecked ? properties.PictureUnchecked : null;
+		}
+
+		private int GlyphWidth()
+		{
+			if (properties.CheckStyle != CheckStyles.UserDefined)
+				return 13;
+			Image picture = UserPicture();
+			return picture == null ? 0 : picture.Width;
+		}
+
+		private Size TextSize()
+		{
+			return properties.AllowHtmlDraw == DefaultBoolean.True ? HtmlText.Measure(Text, Font) : TextRenderer.MeasureText(Text, Font);
+		}
+
+		public override Size GetPreferredSize(Size proposedSize)
+		{
+			if (!OwnerDraws)
+				return base.GetPreferredSize(proposedSize);
+			Size text = TextSize();
+			return new Size(GlyphWidth() + 4 + text.Width + Padding.Horizontal + 2, Math.Max(13, text.Height) + Padding.Vertical + 4);
+		}
+
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			if (!OwnerDraws)
+			{
+				base.OnPaint(e);
+				return;
+			}
+			if (BackColor.A < 255)
+				ButtonRenderer.DrawParentBackground(e.Graphics, ClientRectangle, this);
+			else
+				using (Brush brush = new SolidBrush(BackColor))
+					e.Graphics.FillRectangle(brush, ClientRectangle);
+			int x = Padding.Left;
+			if (properties.CheckStyle == CheckStyles.UserDefined)
+			{
+				Image picture = UserPicture();
+				if (picture != null)
+					e.Graphics.DrawImage(picture, x, (Height - picture.Height) / 2, picture.Width, picture.Height);
+			}
+			else
+			{
+				CheckBoxState state = base.CheckState == CheckState.Checked ? (Enabled ? CheckBoxState.CheckedNormal : CheckBoxState.CheckedDisabled)
+					: base.CheckState == CheckState.Indeterminate ? (Enabled ? CheckBoxState.MixedNormal : CheckBoxState.MixedDisabled)
+					: Enabled ? CheckBoxState.UncheckedNormal : CheckBoxState.UncheckedDisabled;
+				CheckBoxRenderer.DrawCheckBox(e.Graphics, new Point(x, (Height - 13) / 2), state);
+			}
+			x += GlyphWidth() + 4;
+			Color color = Enabled ? ForeColor : SystemColors.GrayText;
+			Size text = TextSize();
+			Point location = new Point(x, (Height - text.Height) / 2);
+			if (properties.AllowHtmlDraw == DefaultBoolean.True)
+				HtmlText.Draw(e.Graphics, Text, Font, color, location);
+			else
+				TextRenderer.DrawText(e.Graphics, Text, Font, location, color);
+			if (Focused && ShowFocusCues)
+				ControlPaint.DrawFocusRectangle(e.Graphics, new Rectangle(location, text));
 		}
 	}
 
@@ -124,9 +576,9 @@ namespace DevExpress.XtraEditors
 	}
 
 	/// <summary>
-	/// A drop-down list whose items are the Properties' items.
+	/// A drop-down list whose items are the Properties' items; EditValue is the selected item.
 	/// </summary>
-	public class ComboBoxEdit : ComboBox
+	public class ComboBoxEdit : ComboBox, ISupportInitialize
 	{
 		private readonly RepositoryItemComboBox properties = new RepositoryItemComboBox();
 
@@ -141,9 +593,49 @@ namespace DevExpress.XtraEditors
 			};
 		}
 
+		public event EventHandler EditValueChanged;
+
 		public RepositoryItemComboBox Properties
 		{
 			get { return properties; }
+		}
+
+		public object EditValue
+		{
+			get { return SelectedItem; }
+			set
+			{
+				if (value == null)
+					SelectedIndex = -1;
+				else
+					SelectedItem = value;
+			}
+		}
+
+		public BarManager MenuManager { get; set; }
+
+		public void BeginInit() { }
+
+		public void EndInit() { }
+
+		public ToolTipController ToolTipController
+		{
+			get { return ToolTipController.Get(this); }
+			set { ToolTipController.Set(this, value); }
+		}
+
+		protected override void OnSelectedIndexChanged(EventArgs e)
+		{
+			base.OnSelectedIndexChanged(e);
+			EditValueChanged?.Invoke(this, EventArgs.Empty);
+		}
+
+		/// <summary>
+		/// The size that shows the whole text beside the drop-down button.
+		/// </summary>
+		public Size CalcBestSize()
+		{
+			return new Size(TextRenderer.MeasureText(Text, Font).Width + SystemInformation.VerticalScrollBarWidth + 8, Height);
 		}
 	}
 }

@@ -21,34 +21,26 @@ namespace App.Operations
 	{
 		private OperationContext context;
 
-		public CompileItemSet ItemSet()
+		public CompileItemSet ItemSet
 		{
-			return this.context.ItemSet();
+			get { return this.context.ItemSet(); }
 		}
 
-		public IObjectFilter Provider()
+		public IObjectFilter Provider
 		{
-			return this.context.DatabaseProvider();
+			get { return this.context.DatabaseProvider(); }
 		}
 
-		public IObjectVisitor Listener()
+		public IObjectVisitor Listener
 		{
-			return this.context.Listener();
+			get { return this.context.Listener(); }
+			set { this.context.Listener(value); }
 		}
 
-		public void Listener(IObjectVisitor a)
+		public IErrorProvider ErrorProvider
 		{
-			this.context.Listener(a);
-		}
-
-		public IErrorProvider ErrorProvider()
-		{
-			return this.context.ErrorProvider();
-		}
-
-		public void ErrorProvider(IErrorProvider a)
-		{
-			this.context.ErrorProvider(a);
+			get { return this.context.ErrorProvider(); }
+			set { this.context.ErrorProvider(value); }
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

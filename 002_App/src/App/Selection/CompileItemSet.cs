@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Data;
+using System.Linq;
 using App.Compile.Items;
 
 
@@ -38,6 +40,19 @@ namespace App.Selection
 		private void SetSecondaryItems(IList<CompileItem> value)
 		{
 			this.secondaryItems = value;
+		}
+
+		/// <summary>
+		/// All items, primary first, as rows with a column a property.
+		/// </summary>
+		public DataView GetDataView()
+		{
+			DataTable table = new DataTable("CompileItems");
+			foreach (var property in typeof(CompileItem).GetProperties())
+				table.Columns.Add(property.Name, property.PropertyType);
+			foreach (CompileItem item in PrimaryItems().Concat(SecondaryItems()))
+				table.Rows.Add(typeof(CompileItem).GetProperties().Select(p => p.GetValue(item, null)).ToArray());
+			return table.DefaultView;
 		}
 	}
 }

@@ -370,7 +370,7 @@ FROM ALL_PROCEDURES p WHERE p.OWNER = :p0 AND p.OBJECT_NAME = :p1 AND p.PROCEDUR
 	/// <summary>
 	/// A schema: the objects it owns.
 	/// </summary>
-	public class OracleSchema : DbObject, IContainerObject
+	public class OracleSchema : DbObject, IContainerObject, IDatabase
 	{
 		public OracleSchema(IDataConnectionSupport connectionSupport, string name)
 			: base(connectionSupport, name, name, "Database", "USER")

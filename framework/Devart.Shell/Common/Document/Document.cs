@@ -24,16 +24,6 @@ namespace Devart.Shell.Common.Document
 		public Control Control { get; set; }
 	}
 
-	public interface IDocumentViewControl
-	{
-		IDocument Document { get; set; }
-		bool HasDataToSerialize { get; }
-		bool Modified { get; set; }
-		event EventHandler Changed;
-		void LoadFromXml(XmlReader reader);
-		void SaveToXml(XmlWriter writer, bool force = false);
-	}
-
 	public class Document : IDocument
 	{
 		private readonly List<DocumentView> views = new List<DocumentView>();
@@ -61,6 +51,11 @@ namespace Devart.Shell.Common.Document
 
 		public Guid CategoryId { get; set; }
 		public IDocumentWindow Window { get; set; }
+
+		/// <summary>
+		/// The image of the document's tab.
+		/// </summary>
+		public int ImageId { get; set; }
 
 		public IList<DocumentView> Views
 		{

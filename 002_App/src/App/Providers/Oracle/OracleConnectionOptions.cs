@@ -29,6 +29,11 @@ namespace App.Providers.Oracle
 			return Devart.DbForge.Constants.OracleProviderId;
 		}
 
+		public string GetContainerKey()
+		{
+			return ProviderId().ToString();
+		}
+
 		public IDataConnectionSupport DataConnection()
 		{
 			return this.connectionSupport;

@@ -5,7 +5,6 @@ using Devart.Shell;
 using Devart.Shell.Common;
 using System.Runtime.InteropServices;
 using Devart.DbForge;
-using App.Compile.Documents;
 using App.Providers.Oracle;
 using CompileObjectsView;
 using Devart.DbForge.Utils;

@@ -1,0 +1,134 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Microsoft.Win32;
+
+namespace Devart
+{
+	public static class Guard
+	{
+		public static void ArgumentNotNull(object value, string name)
+		{
+			if (value == null)
+				throw new ArgumentNullException(name);
+		}
+
+		public static void ArgumentNotNull<T>(T value, string name) where T : class
+		{
+			if (value == null)
+				throw new ArgumentNullException(name);
+		}
+
+		/// <summary>
+		/// Throws unless the value is a T.
+		/// </summary>
+		public static void CheckObjectType<T>(object value)
+		{
+			if (!(value is T))
+				throw new ArgumentException(string.Format("{0} is not a {1}.", value, typeof(T).Name));
+		}
+	}
+
+	public class EventArgs<T> : EventArgs
+	{
+		public EventArgs(T value)
+		{
+			Value = value;
+		}
+
+		public T Value { get; private set; }
+	}
+}
+
+namespace Devart.Shell
+{
+	/// <summary>
+	/// Gives a property a caption: a string of a resource class.
+	/// </summary>
+	[AttributeUsage(AttributeTargets.Property)]
+	public sealed class StringResourceAttribute : Attribute
+	{
+		private readonly Type resource;
+		private readonly string key;
+
+		public StringResourceAttribute(Type resource, string key)
+		{
+			this.resource = resource;
+			this.key = key;
+		}
+
+		public string GetValue()
+		{
+			return (string)resource.GetProperty(key, System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).GetValue(null, null);
+		}
+	}
+
+	/// <summary>
+	/// An error whose message is for the user: it is shown, not treated as a fault of the program.
+	/// </summary>
+	public class MessageException : Exception
+	{
+		public MessageException(string message)
+			: base(message)
+		{
+		}
+	}
+
+	public interface IErrorReportService
+	{
+		/// <summary>
+		/// Whether the exception is a message for the user (a MessageException or an error of the
+		/// database server) rather than a fault.
+		/// </summary>
+		bool IsMessageException(object sender, Exception exception);
+	}
+
+	internal sealed class ErrorReportService : IErrorReportService
+	{
+		public bool IsMessageException(object sender, Exception exception)
+		{
+			return exception is MessageException || exception is System.Data.Common.DbException || exception is OperationCanceledException;
+		}
+	}
+}
+
+namespace Devart.Shell.Common.Utils
+{
+	public static class MiscUtils
+	{
+		public static void SetDataToClipboard(string data, string format)
+		{
+			Clipboard.SetData(format, data);
+		}
+	}
+
+	public static class FileUtils
+	{
+		/// <summary>
+		/// The name with the characters a file name can't hold replaced by '_'.
+		/// </summary>
+		public static string ValidateDocumentName(string name)
+		{
+			return new string(name.Select(c => Path.GetInvalidFileNameChars().Contains(c) ? '_' : c).ToArray());
+		}
+	}
+
+	public static class RegUtils
+	{
+		public const string SettingsKey = @"Software\Devart\dbForge Common Settings";
+
+		/// <summary>
+		/// The folder the user saves documents to: the settings key's DocumentsFolder value, else the
+		/// user's documents.
+		/// </summary>
+		public static string GetDocumentDirectoryFromRegistry()
+		{
+			using (RegistryKey key = Registry.CurrentUser.OpenSubKey(SettingsKey))
+			{
+				string folder = key != null ? key.GetValue("DocumentsFolder") as string : null;
+				return string.IsNullOrEmpty(folder) ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) : folder;
+			}
+		}
+	}
+}
