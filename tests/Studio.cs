@@ -155,7 +155,7 @@ namespace Tests
 			for (int i = 0; i < 400 && dialog == null; i++)
 			{
 				Thread.Sleep(50);
-				dialog = Invoke(() => Application.OpenForms.OfType<TForm>().FirstOrDefault(f => f.Visible && f.IsHandleCreated));
+				dialog = Invoke(() => Application.OpenForms.OfType<TForm>().FirstOrDefault(f => f.Visible && f.IsHandleCreated && f != Window));
 			}
 			if (dialog == null)
 				throw new InvalidOperationException("No " + typeof(TForm).Name + " opened.");

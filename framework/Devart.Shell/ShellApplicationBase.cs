@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Resources;
+using System.Threading;
 using System.Windows.Forms;
 using Devart.Shell.Controls;
 using Devart.Shell.Integration;
@@ -70,7 +71,21 @@ namespace Devart.Shell
 		public void Run()
 		{
 			Initialize();
-			Application.Run(mainWindow);
+			// What an event handler throws reaches the user as a message; a cancelled operation is quiet.
+			ThreadExceptionEventHandler report = (sender, e) =>
+			{
+				if (!(e.Exception is OperationCanceledException))
+					ServiceManager.HandleException(sender, e.Exception);
+			};
+			Application.ThreadException += report;
+			try
+			{
+				Application.Run(mainWindow);
+			}
+			finally
+			{
+				Application.ThreadException -= report;
+			}
 		}
 
 		/// <summary>
