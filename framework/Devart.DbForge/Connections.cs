@@ -79,20 +79,19 @@ namespace Devart.DbForge
 				read(reader);
 		}
 
-		public static IDataReader ExecuteReader(IDbCommand command, string sql, IServerInformation serverInformation)
-		{
-			command.CommandText = sql;
-			return command.ExecuteReader();
-		}
-
 		/// <summary>
-		/// The columns of the query's result.
+		/// Runs a query whose values (named :p0, :p1, ...) are the arguments, row by row.
 		/// </summary>
-		public static DataTable GetSchemaTable(IDataConnectionSupport connection, string sql)
+		internal static void Query(IDataConnectionSupport connection, string sql, Action<IDataReader> row, params object[] values)
 		{
-			DataTable table = null;
-			ExecuteReader(connection, sql, reader => table = reader.GetSchemaTable());
-			return table;
+			using (IDbCommand command = connection.CreateCommand(sql))
+			{
+				for (int i = 0; i < values.Length; i++)
+					command.Parameters.Add(new Data.Oracle.OracleParameter("p" + i, values[i]));
+				using (IDataReader reader = command.ExecuteReader())
+					while (reader.Read())
+						row(reader);
+			}
 		}
 	}
 

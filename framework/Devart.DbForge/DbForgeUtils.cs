@@ -34,8 +34,6 @@ namespace Devart.DbForge
 			header.AppendFormat("-- Date: {0:yyyy-MM-dd HH:mm:ss}", DateTime.Now).AppendLine();
 			if (connection != null)
 				header.AppendFormat("-- Connection: {0}, schema {1}", connection.DataConnection.Name, connection.Database).AppendLine();
-			if (withServerVersion && connection != null)
-				header.AppendFormat("-- Server version: {0}", connection.ServerInformation.ServerVersionNumber).AppendLine();
 			return header.Append("--").ToString();
 		}
 

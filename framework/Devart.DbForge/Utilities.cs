@@ -66,8 +66,7 @@ namespace Devart.DbForge.Utils
 
 		public static IDbObjectCollection GetDbCollection(object instance, string itemType)
 		{
-			IDbObjectCollection collection = Unwrap(instance) as IDbObjectCollection;
-			return collection != null && (itemType == null || collection.ItemType == itemType) ? collection : null;
+			return Unwrap(instance) as IDbObjectCollection;
 		}
 	}
 }

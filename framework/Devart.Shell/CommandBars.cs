@@ -27,20 +27,12 @@ namespace Devart.Shell
 		BeginAGroup = 1
 	}
 
-	/// <summary>
-	/// Supplies the context menu of the objects of one type.
-	/// </summary>
-	public interface IPopupProvider
-	{
-	}
-
 	public interface ICommandBarService
 	{
 		void AddCommandBar(CommandBarType type, string name, string displayName, string parent, int position, bool visible, object reserved1, object reserved2, Guid groupId);
 		void AddCommandBar(CommandBarType type, string name, string displayName, string parent, int position, bool visible);
 		void AddBarControl(CommandBarControlType type, string command, string category, string bar, int position);
 		void AddBarControl(CommandBarControlType type, string command, string category, string bar, int position, object extra);
-		void RegisterPopupProvider(Type objectType, IPopupProvider provider);
 
 		/// <summary>
 		/// The bars and controls added so far, for the main window to build its menus and toolbars.
@@ -61,28 +53,17 @@ namespace Devart.Shell
 
 	public sealed class BarControlInfo
 	{
-		public CommandBarControlType Type;
 		public string Command;
 		public string Category;
 		public string Bar;
 		public int Position;
 		public bool BeginGroup;
-
-		/// <summary>
-		/// The popup list of a drop-down or split button, e.g. "PopupRecentFiles".
-		/// </summary>
-		public string Popup;
 	}
 
 	internal sealed class CommandBarService : ICommandBarService, IUIContextsService
 	{
 		private readonly List<CommandBarInfo> bars = new List<CommandBarInfo>();
 		private readonly List<BarControlInfo> controls = new List<BarControlInfo>();
-		private readonly Dictionary<string, string> barContexts = new Dictionary<string, string>();
-		private readonly HashSet<string> activeContexts = new HashSet<string>();
-		private readonly Dictionary<Type, IPopupProvider> popupProviders = new Dictionary<Type, IPopupProvider>();
-
-		public event EventHandler Changed;
 
 		public IList<CommandBarInfo> Bars { get { return bars; } }
 		public IList<BarControlInfo> Controls { get { return controls; } }
@@ -107,40 +88,16 @@ namespace Devart.Shell
 		{
 			controls.Add(new BarControlInfo
 			{
-				Type = type, Command = command, Category = category, Bar = bar, Position = position,
-				BeginGroup = extra is CommandBarItemFlags && ((CommandBarItemFlags)extra & CommandBarItemFlags.BeginAGroup) != 0,
-				Popup = extra as string
+				Command = command, Category = category, Bar = bar, Position = position,
+				BeginGroup = extra is CommandBarItemFlags && ((CommandBarItemFlags)extra & CommandBarItemFlags.BeginAGroup) != 0
 			});
 		}
 
-		public void RegisterPopupProvider(Type objectType, IPopupProvider provider)
-		{
-			popupProviders[objectType] = provider;
-		}
-
+		/// <summary>
+		/// Nothing turns a UI context on, so the binding is not kept: a bar shows as it was added.
+		/// </summary>
 		public void BindCommandBar(string barName, string uiContext)
 		{
-			barContexts[barName] = uiContext;
-		}
-
-		public void SetContextActive(string uiContext, bool active)
-		{
-			if (active ? activeContexts.Add(uiContext) : activeContexts.Remove(uiContext))
-				Changed?.Invoke(this, EventArgs.Empty);
-		}
-
-		public bool IsContextActive(string uiContext)
-		{
-			return activeContexts.Contains(uiContext);
-		}
-
-		/// <summary>
-		/// A bar bound to a UI context shows only while that context is on.
-		/// </summary>
-		public bool IsBarVisible(string barName)
-		{
-			string context;
-			return !barContexts.TryGetValue(barName, out context) || activeContexts.Contains(context);
 		}
 	}
 }

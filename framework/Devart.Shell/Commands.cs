@@ -81,7 +81,7 @@ namespace Devart.Shell
 	{
 		private readonly Dictionary<string, CommandHandler[]> handlers = new Dictionary<string, CommandHandler[]>();
 
-		private static string Key(string name, string category)
+		internal static string Key(string name, string category)
 		{
 			return category + "\n" + name;
 		}
@@ -127,7 +127,6 @@ namespace Devart.Shell
 	internal sealed class CommandService : ICommandService, ICommandTarget
 	{
 		private readonly Dictionary<string, ICommand> commands = new Dictionary<string, ICommand>();
-		private readonly Dictionary<string, Guid> groups = new Dictionary<string, Guid>();
 		private readonly Func<IEnumerable<ICommandTarget>> targets;
 
 		public CommandService(Func<IEnumerable<ICommandTarget>> targets)
@@ -138,20 +137,22 @@ namespace Devart.Shell
 		public ICommand AddCommand(string name, string category, string keyBinding, string text, string toolTip, int imageIndex, CommandBehaviour behaviour)
 		{
 			ICommand command = new Command(name, category, text, toolTip, imageIndex);
-			commands[category + "\n" + name] = command;
+			commands[CommandTargetHelper.Key(name, category)] = command;
 			return command;
 		}
 
 		public ICommand FindCommand(string name, string category)
 		{
 			ICommand command;
-			commands.TryGetValue(category + "\n" + name, out command);
+			commands.TryGetValue(CommandTargetHelper.Key(name, category), out command);
 			return command;
 		}
 
+		/// <summary>
+		/// Commands are found by name and category, so the group is not kept.
+		/// </summary>
 		public void RegisterCommandGroup(string name, Guid groupId)
 		{
-			groups[name] = groupId;
 		}
 
 		public string ShortcutContext

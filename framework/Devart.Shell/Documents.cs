@@ -59,29 +59,14 @@ public interface IDocumentViewControl
 		IDocument CreateDocument(string moniker, string kind, Guid editorId, bool isNew, object data, object connection, object view);
 		IDocument FindDocument(string name);
 		void RegisterDocumentKind(string kind, Func<string, IDocument> factory);
-		event EventHandler ActiveDocumentChanged;
 	}
 
 	internal sealed class DocumentService : IDocumentService
 	{
 		private readonly Dictionary<string, Func<string, IDocument>> factories = new Dictionary<string, Func<string, IDocument>>();
 		private readonly List<IDocument> documents = new List<IDocument>();
-		private IDocument activeDocument;
 
-		public event EventHandler ActiveDocumentChanged;
-
-		public IDocument ActiveDocument
-		{
-			get { return activeDocument; }
-			internal set
-			{
-				if (activeDocument != value)
-				{
-					activeDocument = value;
-					ActiveDocumentChanged?.Invoke(this, EventArgs.Empty);
-				}
-			}
-		}
+		public IDocument ActiveDocument { get; internal set; }
 
 		public IEnumerable<IDocument> Documents
 		{
@@ -118,7 +103,7 @@ public interface IDocumentViewControl
 		internal void Remove(IDocument document)
 		{
 			documents.Remove(document);
-			if (activeDocument == document)
+			if (ActiveDocument == document)
 				ActiveDocument = null;
 		}
 	}

@@ -8,18 +8,14 @@ namespace Devart.Shell
 {
 	public enum ErrorCategory
 	{
-		Error,
-		Warning,
-		Message
+		Error
 	}
 
 	public interface IError
 	{
 		ErrorCategory Category { get; }
 		string Text { get; }
-		string StatementText { get; }
 		IErrorProvider Provider { get; }
-		TextSpan Span { get; }
 	}
 
 	/// <summary>
@@ -44,7 +40,6 @@ namespace Devart.Shell
 	public interface IOutputService
 	{
 		void OutputString(string pane, string text, bool activate);
-		string GetText(string pane);
 		IToolWindow Window { get; }
 	}
 
@@ -79,7 +74,7 @@ namespace Devart.Shell
 		{
 			lock (errors)
 				errors.Add(error);
-			Invoke(() => list.Items.Add(new ListViewItem(new[] { error.Category.ToString(), error.Text }) { Tag = error }));
+			RunOnOwnThread(() => list.Items.Add(new ListViewItem(new[] { error.Category.ToString(), error.Text }) { Tag = error }), true);
 		}
 
 		public void RemoveErrors(IErrorProvider provider)
@@ -90,21 +85,13 @@ namespace Devart.Shell
 				removed = errors.Where(e => e.Provider == provider).ToArray();
 				errors.RemoveAll(e => e.Provider == provider);
 			}
-			Invoke(() =>
+			RunOnOwnThread(() =>
 			{
 				foreach (ListViewItem item in list.Items.Cast<ListViewItem>().Where(i => removed.Contains(i.Tag)).ToArray())
 					list.Items.Remove(item);
-			});
+			}, true);
 			foreach (IError error in removed)
 				provider.OnRemoveError(error);
-		}
-
-		private void Invoke(Action action)
-		{
-			if (IsHandleCreated && InvokeRequired)
-				base.Invoke(action);
-			else
-				action();
 		}
 	}
 
@@ -112,7 +99,6 @@ namespace Devart.Shell
 	internal sealed class OutputControl : Controls.ToolWindowControl, IOutputService
 	{
 		private readonly TextBox text = new TextBox { Dock = DockStyle.Fill, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, WordWrap = false };
-		private readonly Dictionary<string, System.Text.StringBuilder> panes = new Dictionary<string, System.Text.StringBuilder>();
 
 		public OutputControl()
 		{
@@ -121,32 +107,12 @@ namespace Devart.Shell
 
 		public void OutputString(string pane, string value, bool activate)
 		{
-			lock (panes)
-			{
-				System.Text.StringBuilder builder;
-				if (!panes.TryGetValue(pane ?? string.Empty, out builder))
-					panes[pane ?? string.Empty] = builder = new System.Text.StringBuilder();
-				builder.Append(value);
-			}
-			Action show = () =>
+			RunOnOwnThread(() =>
 			{
 				text.AppendText(value);
 				if (activate && Window != null)
 					Window.Activate();
-			};
-			if (IsHandleCreated && InvokeRequired)
-				BeginInvoke(show);
-			else
-				show();
-		}
-
-		public string GetText(string pane)
-		{
-			lock (panes)
-			{
-				System.Text.StringBuilder builder;
-				return panes.TryGetValue(pane ?? string.Empty, out builder) ? builder.ToString() : string.Empty;
-			}
+			}, false);
 		}
 	}
 }
@@ -154,28 +120,15 @@ namespace Devart.Shell
 namespace Devart.Shell.Common
 {
 	/// <summary>
-	/// A range of a text: line and column of its start and end.
+	/// A range of a text; the Error List does not show positions, so it holds none.
 	/// </summary>
 	public struct TextSpan
 	{
 		public static readonly TextSpan Empty = new TextSpan();
-
-		public TextSpan(int startLine, int startColumn, int endLine, int endColumn)
-		{
-			StartLine = startLine;
-			StartColumn = startColumn;
-			EndLine = endLine;
-			EndColumn = endColumn;
-		}
-
-		public int StartLine { get; private set; }
-		public int StartColumn { get; private set; }
-		public int EndLine { get; private set; }
-		public int EndColumn { get; private set; }
 	}
 
 	/// <summary>
-	/// An entry of the Error List.
+	/// An entry of the Error List; the statement text and the span are not shown.
 	/// </summary>
 	public class Error : IError
 	{
@@ -184,14 +137,10 @@ namespace Devart.Shell.Common
 			Provider = provider;
 			Category = category;
 			Text = text;
-			StatementText = statementText;
-			Span = span;
 		}
 
 		public ErrorCategory Category { get; private set; }
 		public string Text { get; private set; }
-		public string StatementText { get; private set; }
 		public IErrorProvider Provider { get; private set; }
-		public TextSpan Span { get; private set; }
 	}
 }

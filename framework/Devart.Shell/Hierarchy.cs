@@ -139,11 +139,6 @@ namespace Devart.Shell
 			children = null;
 		}
 
-		public string Path
-		{
-			get { return ParentNode == null ? Text : ParentNode.Path + "\\" + Text; }
-		}
-
 		public override string ToString()
 		{
 			return Text;

@@ -114,24 +114,27 @@ namespace Devart.Shell
 
 		public T Resolve<T>()
 		{
-			return Resolve<T>(new object[0]);
+			return (T)Resolve(typeof(T));
 		}
 
+		/// <summary>
+		/// The arguments are not used: every caller passes none.
+		/// </summary>
 		public T Resolve<T>(object[] arguments)
 		{
-			return (T)Resolve(typeof(T), null, arguments);
+			return Resolve<T>();
 		}
 
-		public object Resolve(Type service, string name, object[] arguments)
+		private object Resolve(Type service)
 		{
-			Registration registration = Find(service, name);
+			Registration registration = Find(service, null);
 			if (registration == null)
 				throw new InvalidOperationException(string.Format("The type '{0}' is not registered.", service.FullName));
 			lock (registration)
 			{
 				if (registration.Instance != null)
 					return registration.Instance;
-				object instance = Create(registration.Implementation, arguments);
+				object instance = Create(registration.Implementation);
 				if (registration.Singleton)
 					registration.Instance = instance;
 				return instance;
@@ -139,19 +142,16 @@ namespace Devart.Shell
 		}
 
 		/// <summary>
-		/// Uses the constructor that the given arguments fit, or else one whose parameters are all
-		/// registered services.
+		/// Uses the constructor with the most parameters that are all registered services.
 		/// </summary>
-		private object Create(Type type, object[] arguments)
+		private object Create(Type type)
 		{
 			BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 			foreach (ConstructorInfo constructor in type.GetConstructors(flags).OrderByDescending(c => c.GetParameters().Length))
 			{
 				ParameterInfo[] parameters = constructor.GetParameters();
-				if (arguments.Length > 0 && parameters.Length == arguments.Length)
-					return constructor.Invoke(arguments);
 				if (parameters.All(p => Find(p.ParameterType, null) != null))
-					return constructor.Invoke(parameters.Select(p => Resolve(p.ParameterType, null, new object[0])).ToArray());
+					return constructor.Invoke(parameters.Select(p => Resolve(p.ParameterType)).ToArray());
 			}
 			throw new InvalidOperationException(string.Format("No constructor of '{0}' can be used.", type.FullName));
 		}

@@ -249,11 +249,6 @@ namespace Devart.Shell
 			OnDocumentSelected();
 		}
 
-		public IEnumerable<IDocumentWindow> DocumentWindows
-		{
-			get { return documentTabs.TabPages.Cast<TabPage>().Select(p => (IDocumentWindow)p.Tag); }
-		}
-
 		private void OnDocumentSelected()
 		{
 			DocumentWindow window = documentTabs.SelectedTab != null ? (DocumentWindow)documentTabs.SelectedTab.Tag : null;
@@ -271,11 +266,10 @@ namespace Devart.Shell
 			private readonly TabControl tabs;
 			public readonly TabPage Page;
 
-			public ToolWindow(MainWindow owner, Guid id, IToolWindowControl control, string caption, TabControl tabs)
+			public ToolWindow(MainWindow owner, IToolWindowControl control, string caption, TabControl tabs)
 			{
 				this.owner = owner;
 				this.tabs = tabs;
-				Id = id;
 				Control = control;
 				Page = new TabPage(caption) { Tag = this };
 				Control view = (Control)control;
@@ -285,7 +279,6 @@ namespace Devart.Shell
 				control.Window = this;
 			}
 
-			public Guid Id { get; private set; }
 			public IToolWindowControl Control { get; private set; }
 
 			public bool Visible
@@ -345,7 +338,7 @@ namespace Devart.Shell
 					return null;
 				ToolWindowAttribute attribute = (ToolWindowAttribute)Attribute.GetCustomAttribute(control.GetType(), typeof(ToolWindowAttribute));
 				bool left = attribute != null && attribute.Dock == DockStyle.Left;
-				window = new ToolWindow(this, id, control, ShellApplicationBase.GetCaption(attribute), left ? leftTabs : bottomTabs);
+				window = new ToolWindow(this, control, ShellApplicationBase.GetCaption(attribute), left ? leftTabs : bottomTabs);
 				toolWindows[id] = window;
 			}
 			if (activate)

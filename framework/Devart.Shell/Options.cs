@@ -37,7 +37,6 @@ namespace Devart.Shell
 		void FinishEditGroup(string name, bool apply);
 		object GetValue(string group, string name);
 		void SetValue(string group, string name, object value);
-		void Save();
 	}
 
 	/// <summary>

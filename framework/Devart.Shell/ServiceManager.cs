@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Windows.Forms;
-using Devart.Shell.Core.Interfaces.Services.Command;
 
 namespace Devart.Shell
 {
@@ -15,6 +14,7 @@ namespace Devart.Shell
 	{
 		private static readonly Dictionary<Type, object> services = new Dictionary<Type, object>();
 		private static readonly List<KeyValuePair<Type, Delegate>> createdHandlers = new List<KeyValuePair<Type, Delegate>>();
+		private static readonly List<Action> unloadActions = new List<Action>();
 		private static readonly Dictionary<Guid, IIocContainer> containers = new Dictionary<Guid, IIocContainer>();
 		private static readonly Dictionary<string, object> globals = new Dictionary<string, object>();
 		private static IocContainer container = new IocContainer(null);
@@ -57,20 +57,23 @@ namespace Devart.Shell
 
 		private sealed class Subscription : IDisposable
 		{
-			private readonly KeyValuePair<Type, Delegate>[] handlers;
+			private readonly KeyValuePair<Type, Delegate> handler;
 			private readonly Action unload;
 
-			public Subscription(KeyValuePair<Type, Delegate>[] handlers, Action unload)
+			public Subscription(KeyValuePair<Type, Delegate> handler, Action unload)
 			{
-				this.handlers = handlers;
+				this.handler = handler;
 				this.unload = unload;
 			}
 
 			public void Dispose()
 			{
 				lock (services)
-					foreach (KeyValuePair<Type, Delegate> handler in handlers)
-						createdHandlers.Remove(handler);
+				{
+					createdHandlers.Remove(handler);
+					if (unload != null)
+						unloadActions.Remove(unload);
+				}
 				unload?.Invoke();
 			}
 		}
@@ -84,14 +87,16 @@ namespace Devart.Shell
 		{
 			T service = GetService<T>();
 			Action unload = destroyed == null ? null : (Action)(() => { T current = GetService<T>(); if (current != null) destroyed(current); });
-			List<KeyValuePair<Type, Delegate>> added = new List<KeyValuePair<Type, Delegate>> { new KeyValuePair<Type, Delegate>(typeof(T), created) };
-			if (unload != null)
-				added.Add(new KeyValuePair<Type, Delegate>(typeof(IDisposable), unload));
+			KeyValuePair<Type, Delegate> handler = new KeyValuePair<Type, Delegate>(typeof(T), created);
 			lock (services)
-				createdHandlers.AddRange(added);
+			{
+				createdHandlers.Add(handler);
+				if (unload != null)
+					unloadActions.Add(unload);
+			}
 			if (service != null)
 				created(service);
-			return new Subscription(added.ToArray(), unload);
+			return new Subscription(handler, unload);
 		}
 
 		public static IShell Shell { get { return GetService<IShell>(); } }
@@ -109,7 +114,6 @@ namespace Devart.Shell
 		public static IWaitService Wait { get { return GetService<IWaitService>(); } }
 		public static IErrorListService ErrorList { get { return GetService<IErrorListService>(); } }
 		public static IOutputService Output { get { return GetService<IOutputService>(); } }
-		public static IUIContextsService UIContexts { get { return GetService<IUIContextsService>(); } }
 		public static Form MainWindow { get { return GetService<Form>(); } }
 
 		/// <summary>
@@ -167,19 +171,16 @@ namespace Devart.Shell
 		/// </summary>
 		internal static void Reset()
 		{
-			List<Delegate> unload = new List<Delegate>();
+			Action[] unload;
 			lock (services)
-			{
-				foreach (KeyValuePair<Type, Delegate> handler in createdHandlers)
-					if (handler.Key == typeof(IDisposable))
-						unload.Add(handler.Value);
-			}
+				unload = unloadActions.ToArray();
 			foreach (Action action in unload)
 				action();
 			lock (services)
 			{
 				services.Clear();
 				createdHandlers.Clear();
+				unloadActions.Clear();
 			}
 			lock (containers)
 				containers.Clear();

@@ -62,24 +62,15 @@ namespace Devart.Shell
 	}
 
 	/// <summary>
-	/// Gives a module the id it is registered under, where that is not its class's GUID.
+	/// Marks a module class; the shell registers a module under its class's GUID and reads nothing
+	/// of this.
 	/// </summary>
-	public interface IModuleId
-	{
-		Guid ModuleId { get; }
-	}
-
 	[AttributeUsage(AttributeTargets.Class)]
 	public sealed class ModuleAttribute : Attribute
 	{
 		public ModuleAttribute(string id, bool isApplication)
 		{
-			Id = new Guid(id);
-			IsApplication = isApplication;
 		}
-
-		public Guid Id { get; private set; }
-		public bool IsApplication { get; private set; }
 	}
 
 	public interface IModuleService

@@ -60,11 +60,6 @@ namespace Devart.Shell
 			get { return commandTarget; }
 		}
 
-		public Form MainWindow
-		{
-			get { return mainWindow; }
-		}
-
 		/// <summary>
 		/// Starts the shell and runs it until the main window closes.
 		/// </summary>
@@ -91,7 +86,7 @@ namespace Devart.Shell
 		/// <summary>
 		/// Starts everything and shows the main window.
 		/// </summary>
-		public void Initialize()
+		private void Initialize()
 		{
 			ServiceManager.Reset();
 			ServiceManager.AddService<IShell>(this);
@@ -102,7 +97,9 @@ namespace Devart.Shell
 
 			options = new OptionService(Path.Combine(ConfigFolder, "Options.xml"));
 			ServiceManager.AddService<IOptionService>(options);
-			foreach (Type type in FindOptionGroups())
+			// Of the classes that carry the same group name, the most derived one.
+			List<Type> groups = FindTypes(t => typeof(OptionGroup).IsAssignableFrom(t) && Attribute.IsDefined(t, typeof(OptionGroupAttribute), true)).ToList();
+			foreach (Type type in MostDerived(groups))
 				Try(type, () => options.AddGroup((OptionGroup)Activator.CreateInstance(type, true)));
 			options.Load();
 
@@ -115,8 +112,7 @@ namespace Devart.Shell
 				Try(type, () =>
 				{
 					IModule module = (IModule)Activator.CreateInstance(type, true);
-					IModuleId moduleId = module as IModuleId;
-					modules.Add(moduleId != null ? moduleId.ModuleId : type.GUID, module);
+					modules.Add(type.GUID, module);
 					module.Attach();
 				});
 			}
@@ -181,7 +177,7 @@ namespace Devart.Shell
 		/// <summary>
 		/// The classes of the program's assemblies: those in the program's folder that use the shell.
 		/// </summary>
-		protected IEnumerable<Type> ProgramTypes
+		private IEnumerable<Type> ProgramTypes
 		{
 			get
 			{
@@ -236,12 +232,11 @@ namespace Devart.Shell
 		}
 
 		/// <summary>
-		/// Of the classes that carry the same group name, the most derived one.
+		/// The types that no other of them derives from.
 		/// </summary>
-		private IEnumerable<Type> FindOptionGroups()
+		private static IEnumerable<Type> MostDerived(ICollection<Type> types)
 		{
-			List<Type> groups = FindTypes(t => typeof(OptionGroup).IsAssignableFrom(t) && Attribute.IsDefined(t, typeof(OptionGroupAttribute), true)).ToList();
-			return groups.Where(t => !groups.Any(other => other != t && t.IsAssignableFrom(other)));
+			return types.Where(t => !types.Any(other => other != t && t.IsAssignableFrom(other)));
 		}
 
 		#endregion
@@ -399,16 +394,14 @@ namespace Devart.Shell
 				return string.Empty;
 			if (attribute.Resource != null)
 			{
-				PropertyInfo property = attribute.Resource.GetProperty(attribute.Name, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
-				if (property != null)
+				try
 				{
-					try
-					{
-						return (string)property.GetValue(null, null);
-					}
-					catch (TargetInvocationException ex) when (ex.InnerException is MissingManifestResourceException)
-					{
-					}
+					string caption = StringResourceAttribute.GetValue(attribute.Resource, attribute.Name);
+					if (caption != null)
+						return caption;
+				}
+				catch (TargetInvocationException ex) when (ex.InnerException is MissingManifestResourceException)
+				{
 				}
 			}
 			return attribute.Name;
@@ -435,11 +428,11 @@ namespace Devart.Shell
 			Type page = FindTypes(t => typeof(BaseOptionsControl).IsAssignableFrom(t) && t.Name == pageName + "Options").FirstOrDefault();
 			if (page == null)
 				return null;
-			Type type = FindTypes(t => page.IsAssignableFrom(t) && !FindTypes(other => other != t && t.IsAssignableFrom(other)).Any()).First();
+			Type type = MostDerived(FindTypes(t => page.IsAssignableFrom(t)).ToList()).First();
 			return (IOptionPage)Activator.CreateInstance(type, true);
 		}
 
-		public void ShowOptions()
+		private void ShowOptions()
 		{
 			List<KeyValuePair<string, IOptionPage>> pages = new List<KeyValuePair<string, IOptionPage>>();
 			foreach (KeyValuePair<string, string> entry in OptionPages)

@@ -6,7 +6,6 @@ namespace Devart.Shell
 {
 	public interface IToolWindow : IWindow
 	{
-		Guid Id { get; }
 		IToolWindowControl Control { get; }
 		bool Visible { get; }
 	}
@@ -17,7 +16,6 @@ namespace Devart.Shell
 	public interface IToolWindowControl
 	{
 		event EventHandler Activated;
-		event EventHandler FloatingSizeChanged;
 		Size FloatingSize { get; }
 		string UIContext { get; }
 		IToolWindow Window { get; set; }

@@ -1,7 +1,7 @@
 // Stand-in for the Oracle server and its ADO.NET provider (Devart.Data.Oracle), which can't be had here.
 // A command rewrites the few Oracle forms SQLite does not know and runs the SQL on the connection's SQLite
-// file; statements SQLite can't run (PL/SQL, DCL, user DDL, ALTER ... COMPILE) are recorded in
-// EXECUTED_STATEMENTS instead.
+// file; the statements SQLite can't run that the tools send (ALTER ... COMPILE, DROP of a schema object)
+// change the object's row in DBA_OBJECTS instead and are recorded in EXECUTED_STATEMENTS.
 using System;
 using System.Linq;
 using System.Collections.Generic;
@@ -18,22 +18,12 @@ namespace Devart.Data.Oracle
 		string commandText = string.Empty;
 		readonly OracleParameterCollection parameters = new OracleParameterCollection();
 
-		public OracleCommand()
-		{
-			CommandTimeout = 30;
-			UpdatedRowSource = UpdateRowSource.None;
-		}
-
-		public OracleCommand(string commandText)
-			: this()
+		public OracleCommand(string commandText, OracleConnection connection)
 		{
 			CommandText = commandText;
-		}
-
-		public OracleCommand(string commandText, OracleConnection connection)
-			: this(commandText)
-		{
 			Connection = connection;
+			CommandTimeout = 30;
+			UpdatedRowSource = UpdateRowSource.None;
 		}
 
 		public override string CommandText
@@ -59,11 +49,6 @@ namespace Devart.Data.Oracle
 		public override UpdateRowSource UpdatedRowSource { get; set; }
 
 		public new OracleConnection Connection { get; set; }
-
-		public new OracleParameterCollection Parameters
-		{
-			get { return parameters; }
-		}
 
 		protected override DbConnection DbConnection
 		{
@@ -96,16 +81,12 @@ namespace Devart.Data.Oracle
 			return (OracleDataReader)ExecuteDbDataReader(CommandBehavior.Default);
 		}
 
-		public new OracleDataReader ExecuteReader(CommandBehavior behavior)
-		{
-			return (OracleDataReader)ExecuteDbDataReader(behavior);
-		}
-
 		protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
 		{
-			SqliteCommand command = CreateSqliteCommand();
-			if (command == null)
+			string sql = SqliteSql();
+			if (sql == null)
 				return new OracleDataReader(null, null, Connection, behavior);
+			SqliteCommand command = CreateSqliteCommand(sql, BoundParameters());
 			try
 			{
 				return new OracleDataReader(command, command.ExecuteReader(behavior & ~CommandBehavior.CloseConnection), Connection, behavior);
@@ -119,10 +100,52 @@ namespace Devart.Data.Oracle
 
 		public override int ExecuteNonQuery()
 		{
-			SqliteCommand command = CreateSqliteCommand();
-			if (command == null)
-				return 0;
-			using (command)
+			string sql = SqliteSql();
+			return sql == null ? 0 : Execute(sql, BoundParameters());
+		}
+
+		public override object ExecuteScalar()
+		{
+			using (OracleDataReader reader = ExecuteReader())
+				return reader.FieldCount > 0 && reader.Read() ? reader.GetValue(0) : null;
+		}
+
+		/// <summary>
+		/// The rewritten SQL for SQLite; null when the statement was carried out here instead.
+		/// </summary>
+		string SqliteSql()
+		{
+			if (Connection == null || Connection.State != ConnectionState.Open)
+				throw new InvalidOperationException("The command needs an open connection.");
+			List<SqlToken> tokens = SqlToken.Parse(commandText);
+			List<SqlToken> words = tokens.FindAll(t => t.Kind != SqlTokenKind.Space);
+			return CompileObject(words) || DropObject(words) ? null : SqlToken.Rewrite(tokens);
+		}
+
+		SqliteParameter[] BoundParameters()
+		{
+			return parameters.Cast<OracleParameter>().Select(p => new SqliteParameter(":" + p.ParameterName.TrimStart(':'), ToSqlite(p.Value))).ToArray();
+		}
+
+		/// <summary>
+		/// A SQLite command on the connection's file, in the command's transaction, with the parameters bound.
+		/// </summary>
+		SqliteCommand CreateSqliteCommand(string sql, params SqliteParameter[] sqlParameters)
+		{
+			SqliteCommand command = Connection.Sqlite.CreateCommand();
+			command.CommandText = sql;
+			command.CommandTimeout = CommandTimeout;
+			command.Transaction = DbTransaction as SqliteTransaction;
+			command.Parameters.AddRange(sqlParameters);
+			return command;
+		}
+
+		/// <summary>
+		/// Runs the SQL on SQLite; the number of rows it changed.
+		/// </summary>
+		int Execute(string sql, params SqliteParameter[] sqlParameters)
+		{
+			using (SqliteCommand command = CreateSqliteCommand(sql, sqlParameters))
 			{
 				try
 				{
@@ -135,44 +158,10 @@ namespace Devart.Data.Oracle
 			}
 		}
 
-		public override object ExecuteScalar()
-		{
-			using (OracleDataReader reader = ExecuteReader())
-				return reader.FieldCount > 0 && reader.Read() ? reader.GetValue(0) : null;
-		}
-
-		/// <summary>
-		/// The SQLite command for the rewritten SQL with the parameters bound; null when the statement was
-		/// recorded instead.
-		/// </summary>
-		SqliteCommand CreateSqliteCommand()
-		{
-			if (Connection == null || Connection.State != ConnectionState.Open)
-				throw new InvalidOperationException("The command needs an open connection.");
-			List<SqlToken> tokens = SqlToken.Parse(commandText);
-			if (IsRecorded(tokens))
-			{
-				Record();
-				CompileObject(tokens);
-				return null;
-			}
-			if (DropObject(tokens))
-				return null;
-			SqliteCommand command = Connection.Sqlite.CreateCommand();
-			command.CommandText = SqlToken.Rewrite(tokens);
-			command.CommandTimeout = CommandTimeout;
-			command.Transaction = DbTransaction as SqliteTransaction;
-			foreach (OracleParameter parameter in parameters)
-				command.Parameters.Add(new SqliteParameter(":" + parameter.ParameterName.TrimStart(':'), ToSqlite(parameter.Value)));
-			return command;
-		}
-
 		static object ToSqlite(object value)
 		{
 			if (value == null)
 				return DBNull.Value;
-			if (value is OracleDate)
-				value = ((OracleDate)value).IsNull ? (object)DBNull.Value : ((OracleDate)value).Value;
 			if (value is OracleLob)
 				value = ((OracleLob)value).IsNull ? (object)DBNull.Value : ((OracleLob)value).Value;
 			if (value is DateTime)
@@ -188,94 +177,43 @@ namespace Devart.Data.Oracle
 		}
 
 		/// <summary>
-		/// Whether the statement is one SQLite can't run; ALTER SESSION SET CURRENT_SCHEMA also sets the
-		/// connection's current schema.
+		/// ALTER type [schema.]name COMPILE [BODY], which is recorded: the object (a package or type with
+		/// its body, unless BODY is named) becomes VALID while ALL_ERRORS holds no
+		/// error of it, else INVALID. False for other statements.
 		/// </summary>
-		bool IsRecorded(List<SqlToken> tokens)
+		bool CompileObject(List<SqlToken> words)
 		{
-			List<SqlToken> words = tokens.FindAll(t => t.Kind != SqlTokenKind.Space);
-			string[] lead = new string[5];
-			for (int i = 0; i < lead.Length; i++)
-				lead[i] = i < words.Count ? words[i].Text.ToUpperInvariant() : string.Empty;
-			switch (lead[0])
-			{
-				case "BEGIN":
-				case "DECLARE":
-				case "GRANT":
-				case "REVOKE":
-					return true;
-				case "ALTER":
-					if (lead[1] == "SESSION" && lead[2] == "SET" && lead[3] == "CURRENT_SCHEMA" && lead[4] == "=" && words.Count > 5)
-						Connection.SetCurrentSchema(words[5].Kind == SqlTokenKind.Quoted ? words[5].Text.Trim('"') : words[5].Text.ToUpperInvariant());
-					return Array.IndexOf(new[] { "SESSION", "SYSTEM", "USER", "ROLE", "PROFILE" }, lead[1]) >= 0
-						|| words.Exists(t => t.Kind == SqlTokenKind.Word && string.Equals(t.Text, "COMPILE", StringComparison.OrdinalIgnoreCase));
-				case "CREATE":
-					string kind = lead[1] == "OR" && lead[2] == "REPLACE" ? lead[3] : lead[1];
-					return Array.IndexOf(new[] { "USER", "ROLE", "PROFILE", "PROCEDURE", "FUNCTION", "PACKAGE", "TRIGGER", "TYPE" }, kind) >= 0;
-				case "DROP":
-					return Array.IndexOf(new[] { "USER", "ROLE", "PROFILE" }, lead[1]) >= 0;
-				default:
-					return false;
-			}
-		}
-
-		/// <summary>
-		/// ALTER type [schema.]name COMPILE [DEBUG] [SPECIFICATION|BODY]: the object (a package or type
-		/// with its body, unless one part is named) becomes VALID while ALL_ERRORS holds no error of it,
-		/// else INVALID.
-		/// </summary>
-		void CompileObject(List<SqlToken> tokens)
-		{
-			List<SqlToken> words = tokens.FindAll(t => t.Kind != SqlTokenKind.Space);
 			int compile = words.FindIndex(t => t.Kind == SqlTokenKind.Word && string.Equals(t.Text, "COMPILE", StringComparison.OrdinalIgnoreCase));
 			if (compile < 3 || !string.Equals(words[0].Text, "ALTER", StringComparison.OrdinalIgnoreCase))
-				return;
+				return false;
 			string type = words[1].Text.ToUpperInvariant();
-			int next = 2;
-			if (type == "MATERIALIZED")
-				type += " " + words[next++].Text.ToUpperInvariant();
-			if (Array.IndexOf(new[] { "PACKAGE", "TYPE", "PROCEDURE", "FUNCTION", "TRIGGER", "VIEW", "MATERIALIZED VIEW" }, type) < 0)
-				return;
-			Func<SqlToken, string> name = t => t.Kind == SqlTokenKind.Quoted ? t.Text.Trim('"') : t.Text.ToUpperInvariant();
-			string owner = Connection.Database, objectName = name(words[next]);
-			if (next + 2 < compile && words[next + 1].Text == ".")
-			{
-				owner = objectName;
-				objectName = name(words[next + 2]);
-			}
+			if (Array.IndexOf(new[] { "PACKAGE", "TYPE", "PROCEDURE", "FUNCTION", "TRIGGER" }, type) < 0)
+				return false;
+			string owner, name;
+			ReadName(words, 2, compile, out owner, out name);
+			Record();
 			bool body = words.Skip(compile + 1).Any(w => string.Equals(w.Text, "BODY", StringComparison.OrdinalIgnoreCase));
-			bool specification = words.Skip(compile + 1).Any(w => string.Equals(w.Text, "SPECIFICATION", StringComparison.OrdinalIgnoreCase));
 			List<string> types = new List<string>();
 			if (!body)
 				types.Add(type);
-			if ((type == "PACKAGE" || type == "TYPE") && !specification)
+			if (type == "PACKAGE" || type == "TYPE")
 				types.Add(type + " BODY");
 			int found = 0;
 			foreach (string compiled in types)
-			{
-				using (SqliteCommand command = Connection.Sqlite.CreateCommand())
-				{
-					command.CommandText = @"UPDATE DBA_OBJECTS SET STATUS = CASE WHEN EXISTS (SELECT 1 FROM ALL_ERRORS e WHERE e.OWNER = :o AND e.NAME = :n AND e.TYPE = :t) THEN 'INVALID' ELSE 'VALID' END,
-LAST_DDL_TIME = :d WHERE OWNER = :o AND OBJECT_NAME = :n AND OBJECT_TYPE = :t";
-					command.Transaction = DbTransaction as SqliteTransaction;
-					command.Parameters.Add(new SqliteParameter(":o", owner));
-					command.Parameters.Add(new SqliteParameter(":n", objectName));
-					command.Parameters.Add(new SqliteParameter(":t", compiled));
-					command.Parameters.Add(new SqliteParameter(":d", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)));
-					found += command.ExecuteNonQuery();
-				}
-			}
+				found += Execute(@"UPDATE DBA_OBJECTS SET STATUS = CASE WHEN EXISTS (SELECT 1 FROM ALL_ERRORS e WHERE e.OWNER = :o AND e.NAME = :n AND e.TYPE = :t) THEN 'INVALID' ELSE 'VALID' END,
+LAST_DDL_TIME = :d WHERE OWNER = :o AND OBJECT_NAME = :n AND OBJECT_TYPE = :t",
+					new SqliteParameter(":o", owner), new SqliteParameter(":n", name), new SqliteParameter(":t", compiled), new SqliteParameter(":d", Now()));
 			if (found == 0)
-				throw new OracleException(4043, string.Format("ORA-04043: object {0} does not exist", objectName));
+				throw NoSuchObject(name);
+			return true;
 		}
 
 		/// <summary>
-		/// DROP of a schema object: the server forgets the object (a package or type with its body);
-		/// false for other statements.
+		/// DROP of a schema object: the server forgets the object (a package or type with its body), and the
+		/// statement is recorded. False for other statements.
 		/// </summary>
-		bool DropObject(List<SqlToken> tokens)
+		bool DropObject(List<SqlToken> words)
 		{
-			List<SqlToken> words = tokens.FindAll(t => t.Kind != SqlTokenKind.Space);
 			if (words.Count < 3 || !string.Equals(words[0].Text, "DROP", StringComparison.OrdinalIgnoreCase))
 				return false;
 			string type = words[1].Text.ToUpperInvariant();
@@ -283,63 +221,48 @@ LAST_DDL_TIME = :d WHERE OWNER = :o AND OBJECT_NAME = :n AND OBJECT_TYPE = :t";
 			if ((type == "PACKAGE" || type == "TYPE") && string.Equals(words[2].Text, "BODY", StringComparison.OrdinalIgnoreCase)
 				|| type == "MATERIALIZED" && string.Equals(words[2].Text, "VIEW", StringComparison.OrdinalIgnoreCase))
 				type += " " + words[next++].Text.ToUpperInvariant();
-			if (Array.IndexOf(new[] { "TABLE", "VIEW", "MATERIALIZED VIEW", "PROCEDURE", "FUNCTION", "PACKAGE", "PACKAGE BODY", "TRIGGER", "TYPE", "TYPE BODY", "SEQUENCE", "SYNONYM", "INDEX" }, type) < 0 || next >= words.Count)
+			if (Array.IndexOf(new[] { "TABLE", "VIEW", "MATERIALIZED VIEW", "PROCEDURE", "FUNCTION", "PACKAGE", "PACKAGE BODY", "TRIGGER", "TYPE", "TYPE BODY", "SEQUENCE", "SYNONYM" }, type) < 0 || next >= words.Count)
 				return false;
-			Func<SqlToken, string> name = t => t.Kind == SqlTokenKind.Quoted ? t.Text.Trim('"') : t.Text.ToUpperInvariant();
-			string owner = Connection.Database, objectName = name(words[next]);
-			if (next + 2 < words.Count && words[next + 1].Text == ".")
-			{
-				owner = objectName;
-				objectName = name(words[next + 2]);
-			}
-			using (SqliteCommand command = Connection.Sqlite.CreateCommand())
-			{
-				command.CommandText = "DELETE FROM DBA_OBJECTS WHERE OWNER = :o AND OBJECT_NAME = :n AND OBJECT_TYPE IN (:t, :b)";
-				command.Transaction = DbTransaction as SqliteTransaction;
-				command.Parameters.Add(new SqliteParameter(":o", owner));
-				command.Parameters.Add(new SqliteParameter(":n", objectName));
-				command.Parameters.Add(new SqliteParameter(":t", type));
-				command.Parameters.Add(new SqliteParameter(":b", type == "PACKAGE" || type == "TYPE" ? type + " BODY" : type));
-				if (command.ExecuteNonQuery() == 0)
-					throw type == "TABLE" || type == "VIEW"
-						? new OracleException(942, "ORA-00942: table or view does not exist")
-						: new OracleException(4043, string.Format("ORA-04043: object {0} does not exist", objectName));
-			}
+			string owner, name;
+			ReadName(words, next, words.Count, out owner, out name);
+			if (Execute("DELETE FROM DBA_OBJECTS WHERE OWNER = :o AND OBJECT_NAME = :n AND OBJECT_TYPE IN (:t, :b)",
+				new SqliteParameter(":o", owner), new SqliteParameter(":n", name), new SqliteParameter(":t", type),
+				new SqliteParameter(":b", type == "PACKAGE" || type == "TYPE" ? type + " BODY" : type)) == 0)
+				throw type == "TABLE" || type == "VIEW" ? new OracleException(942, "ORA-00942: table or view does not exist") : NoSuchObject(name);
 			Record();
 			return true;
 		}
 
-		void Record()
+		/// <summary>
+		/// The object that "[owner.]name" at words[index] names, before words[end]; without an owner, the
+		/// current schema's. Quoted names keep their case.
+		/// </summary>
+		void ReadName(List<SqlToken> words, int index, int end, out string owner, out string name)
 		{
-			using (SqliteCommand command = Connection.Sqlite.CreateCommand())
+			Func<SqlToken, string> text = t => t.Kind == SqlTokenKind.Quoted ? t.Text.Trim('"') : t.Text.ToUpperInvariant();
+			owner = Connection.Database;
+			name = text(words[index]);
+			if (index + 2 < end && words[index + 1].Text == ".")
 			{
-				command.CommandText = "INSERT INTO EXECUTED_STATEMENTS (USERNAME, STATEMENT_TEXT, EXECUTED_AT) VALUES (:u, :s, :t)";
-				command.Transaction = DbTransaction as SqliteTransaction;
-				command.Parameters.Add(new SqliteParameter(":u", Connection.UserId));
-				command.Parameters.Add(new SqliteParameter(":s", commandText.Trim()));
-				command.Parameters.Add(new SqliteParameter(":t", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)));
-				try
-				{
-					command.ExecuteNonQuery();
-				}
-				catch (SqliteException e)
-				{
-					throw OracleException.FromSqlite(e);
-				}
+				owner = name;
+				name = text(words[index + 2]);
 			}
 		}
-	}
 
-	public class OracleDataAdapter : DbDataAdapter
-	{
-		public OracleDataAdapter(OracleCommand selectCommand)
+		static OracleException NoSuchObject(string name)
 		{
-			SelectCommand = selectCommand;
+			return new OracleException(4043, string.Format("ORA-04043: object {0} does not exist", name));
 		}
 
-		public OracleDataAdapter(string selectCommandText, OracleConnection connection)
-			: this(new OracleCommand(selectCommandText, connection))
+		void Record()
 		{
+			Execute("INSERT INTO EXECUTED_STATEMENTS (USERNAME, STATEMENT_TEXT, EXECUTED_AT) VALUES (:u, :s, :t)",
+				new SqliteParameter(":u", Connection.UserId), new SqliteParameter(":s", commandText.Trim()), new SqliteParameter(":t", Now()));
+		}
+
+		static string Now()
+		{
+			return DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
 		}
 	}
 
@@ -443,118 +366,51 @@ LAST_DDL_TIME = :d WHERE OWNER = :o AND OBJECT_NAME = :n AND OBJECT_TYPE = :t";
 		}
 
 		/// <summary>
-		/// The SQL that SQLite runs: names with $ or # quoted, SYS. prefixes dropped, SYSDATE as
-		/// datetime('now'), one trailing semicolon dropped, parenthesised members of compound SELECTs
-		/// unwrapped, and ROWNUM limits of simple SELECTs turned into LIMIT.
+		/// The SQL that SQLite runs: names with $ or # quoted, and a ROWNUM limit of a SELECT turned into LIMIT.
 		/// </summary>
 		public static string Rewrite(List<SqlToken> tokens)
 		{
-			int last = Previous(tokens, tokens.Count);
-			if (last >= 0 && tokens[last].Is(";"))
-				tokens[last].Text = string.Empty;
-			for (int i = 0; i < tokens.Count; i++)
-			{
-				SqlToken token = tokens[i];
+			foreach (SqlToken token in tokens)
 				if (token.Kind == SqlTokenKind.Word && (token.Text.IndexOf('$') >= 0 || token.Text.IndexOf('#') >= 0))
 					token.Text = "\"" + token.Text + "\"";
-				else if (token.IsWord("SYSDATE"))
-					token.Text = "datetime('now')";
-				else if ((token.IsWord("SYS") || token.Kind == SqlTokenKind.Quoted && token.Text == "\"SYS\"") && !IsText(tokens, Previous(tokens, i), ".")
-					&& IsText(tokens, Next(tokens, i), "."))
-				{
-					int name = Next(tokens, Next(tokens, i));
-					if (name < tokens.Count && (tokens[name].Kind == SqlTokenKind.Word || tokens[name].Kind == SqlTokenKind.Quoted))
-						Blank(tokens, i, name - 1);
-				}
-			}
-			UnwrapCompoundMembers(tokens);
-			LimitRownum(tokens, 0, tokens.Count, 0, null);
-			for (int i = 0; i < tokens.Count; i++)
-				if (tokens[i].Is("(") && IsText(tokens, Next(tokens, i), "SELECT"))
-					LimitRownum(tokens, i + 1, Close(tokens, i), tokens[i].Depth + 1, tokens[Close(tokens, i)]);
+			LimitRownum(tokens);
 			StringBuilder sql = new StringBuilder();
 			foreach (SqlToken token in tokens)
 				sql.Append(token.Text);
 			return sql.ToString();
 		}
 
-		static readonly string[] compoundOperators = { "UNION", "INTERSECT", "EXCEPT", "MINUS" };
-
 		/// <summary>
-		/// "UNION ALL (SELECT ...)" and "(SELECT ...) UNION ..." lose the parentheses, which SQLite rejects.
+		/// In a SELECT, a "ROWNUM &lt;= n" condition of the outer WHERE clause is removed and the SELECT gets a
+		/// LIMIT at the end.
 		/// </summary>
-		static void UnwrapCompoundMembers(List<SqlToken> tokens)
+		static void LimitRownum(List<SqlToken> tokens)
 		{
-			for (int i = 0; i < tokens.Count; i++)
-			{
-				if (!tokens[i].Is("(") || !IsText(tokens, Next(tokens, i), "SELECT"))
-					continue;
-				int close = Close(tokens, i);
-				int before = Previous(tokens, i);
-				bool afterOperator = IsCompoundOperator(tokens, before)
-					|| IsText(tokens, before, "ALL") && IsCompoundOperator(tokens, Previous(tokens, before));
-				bool beforeOperator = IsCompoundOperator(tokens, Next(tokens, close))
-					&& (before < 0 || tokens[before].Is("(") || afterOperator);
-				if (close < tokens.Count && (afterOperator || beforeOperator))
-				{
-					tokens[i].Text = string.Empty;
-					tokens[close].Text = string.Empty;
-				}
-			}
-		}
-
-		/// <summary>
-		/// In the SELECT between start and end (tokens at the given depth), a "ROWNUM &lt;= n", "ROWNUM &lt; n"
-		/// or "ROWNUM = 1" condition of the WHERE clause is removed and the SELECT gets a LIMIT, put before
-		/// the closing parenthesis, or at the end when there is none.
-		/// </summary>
-		static void LimitRownum(List<SqlToken> tokens, int start, int end, int depth, SqlToken closing)
-		{
-			int first = Next(tokens, start - 1);
-			if (first >= end || !tokens[first].IsWord("SELECT"))
+			int first = Next(tokens, -1);
+			if (first >= tokens.Count || !tokens[first].IsWord("SELECT"))
 				return;
-			for (int i = start; i < end; i++)
-				if (tokens[i].Depth == depth && (IsCompoundOperator(tokens, i) || tokens[i].IsWord("LIMIT")))
-					return;
-			for (int i = start; i < end; i++)
+			for (int i = first; i < tokens.Count; i++)
 			{
-				if (tokens[i].Depth != depth || !tokens[i].IsWord("ROWNUM"))
+				if (tokens[i].Depth != 0 || !tokens[i].IsWord("ROWNUM"))
 					continue;
 				int op = Next(tokens, i);
 				int value = Next(tokens, op);
 				int before = Previous(tokens, i);
-				if (value >= end || !(IsText(tokens, before, "WHERE") || IsText(tokens, before, "AND")))
+				int n;
+				if (value >= tokens.Count || !tokens[op].Is("<=") || !(IsText(tokens, before, "WHERE") || IsText(tokens, before, "AND"))
+					|| tokens[value].Kind != SqlTokenKind.Number || !int.TryParse(tokens[value].Text, NumberStyles.None, CultureInfo.InvariantCulture, out n))
 					continue;
-				string limit = null;
-				int n = 0;
-				bool number = tokens[value].Kind == SqlTokenKind.Number && int.TryParse(tokens[value].Text, NumberStyles.None, CultureInfo.InvariantCulture, out n);
-				if (tokens[op].Is("<="))
-					limit = number || tokens[value].Kind == SqlTokenKind.Bind ? tokens[value].Text : null;
-				else if (tokens[op].Is("<"))
-					limit = number ? Math.Max(n - 1, 0).ToString(CultureInfo.InvariantCulture) : tokens[value].Kind == SqlTokenKind.Bind ? tokens[value].Text + " - 1" : null;
-				else if (tokens[op].Is("=") && number && n == 1)
-					limit = "1";
-				if (limit == null)
-					continue;
+				string limit = tokens[value].Text;
 				int after = Next(tokens, value);
 				if (IsText(tokens, before, "AND"))
 					Blank(tokens, before, value);
-				else if (after < end && IsText(tokens, after, "AND"))
+				else if (IsText(tokens, after, "AND"))
 					Blank(tokens, i, after);
 				else
 					Blank(tokens, before, value);
-				if (closing != null)
-					closing.Text = " LIMIT " + limit + closing.Text;
-				else
-					tokens.Add(new SqlToken { Kind = SqlTokenKind.Word, Text = " LIMIT " + limit });
+				tokens.Add(new SqlToken { Kind = SqlTokenKind.Word, Text = " LIMIT " + limit });
 				return;
 			}
-		}
-
-		static bool IsCompoundOperator(List<SqlToken> tokens, int index)
-		{
-			return index >= 0 && index < tokens.Count && tokens[index].Kind == SqlTokenKind.Word
-				&& Array.IndexOf(compoundOperators, tokens[index].Text.ToUpperInvariant()) >= 0;
 		}
 
 		static bool IsText(List<SqlToken> tokens, int index, string text)
@@ -583,17 +439,6 @@ LAST_DDL_TIME = :d WHERE OWNER = :o AND OBJECT_NAME = :n AND OBJECT_TYPE = :t";
 				index--;
 			while (index >= 0 && (tokens[index].Kind == SqlTokenKind.Space || tokens[index].Text.Length == 0));
 			return index;
-		}
-
-		/// <summary>
-		/// The index of the parenthesis that closes the one at index, or the count.
-		/// </summary>
-		static int Close(List<SqlToken> tokens, int index)
-		{
-			for (int i = index + 1; i < tokens.Count; i++)
-				if (tokens[i].Depth == tokens[index].Depth && tokens[i].Kind == SqlTokenKind.Symbol && tokens[i].Text == ")")
-					return i;
-			return tokens.Count;
 		}
 
 		static void Blank(List<SqlToken> tokens, int from, int to)

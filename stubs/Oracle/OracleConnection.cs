@@ -15,16 +15,10 @@ namespace Devart.Data.Oracle
 		string connectionString = string.Empty;
 		SqliteConnection sqlite;
 		string userId;
-		string schema = string.Empty;
 
 		static OracleConnection()
 		{
 			SqliteFunction.RegisterFunction(typeof(DecodeFunction));
-			SqliteFunction.RegisterFunction(typeof(NvlFunction));
-		}
-
-		public OracleConnection()
-		{
 		}
 
 		public OracleConnection(string connectionString)
@@ -39,11 +33,11 @@ namespace Devart.Data.Oracle
 		}
 
 		/// <summary>
-		/// The current schema: the user's until ChangeDatabase or ALTER SESSION SET CURRENT_SCHEMA changes it.
+		/// The current schema: the logged-on user's.
 		/// </summary>
 		public override string Database
 		{
-			get { return schema; }
+			get { return userId ?? string.Empty; }
 		}
 
 		/// <summary>
@@ -105,7 +99,6 @@ namespace Devart.Data.Oracle
 					throw new OracleException(1017, "ORA-01017: invalid username/password; logon denied");
 				CreateSessionViews(connection, user);
 				userId = user;
-				schema = user;
 			}
 			catch (SqliteException e)
 			{
@@ -132,14 +125,7 @@ namespace Devart.Data.Oracle
 
 		public override void ChangeDatabase(string databaseName)
 		{
-			if (sqlite == null)
-				throw new InvalidOperationException("The connection is not open.");
-			schema = databaseName.ToUpperInvariant();
-		}
-
-		internal void SetCurrentSchema(string name)
-		{
-			schema = name;
+			throw new NotSupportedException("The current schema is the user's.");
 		}
 
 		protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel)
@@ -194,9 +180,7 @@ namespace Devart.Data.Oracle
 					"CREATE TEMP VIEW SESSION_ROLES AS WITH RECURSIVE R(ROLE) AS (SELECT GRANTED_ROLE FROM DBA_ROLE_PRIVS WHERE GRANTEE = " + name +
 					" UNION SELECT p.GRANTED_ROLE FROM DBA_ROLE_PRIVS p JOIN R ON p.GRANTEE = R.ROLE) SELECT ROLE FROM R;\n" +
 					"CREATE TEMP VIEW SESSION_PRIVS AS SELECT PRIVILEGE FROM DBA_SYS_PRIVS WHERE GRANTEE = " + name +
-					" UNION SELECT p.PRIVILEGE FROM DBA_SYS_PRIVS p JOIN SESSION_ROLES r ON p.GRANTEE = r.ROLE;\n" +
-					"CREATE TEMP VIEW USER_OBJECTS AS SELECT OBJECT_NAME, SUBOBJECT_NAME, OBJECT_ID, DATA_OBJECT_ID, OBJECT_TYPE, CREATED, LAST_DDL_TIME," +
-					" TIMESTAMP, STATUS, TEMPORARY, GENERATED, SECONDARY FROM ALL_OBJECTS WHERE OWNER = " + name + ";";
+					" UNION SELECT p.PRIVILEGE FROM DBA_SYS_PRIVS p JOIN SESSION_ROLES r ON p.GRANTEE = r.ROLE;";
 				command.ExecuteNonQuery();
 			}
 		}
@@ -266,15 +250,6 @@ namespace Devart.Data.Oracle
 			if ((a is long || a is double) && (b is long || b is double))
 				return Convert.ToDouble(a, CultureInfo.InvariantCulture) == Convert.ToDouble(b, CultureInfo.InvariantCulture);
 			return string.Equals(Convert.ToString(a, CultureInfo.InvariantCulture), Convert.ToString(b, CultureInfo.InvariantCulture), StringComparison.Ordinal);
-		}
-	}
-
-	[SqliteFunction(Name = "NVL", Arguments = 2, FuncType = FunctionType.Scalar)]
-	sealed class NvlFunction : SqliteFunction
-	{
-		public override object Invoke(object[] args)
-		{
-			return args[0] == null || args[0] is DBNull ? args[1] : args[0];
 		}
 	}
 }

@@ -6,7 +6,6 @@ using System.Collections;
 using System.Data;
 using System.Data.Common;
 using System.Globalization;
-using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
 
@@ -296,30 +295,7 @@ namespace Devart.Data.Oracle
 		/// </summary>
 		public override DataTable GetSchemaTable()
 		{
-			DataTable table = new DataTable("SchemaTable");
-			table.Columns.Add("ColumnName", typeof(string));
-			table.Columns.Add("ColumnOrdinal", typeof(int));
-			table.Columns.Add("ColumnSize", typeof(int));
-			table.Columns.Add("DataType", typeof(Type));
-			table.Columns.Add("DataTypeName", typeof(string));
-			table.Columns.Add("AllowDBNull", typeof(bool));
-			DataTable sqliteTable = null;
-			try
-			{
-				if (reader != null)
-					sqliteTable = reader.GetSchemaTable();
-			}
-			catch (SqliteException)
-			{
-			}
-			for (int i = 0; i < FieldCount; i++)
-			{
-				DataRow sqliteRow = sqliteTable != null && i < sqliteTable.Rows.Count ? sqliteTable.Rows[i] : null;
-				object size = sqliteRow == null ? DBNull.Value : sqliteRow["ColumnSize"];
-				object allowNull = sqliteRow == null || sqliteRow["AllowDBNull"] is DBNull ? true : sqliteRow["AllowDBNull"];
-				table.Rows.Add(GetName(i), i, size, GetFieldType(i), GetDataTypeName(i), allowNull);
-			}
-			return table;
+			throw new NotSupportedException();
 		}
 
 		SqliteDataReader Sqlite
@@ -393,11 +369,6 @@ namespace Devart.Data.Oracle
 			get { return value; }
 		}
 
-		public long Length
-		{
-			get { return value == null ? 0 : value.Length; }
-		}
-
 		public bool IsNull
 		{
 			get { return value == null; }
@@ -406,42 +377,6 @@ namespace Devart.Data.Oracle
 		public override string ToString()
 		{
 			return value ?? string.Empty;
-		}
-	}
-
-	/// <summary>
-	/// A date, or null (the default value). Blittable, so Marshal.SizeOf works on it.
-	/// </summary>
-	[StructLayout(LayoutKind.Sequential)]
-	public struct OracleDate
-	{
-		readonly long ticks;
-		readonly int hasValue;
-
-		public OracleDate(DateTime value)
-		{
-			ticks = value.Ticks;
-			hasValue = 1;
-		}
-
-		public bool IsNull
-		{
-			get { return hasValue == 0; }
-		}
-
-		public DateTime Value
-		{
-			get
-			{
-				if (IsNull)
-					throw new InvalidOperationException("The date is null.");
-				return new DateTime(ticks);
-			}
-		}
-
-		public override string ToString()
-		{
-			return IsNull ? string.Empty : Value.ToString(CultureInfo.CurrentCulture);
 		}
 	}
 }

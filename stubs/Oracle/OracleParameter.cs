@@ -8,48 +8,14 @@ using System.Data.Common;
 
 namespace Devart.Data.Oracle
 {
-	public enum OracleDbType
-	{
-		Array,
-		BFile,
-		Blob,
-		Boolean,
-		Char,
-		Clob,
-		Cursor,
-		Date,
-		Double,
-		Float,
-		Integer,
-		IntervalDS,
-		IntervalYM,
-		Long,
-		LongRaw,
-		NChar,
-		NClob,
-		Number,
-		NVarChar,
-		Object,
-		Raw,
-		Ref,
-		RowId,
-		Table,
-		TimeStamp,
-		TimeStampLTZ,
-		TimeStampTZ,
-		VarChar,
-		Xml
-	}
-
 	public class OracleParameter : DbParameter
 	{
 		string parameterName = string.Empty;
 		string sourceColumn = string.Empty;
-		DbType? dbType;
-		OracleDbType oracleDbType = OracleDbType.VarChar;
 
 		public OracleParameter()
 		{
+			DbType = DbType.String;
 			Direction = ParameterDirection.Input;
 			SourceVersion = DataRowVersion.Current;
 		}
@@ -61,34 +27,10 @@ namespace Devart.Data.Oracle
 			Value = value;
 		}
 
-		public OracleParameter(string name, OracleDbType type)
-			: this()
-		{
-			ParameterName = name;
-			OracleDbType = type;
-		}
-
 		/// <summary>
-		/// Setting it sets DbType to the matching type.
+		/// Not read: the value is bound as it is.
 		/// </summary>
-		public OracleDbType OracleDbType
-		{
-			get { return oracleDbType; }
-			set
-			{
-				oracleDbType = value;
-				dbType = ToDbType(value);
-			}
-		}
-
-		/// <summary>
-		/// The type set, or else the type of the value.
-		/// </summary>
-		public override DbType DbType
-		{
-			get { return dbType ?? FromValue(Value); }
-			set { dbType = value; }
-		}
+		public override DbType DbType { get; set; }
 
 		public override ParameterDirection Direction { get; set; }
 
@@ -116,92 +58,7 @@ namespace Devart.Data.Oracle
 
 		public override void ResetDbType()
 		{
-			dbType = null;
-			oracleDbType = OracleDbType.VarChar;
-		}
-
-		static DbType ToDbType(OracleDbType type)
-		{
-			switch (type)
-			{
-				case OracleDbType.BFile:
-				case OracleDbType.Blob:
-				case OracleDbType.LongRaw:
-				case OracleDbType.Raw:
-					return DbType.Binary;
-				case OracleDbType.Boolean:
-					return DbType.Boolean;
-				case OracleDbType.Char:
-				case OracleDbType.NChar:
-					return DbType.StringFixedLength;
-				case OracleDbType.Clob:
-				case OracleDbType.Long:
-				case OracleDbType.NClob:
-				case OracleDbType.NVarChar:
-				case OracleDbType.RowId:
-				case OracleDbType.VarChar:
-				case OracleDbType.Xml:
-					return DbType.String;
-				case OracleDbType.Date:
-				case OracleDbType.TimeStamp:
-				case OracleDbType.TimeStampLTZ:
-					return DbType.DateTime;
-				case OracleDbType.TimeStampTZ:
-					return DbType.DateTimeOffset;
-				case OracleDbType.Double:
-					return DbType.Double;
-				case OracleDbType.Float:
-					return DbType.Single;
-				case OracleDbType.Integer:
-					return DbType.Int32;
-				case OracleDbType.Number:
-					return DbType.Decimal;
-				case OracleDbType.IntervalDS:
-					return DbType.Time;
-				default:
-					return DbType.Object;
-			}
-		}
-
-		static DbType FromValue(object value)
-		{
-			if (value is byte[])
-				return DbType.Binary;
-			if (value is OracleLob)
-				return DbType.String;
-			if (value is OracleDate)
-				return DbType.DateTime;
-			switch (Convert.GetTypeCode(value))
-			{
-				case TypeCode.Empty:
-				case TypeCode.DBNull:
-				case TypeCode.String:
-				case TypeCode.Char:
-					return DbType.String;
-				case TypeCode.Boolean:
-					return DbType.Boolean;
-				case TypeCode.Int16:
-				case TypeCode.Byte:
-				case TypeCode.SByte:
-					return DbType.Int16;
-				case TypeCode.Int32:
-				case TypeCode.UInt16:
-					return DbType.Int32;
-				case TypeCode.Int64:
-				case TypeCode.UInt32:
-				case TypeCode.UInt64:
-					return DbType.Int64;
-				case TypeCode.Single:
-					return DbType.Single;
-				case TypeCode.Double:
-					return DbType.Double;
-				case TypeCode.Decimal:
-					return DbType.Decimal;
-				case TypeCode.DateTime:
-					return DbType.DateTime;
-				default:
-					return DbType.Object;
-			}
+			DbType = DbType.String;
 		}
 	}
 
@@ -232,29 +89,6 @@ namespace Devart.Data.Oracle
 		public override object SyncRoot
 		{
 			get { return ((ICollection)items).SyncRoot; }
-		}
-
-		public new OracleParameter this[int index]
-		{
-			get { return items[index]; }
-			set { items[index] = value; }
-		}
-
-		public new OracleParameter this[string parameterName]
-		{
-			get { return (OracleParameter)GetParameter(parameterName); }
-			set { SetParameter(parameterName, value); }
-		}
-
-		public OracleParameter Add(OracleParameter parameter)
-		{
-			items.Add(parameter);
-			return parameter;
-		}
-
-		public OracleParameter Add(string parameterName, object value)
-		{
-			return Add(new OracleParameter(parameterName, value));
 		}
 
 		public override int Add(object value)

@@ -138,15 +138,23 @@ namespace Devart.DbForge
 			return new OracleCommand(sql, session);
 		}
 
-		internal IEnumerable<Node> LoadSchemas()
+		/// <summary>
+		/// The schemas (ALL_USERS) of a connection.
+		/// </summary>
+		internal static List<string> ReadSchemas(IDataConnectionSupport connection)
 		{
 			List<string> schemas = new List<string>();
-			QueryHelper.ExecuteReader(this, "SELECT USERNAME FROM ALL_USERS ORDER BY USERNAME", reader =>
+			QueryHelper.ExecuteReader(connection, "SELECT USERNAME FROM ALL_USERS ORDER BY USERNAME", reader =>
 			{
 				while (reader.Read())
 					schemas.Add(reader.GetString(0));
 			});
-			return schemas.Select(schema => new Node(this, connection, schema, new OracleSchema(this, schema), 2002, LoadFolders));
+			return schemas;
+		}
+
+		internal IEnumerable<Node> LoadSchemas()
+		{
+			return ReadSchemas(this).Select(schema => new Node(this, connection, schema, new OracleSchema(this, schema), 2002, LoadFolders));
 		}
 
 		private IEnumerable<Node> LoadFolders(Node schema)
@@ -159,19 +167,11 @@ namespace Devart.DbForge
 			List<Node> objects = new List<Node>();
 			string schema = folder.ParentNode.Text;
 			string objectType = ((DbObjects.DbObjectCollection)folder.NodeObject).ServerObjectType;
-			using (IDbCommand command = CreateCommand("SELECT OBJECT_NAME, STATUS FROM ALL_OBJECTS WHERE OWNER = :owner AND OBJECT_TYPE = :type ORDER BY OBJECT_NAME"))
+			QueryHelper.Query(this, "SELECT OBJECT_NAME FROM ALL_OBJECTS WHERE OWNER = :p0 AND OBJECT_TYPE = :p1 ORDER BY OBJECT_NAME", reader =>
 			{
-				command.Parameters.Add(new OracleParameter("owner", schema));
-				command.Parameters.Add(new OracleParameter("type", objectType));
-				using (IDataReader reader = command.ExecuteReader())
-				{
-					while (reader.Read())
-					{
-						IDbObject dbObject = DbObjects.DbObjectManager.CreateObject(this, schema, reader.GetString(0), objectType);
-						objects.Add(new Node(this, folder, dbObject.Name, dbObject, DbForgeUtils.GetImageByType(dbObject.ObjectType), null));
-					}
-				}
-			}
+				IDbObject dbObject = DbObjects.DbObjectManager.CreateObject(this, schema, reader.GetString(0), objectType);
+				objects.Add(new Node(this, folder, dbObject.Name, dbObject, DbForgeUtils.GetImageByType(dbObject.ObjectType), null));
+			}, schema, objectType);
 			return objects;
 		}
 	}

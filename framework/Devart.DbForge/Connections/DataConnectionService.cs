@@ -14,7 +14,8 @@ namespace Devart.DbForge
 	public abstract class ExplorerHierarchy : IHierarchy
 	{
 		public event EventHandler<NodeAddedEventArgs> NodeAdded;
-		public event EventHandler<NodeAddedEventArgs> NodeMoved;
+		// Nodes are not moved in this explorer.
+		public event EventHandler<NodeAddedEventArgs> NodeMoved { add { } remove { } }
 		public event EventHandler<NodeEventArgs> NodeChanged;
 		public event EventHandler<NodeEventArgs> NodeRemoved;
 
@@ -67,7 +68,7 @@ namespace Devart.DbForge
 			if (node != null && node.ParentNode != null)
 			{
 				node.ParentNode.Children.Remove(node);
-				NodeRemoved?.Invoke(this, new NodeEventArgs(node));
+				OnNodeRemoved(node);
 			}
 			return true;
 		}
@@ -75,7 +76,7 @@ namespace Devart.DbForge
 		/// <summary>
 		/// The loaded node that stands for the object.
 		/// </summary>
-		public Node Find(object nodeObject)
+		private Node Find(object nodeObject)
 		{
 			return Find(Roots, nodeObject);
 		}
@@ -101,11 +102,6 @@ namespace Devart.DbForge
 			NodeAdded?.Invoke(this, new NodeAddedEventArgs(node, node.ParentNode));
 		}
 
-		protected void OnNodeMoved(Node node)
-		{
-			NodeMoved?.Invoke(this, new NodeAddedEventArgs(node, node.ParentNode));
-		}
-
 		protected void OnNodeChanged(Node node)
 		{
 			NodeChanged?.Invoke(this, new NodeEventArgs(node));
@@ -128,7 +124,8 @@ namespace Devart.DbForge
 		private readonly List<Node> connections = new List<Node>();
 
 		public event ConnectionEventHandler ConnectionAdded;
-		public event ConnectionEventHandler ConnectionRemoved;
+		// No command of this program removes a connection.
+		public event ConnectionEventHandler ConnectionRemoved { add { } remove { } }
 
 		public IDataConnection GetDefaultConnection(Guid providerId)
 		{
@@ -178,7 +175,7 @@ namespace Devart.DbForge
 					}
 				}
 			}
-			connections.Sort((a, b) => string.Compare(a.Text, b.Text, StringComparison.CurrentCultureIgnoreCase));
+			connections.Sort(ByName);
 		}
 
 		/// <summary>
@@ -199,20 +196,10 @@ namespace Devart.DbForge
 			}
 			DataConnection connection = new DataConnection(this, id, name, Constants.OracleProviderId, server, userId, password);
 			connections.Add(connection);
-			connections.Sort((a, b) => string.Compare(a.Text, b.Text, StringComparison.CurrentCultureIgnoreCase));
+			connections.Sort(ByName);
 			OnNodeAdded(connection);
 			ConnectionAdded?.Invoke(this, connection);
 			return connection;
-		}
-
-		public void Remove(IDataConnection connection)
-		{
-			DataConnection node = (DataConnection)connection;
-			node.ConnectionSupport.Dispose();
-			Registry.CurrentUser.DeleteSubKeyTree(ConnectionsKey + "\\" + node.Key, false);
-			connections.Remove(node);
-			OnNodeRemoved(node);
-			ConnectionRemoved?.Invoke(this, connection);
 		}
 
 		/// <summary>
@@ -226,14 +213,18 @@ namespace Devart.DbForge
 				return;
 			}
 			HashSet<string> known = new HashSet<string>(connections.Select(c => ((DataConnection)c).Key));
-			foreach (Node connection in connections)
-				((DataConnection)connection).ConnectionSupport.Dispose();
+			CloseAll();
 			Load();
 			foreach (DataConnection connection in connections.Cast<DataConnection>().Where(c => !known.Contains(c.Key)).ToArray())
 			{
 				OnNodeAdded(connection);
 				ConnectionAdded?.Invoke(this, connection);
 			}
+		}
+
+		private static int ByName(Node a, Node b)
+		{
+			return string.Compare(a.Text, b.Text, StringComparison.CurrentCultureIgnoreCase);
 		}
 
 		public void CloseAll()

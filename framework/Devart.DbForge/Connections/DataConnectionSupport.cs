@@ -53,18 +53,12 @@ namespace Devart.DbForge
 				return package.ProcAndFunc.FirstOrDefault(p => wanted(p.ObjectType) && converter.Compare(p.Name, parts[2], ValidateOptions.CompareQuoteSettings) == 0);
 			}
 			IDbObject found = null;
-			using (IDbCommand command = CreateCommand("SELECT OBJECT_TYPE FROM ALL_OBJECTS WHERE OWNER = :owner AND OBJECT_NAME = :name ORDER BY OBJECT_TYPE"))
+			QueryHelper.Query(this, "SELECT OBJECT_TYPE FROM ALL_OBJECTS WHERE OWNER = :p0 AND OBJECT_NAME = :p1 ORDER BY OBJECT_TYPE", reader =>
 			{
-				command.Parameters.Add(new Data.Oracle.OracleParameter("owner", owner));
-				command.Parameters.Add(new Data.Oracle.OracleParameter("name", objectName));
-				using (IDataReader reader = command.ExecuteReader())
-					while (found == null && reader.Read())
-					{
-						IDbObject candidate = DbObjects.DbObjectManager.CreateObject(this, owner, objectName, reader.GetString(0));
-						if (candidate != null && wanted(candidate.ObjectType))
-							found = candidate;
-					}
-			}
+				IDbObject candidate = found == null ? DbObjects.DbObjectManager.CreateObject(this, owner, objectName, reader.GetString(0)) : null;
+				if (candidate != null && wanted(candidate.ObjectType))
+					found = candidate;
+			}, owner, objectName);
 			if (found != null && describe)
 				found.Describe(false, null);
 			return found;

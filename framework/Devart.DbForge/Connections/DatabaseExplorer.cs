@@ -33,14 +33,6 @@ namespace Devart.DbForge
 		/// The node selected in the explorer.
 		/// </summary>
 		public INode SelectedNode { get; internal set; }
-
-		/// <summary>
-		/// The explorer's tool window; null while it was never shown.
-		/// </summary>
-		public IToolWindow Window
-		{
-			get { return ServiceManager.Windows.FindToolWindow(CommonModules.ObjectExplorerGuid); }
-		}
 	}
 
 	/// <summary>

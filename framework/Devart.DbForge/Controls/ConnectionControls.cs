@@ -24,16 +24,14 @@ namespace Devart.DbForge.Controls
 		public Guid Provider { get; set; }
 
 		/// <summary>
-		/// Where the connections come from, instead of the saved ones.
+		/// Not read: the list always holds the saved connections.
 		/// </summary>
 		public Func<IEnumerable<IDataConnection>> ObjectsGetter { get; set; }
 
 		public void InitializeConnections()
 		{
-			IEnumerable<IDataConnection> connections = ObjectsGetter != null ? ObjectsGetter() : Saved();
 			Properties.Items.Clear();
-			Items.Clear();
-			foreach (IDataConnection connection in connections.Where(c => Provider == Guid.Empty || c.Provider == Provider))
+			foreach (IDataConnection connection in Saved().Where(c => Provider == Guid.Empty || c.Provider == Provider))
 				Properties.Items.Add(connection);
 			Initialized = true;
 		}
@@ -88,11 +86,7 @@ namespace Devart.DbForge.Controls
 				connectionSupport = value;
 				list.Items.Clear();
 				if (value != null)
-					QueryHelper.ExecuteReader(value, "SELECT USERNAME FROM ALL_USERS ORDER BY USERNAME", reader =>
-					{
-						while (reader.Read())
-							list.Items.Add(reader.GetString(0));
-					});
+					list.Items.AddRange(OracleConnectionSupport.ReadSchemas(value).ToArray());
 				Check(initialDatabases);
 			}
 		}

@@ -19,13 +19,6 @@ namespace Devart.DbForge.DataExport
 
 	public class RowExportingEventArgs : EventArgs
 	{
-		public RowExportingEventArgs(IDataRecord row)
-		{
-			Row = row;
-		}
-
-		public IDataRecord Row { get; private set; }
-
 		/// <summary>
 		/// Cancel stops the export before this row.
 		/// </summary>
@@ -46,24 +39,19 @@ namespace Devart.DbForge.DataExport
 	{
 		public DataExportTableMap(FileFormats format)
 		{
-			Format = format;
 		}
-
-		public FileFormats Format { get; private set; }
 	}
 
 	/// <summary>
-	/// Reads the rows of a data source: a DataView, DataTable or data reader.
+	/// Reads the rows of a data view.
 	/// </summary>
 	public class DataSourceReader : IDisposable
 	{
 		private readonly IDataReader reader;
 
-		public DataSourceReader(object dataSource)
+		public DataSourceReader(DataView view)
 		{
-			DataView view = dataSource as DataView;
-			DataTable table = dataSource as DataTable;
-			reader = dataSource as IDataReader ?? (view != null ? view.ToTable().CreateDataReader() : table.CreateDataReader());
+			reader = view.ToTable().CreateDataReader();
 		}
 
 		public IDataReader Reader
@@ -103,7 +91,7 @@ namespace Devart.DbForge.DataExport.Csv
 			IDataReader reader = DataSource.Reader;
 			while (reader.Read())
 			{
-				RowExportingEventArgs e = new RowExportingEventArgs(reader);
+				RowExportingEventArgs e = new RowExportingEventArgs();
 				RowExporting?.Invoke(this, e);
 				if (e.Action == RowExportAction.Cancel)
 					break;

@@ -2,8 +2,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Text;
-using Devart.Data.Oracle;
 using Devart.Shell;
 using Devart.Shell.Common.AsyncOperation;
 
@@ -168,29 +168,27 @@ namespace Devart.DbForge.DbObjects
 		/// <summary>
 		/// A name quoted where Oracle needs it.
 		/// </summary>
-		public static string QuoteName(string name)
+		internal static string QuoteName(string name)
 		{
 			return NameConverter.Validate(name, ValidateOptions.WithQuoting);
 		}
 
-		internal void QueryRows(string sql, Action<IDataReader> row, params object[] values)
+		internal static string QuoteList(IEnumerable<string> names)
 		{
-			Query(sql, row, values);
+			return string.Join(", ", names.Select(QuoteName));
+		}
+
+		internal static string BuildName(string owner, string name)
+		{
+			return NameConverter.Build(new[] { owner, name });
 		}
 
 		/// <summary>
 		/// Runs a query whose values (named :p0, :p1, ...) are the arguments, row by row.
 		/// </summary>
-		protected void Query(string sql, Action<IDataReader> row, params object[] values)
+		protected internal void Query(string sql, Action<IDataReader> row, params object[] values)
 		{
-			using (IDbCommand command = ConnectionSupport.CreateCommand(sql))
-			{
-				for (int i = 0; i < values.Length; i++)
-					command.Parameters.Add(new OracleParameter("p" + i, values[i]));
-				using (IDataReader reader = command.ExecuteReader())
-					while (reader.Read())
-						row(reader);
-			}
+			QueryHelper.Query(ConnectionSupport, sql, row, values);
 		}
 
 		protected static string ReadText(IDataReader reader, string column)

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
 
@@ -8,12 +9,6 @@ namespace Devart
 {
 	public static class Guard
 	{
-		public static void ArgumentNotNull(object value, string name)
-		{
-			if (value == null)
-				throw new ArgumentNullException(name);
-		}
-
 		public static void ArgumentNotNull<T>(T value, string name) where T : class
 		{
 			if (value == null)
@@ -60,7 +55,17 @@ namespace Devart.Shell
 
 		public string GetValue()
 		{
-			return (string)resource.GetProperty(key, System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).GetValue(null, null);
+			return GetValue(resource, key);
+		}
+
+		/// <summary>
+		/// The value of a static string property of a resource class; null when it has no such
+		/// property.
+		/// </summary>
+		internal static string GetValue(Type resource, string key)
+		{
+			PropertyInfo property = resource.GetProperty(key, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+			return property != null ? (string)property.GetValue(null, null) : null;
 		}
 	}
 

@@ -21,7 +21,6 @@ namespace Devart.Shell.Controls
 	public class ToolWindowControl : ScalableControl, IToolWindowControl
 	{
 		public event EventHandler Activated;
-		public event EventHandler FloatingSizeChanged;
 
 		public virtual string ShortcutContext
 		{
@@ -54,9 +53,18 @@ namespace Devart.Shell.Controls
 			return true;
 		}
 
-		protected void OnFloatingSizeChanged()
+		/// <summary>
+		/// Runs the action on the control's thread: at once when the caller is on it or the control
+		/// has no handle yet, else waiting for it, or only queuing it when wait is false.
+		/// </summary>
+		internal void RunOnOwnThread(Action action, bool wait)
 		{
-			FloatingSizeChanged?.Invoke(this, EventArgs.Empty);
+			if (!IsHandleCreated || !InvokeRequired)
+				action();
+			else if (wait)
+				Invoke(action);
+			else
+				BeginInvoke(action);
 		}
 	}
 

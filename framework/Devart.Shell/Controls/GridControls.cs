@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
+using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
@@ -18,116 +19,28 @@ using DevExpress.XtraGrid.Views.Grid;
 namespace Devart.Shell.Controls
 {
 	/// <summary>
-	/// A grid that opens PopupMenu on a right click.
+	/// A grid that keeps the settings the designer gives it: no PopupMenu, no scrolling
+	/// (CurrentPageOffset 0), editing on a key or F2 (EditImmediatelly false) and no grayed text
+	/// while disabled (UseDisabledStatePainter false), all of which the plain grid does already.
 	/// </summary>
 	public class CustomGridControl : GridControl
 	{
-		private bool editImmediatelly;
-		private bool useDisabledStatePainter = true;
-
 		public PopupMenu PopupMenu { get; set; }
-
-		private DataGridView Grid
-		{
-			get { return Controls.OfType<DataGridView>().FirstOrDefault(); }
-		}
-
-		/// <summary>
-		/// The first row shown (how far the rows are scrolled).
-		/// </summary>
-		public int CurrentPageOffset
-		{
-			get { return Grid != null ? Math.Max(0, Grid.FirstDisplayedScrollingRowIndex) : 0; }
-			set
-			{
-				if (Grid != null && value >= 0 && value < Grid.RowCount)
-					Grid.FirstDisplayedScrollingRowIndex = value;
-			}
-		}
-
-		/// <summary>
-		/// Whether a cell starts editing as soon as it is clicked, rather than on a key or F2.
-		/// </summary>
-		public bool EditImmediatelly
-		{
-			get { return editImmediatelly; }
-			set
-			{
-				editImmediatelly = value;
-				ApplyLook();
-			}
-		}
-
-		/// <summary>
-		/// Whether the disabled grid shows its text grayed.
-		/// </summary>
-		public bool UseDisabledStatePainter
-		{
-			get { return useDisabledStatePainter; }
-			set
-			{
-				useDisabledStatePainter = value;
-				ApplyLook();
-			}
-		}
-
-		private void ApplyLook()
-		{
-			if (Grid == null)
-				return;
-			Grid.EditMode = editImmediatelly ? DataGridViewEditMode.EditOnEnter : DataGridViewEditMode.EditOnKeystrokeOrF2;
-			Grid.DefaultCellStyle.ForeColor = useDisabledStatePainter && !Enabled ? SystemColors.GrayText : SystemColors.ControlText;
-		}
-
-		protected override void OnControlAdded(ControlEventArgs e)
-		{
-			base.OnControlAdded(e);
-			e.Control.MouseUp += Grid_MouseUp;
-			ApplyLook();
-		}
-
-		protected override void OnControlRemoved(ControlEventArgs e)
-		{
-			e.Control.MouseUp -= Grid_MouseUp;
-			base.OnControlRemoved(e);
-		}
-
-		protected override void OnEnabledChanged(EventArgs e)
-		{
-			base.OnEnabledChanged(e);
-			ApplyLook();
-		}
-
-		private void Grid_MouseUp(object sender, MouseEventArgs e)
-		{
-			if (e.Button == MouseButtons.Right && PopupMenu != null)
-				PopupMenu.ShowPopup(((Control)sender).PointToScreen(e.Location));
-		}
+		public int CurrentPageOffset { get; set; }
+		public bool EditImmediatelly { get; set; }
+		public bool UseDisabledStatePainter { get; set; }
 	}
 
 	public class CheckChangedEventArgs : EventArgs
 	{
-		public CheckChangedEventArgs(GridColumn column, int rowHandle, CheckState checkState)
-		{
-			Column = column;
-			RowHandle = rowHandle;
-			CheckState = checkState;
-		}
-
-		public GridColumn Column { get; private set; }
-		public int RowHandle { get; private set; }
-		public CheckState CheckState { get; private set; }
 	}
 
 	public class HeaderCheckToggledEventArgs : EventArgs
 	{
-		public HeaderCheckToggledEventArgs(GridColumn column, CheckState checkState)
+		public HeaderCheckToggledEventArgs(CheckState checkState)
 		{
-			Column = column;
 			CheckState = checkState;
 		}
-
-		public GridColumn Column { get; private set; }
 
 		/// <summary>
 		/// The state the shown rows get.
@@ -173,7 +86,7 @@ namespace Devart.Shell.Controls
 			return checkColumns.Contains(column) || base.IsCheckColumn(column);
 		}
 
-		public CheckState GetCellCheckState(GridColumn column, int rowHandle)
+		private CheckState GetCellCheckState(GridColumn column, int rowHandle)
 		{
 			object value = GetRowCellValue(rowHandle, column);
 			return value is bool ? ((bool)value ? CheckState.Checked : CheckState.Unchecked) : CheckState.Indeterminate;
@@ -181,22 +94,22 @@ namespace Devart.Shell.Controls
 
 		public void SetCellCheckState(GridColumn column, int rowHandle, CheckState checkState)
 		{
-			SetCheck(GetDataRow(rowHandle), rowHandle, column, checkState);
+			SetCheck(GetDataRow(rowHandle), column, checkState);
 		}
 
-		private void SetCheck(DataRow row, int rowHandle, GridColumn column, CheckState checkState)
+		private void SetCheck(DataRow row, GridColumn column, CheckState checkState)
 		{
 			if (row == null || column == null)
 				return;
 			row[column.FieldName] = checkState == CheckState.Indeterminate ? (object)DBNull.Value : checkState == CheckState.Checked;
-			CheckChanged?.Invoke(this, new CheckChangedEventArgs(column, rowHandle, checkState));
+			CheckChanged?.Invoke(this, new CheckChangedEventArgs());
 			InvalidateColumnHeader(column);
 		}
 
 		/// <summary>
 		/// Checked when all shown rows are checked, unchecked when none is, else indeterminate.
 		/// </summary>
-		public CheckState GetHeaderCheckState(GridColumn column)
+		private CheckState GetHeaderCheckState(GridColumn column)
 		{
 			int count = RowCount, checkedCount = 0;
 			for (int handle = 0; handle < count; handle++)
@@ -219,14 +132,14 @@ namespace Devart.Shell.Controls
 		{
 			if (!OptionsBehavior.Editable)
 				return;
-			HeaderCheckToggledEventArgs e = new HeaderCheckToggledEventArgs(column, GetHeaderCheckState(column) == CheckState.Checked ? CheckState.Unchecked : CheckState.Checked);
+			HeaderCheckToggledEventArgs e = new HeaderCheckToggledEventArgs(GetHeaderCheckState(column) == CheckState.Checked ? CheckState.Unchecked : CheckState.Checked);
 			BeforeHeaderCheckToggle?.Invoke(this, e);
 			DataRow[] rows = Enumerable.Range(0, RowCount).Select(GetDataRow).ToArray();
 			BeginUpdate();
 			try
 			{
-				for (int handle = 0; handle < rows.Length; handle++)
-					SetCheck(rows[handle], handle, column, e.CheckState);
+				foreach (DataRow row in rows)
+					SetCheck(row, column, e.CheckState);
 			}
 			finally
 			{
@@ -260,7 +173,7 @@ namespace Devart.Shell.Controls
 			base.OnCellValueChanged(e);
 			if (!checkColumns.Contains(e.Column))
 				return;
-			CheckChanged?.Invoke(this, new CheckChangedEventArgs(e.Column, e.RowHandle, GetCellCheckState(e.Column, e.RowHandle)));
+			CheckChanged?.Invoke(this, new CheckChangedEventArgs());
 			InvalidateColumnHeader(e.Column);
 		}
 
@@ -297,7 +210,6 @@ namespace Devart.Shell.Controls
 	{
 		private readonly TextBox editor = new TextBox { Dock = DockStyle.Fill, BorderStyle = BorderStyle.FixedSingle };
 		private readonly Label count = new Label { Dock = DockStyle.Right, AutoSize = true, ForeColor = SystemColors.GrayText, TextAlign = System.Drawing.ContentAlignment.MiddleRight, Visible = false };
-		private BorderStyles editorBorderStyle;
 		private bool showCount;
 
 		public FilterControl()
@@ -323,15 +235,10 @@ namespace Devart.Shell.Controls
 			set { base.DoubleBuffered = value; }
 		}
 
-		public BorderStyles EditorBorderStyle
-		{
-			get { return editorBorderStyle; }
-			set
-			{
-				editorBorderStyle = value;
-				editor.BorderStyle = value == BorderStyles.NoBorder ? BorderStyle.None : BorderStyle.FixedSingle;
-			}
-		}
+		/// <summary>
+		/// Only kept: it is only set to Default, the single border the box has.
+		/// </summary>
+		public BorderStyles EditorBorderStyle { get; set; }
 
 		public bool ShowCount
 		{
@@ -364,14 +271,13 @@ namespace Devart.Shell.Controls
 	}
 
 	/// <summary>
-	/// A "please wait" box: a turning indicator (while Active) beside its Caption (or Text) and
-	/// Description.
+	/// A "please wait" box: a turning indicator (while Active) beside its Text in bold. Caption and
+	/// Description (the text shown instead of Text, and under it) are only set empty, so only kept.
 	/// </summary>
 	public class WaitControl : UserControl
 	{
 		private const int IndicatorSize = 24;
 		private readonly Timer timer = new Timer { Interval = 100 };
-		private string caption = string.Empty, description = string.Empty;
 		private bool active, drawBorder;
 		private int step;
 
@@ -396,25 +302,8 @@ namespace Devart.Shell.Controls
 			}
 		}
 
-		public string Caption
-		{
-			get { return caption; }
-			set
-			{
-				caption = value ?? string.Empty;
-				OnContentChanged();
-			}
-		}
-
-		public string Description
-		{
-			get { return description; }
-			set
-			{
-				description = value ?? string.Empty;
-				OnContentChanged();
-			}
-		}
+		public string Caption { get; set; }
+		public string Description { get; set; }
 
 		public bool DrawBorder
 		{
@@ -426,31 +315,20 @@ namespace Devart.Shell.Controls
 			}
 		}
 
-		private string Title
-		{
-			get { return caption.Length > 0 ? caption : Text; }
-		}
-
-		private void OnContentChanged()
-		{
-			Invalidate();
-			if (AutoSize)
-				Parent?.PerformLayout(this, "Text");
-		}
-
 		protected override void OnTextChanged(EventArgs e)
 		{
 			base.OnTextChanged(e);
-			OnContentChanged();
+			Invalidate();
+			if (AutoSize)
+				Parent?.PerformLayout(this, "Text");
 		}
 
 		public override Size GetPreferredSize(Size proposedSize)
 		{
 			using (Font bold = new Font(Font, FontStyle.Bold))
 			{
-				Size title = TextRenderer.MeasureText(Title, bold);
-				Size text = description.Length > 0 ? TextRenderer.MeasureText(description, Font) : Size.Empty;
-				return new Size(Padding.Horizontal + 16 + IndicatorSize + 8 + Math.Max(title.Width, text.Width), Padding.Vertical + 16 + Math.Max(IndicatorSize, title.Height + text.Height));
+				Size text = TextRenderer.MeasureText(Text, bold);
+				return new Size(Padding.Horizontal + 16 + IndicatorSize + 8 + text.Width, Padding.Vertical + 16 + Math.Max(IndicatorSize, text.Height));
 			}
 		}
 
@@ -459,7 +337,7 @@ namespace Devart.Shell.Controls
 			base.OnPaint(e);
 			Rectangle bounds = new Rectangle(Padding.Left, Padding.Top, Width - Padding.Horizontal, Height - Padding.Vertical);
 			if (drawBorder)
-				ControlPaint.DrawBorder(e.Graphics, Rectangle.Inflate(bounds, 0, 0), SystemColors.ControlDark, ButtonBorderStyle.Solid);
+				ControlPaint.DrawBorder(e.Graphics, bounds, SystemColors.ControlDark, ButtonBorderStyle.Solid);
 			Point center = new Point(bounds.X + 8 + IndicatorSize / 2, bounds.Y + bounds.Height / 2);
 			for (int i = 0; i < 8; i++)
 			{
@@ -469,15 +347,10 @@ namespace Devart.Shell.Controls
 				using (Brush brush = new SolidBrush(active ? Color.FromArgb(255 - age * 25, ForeColor) : SystemColors.ControlDark))
 					e.Graphics.FillEllipse(brush, x - 2, y - 2, 5, 5);
 			}
-			int left = bounds.X + 16 + IndicatorSize;
 			using (Font bold = new Font(Font, FontStyle.Bold))
 			{
-				Size title = TextRenderer.MeasureText(Title, bold);
-				Size text = description.Length > 0 ? TextRenderer.MeasureText(description, Font) : Size.Empty;
-				int top = bounds.Y + (bounds.Height - title.Height - text.Height) / 2;
-				TextRenderer.DrawText(e.Graphics, Title, bold, new Point(left, top), ForeColor);
-				if (description.Length > 0)
-					TextRenderer.DrawText(e.Graphics, description, Font, new Point(left, top + title.Height), ForeColor);
+				Size text = TextRenderer.MeasureText(Text, bold);
+				TextRenderer.DrawText(e.Graphics, Text, bold, new Point(bounds.X + 16 + IndicatorSize, bounds.Y + (bounds.Height - text.Height) / 2), ForeColor);
 			}
 		}
 
@@ -490,15 +363,15 @@ namespace Devart.Shell.Controls
 	}
 
 	/// <summary>
-	/// A flat button drawn as the arrow (or other glyph) of its Kind, framed while the mouse is over
-	/// it or it is Pushed; with ButtonType Default it has a button's frame.
+	/// A flat button on its parent's background, drawn as an arrow (Kind Right: pointing right, else
+	/// down) and framed while the mouse is over it. It is given no text or image, and Transparent
+	/// true, ButtonType Custom, Pushed false and an empty TextColor, which is how it is drawn: those
+	/// are only kept.
 	/// </summary>
 	public class TransparentButton : SimpleButton
 	{
-		private bool allowFocus = true, pushed, transparent, hot;
+		private bool allowFocus = true, hot;
 		private ButtonPredefines kind = ButtonPredefines.Combo;
-		private CalcButtonType buttonType;
-		private Color textColor;
 
 		public TransparentButton()
 		{
@@ -515,15 +388,7 @@ namespace Devart.Shell.Controls
 			}
 		}
 
-		public CalcButtonType ButtonType
-		{
-			get { return buttonType; }
-			set
-			{
-				buttonType = value;
-				Invalidate();
-			}
-		}
+		public CalcButtonType ButtonType { get; set; }
 
 		public ButtonPredefines Kind
 		{
@@ -535,35 +400,9 @@ namespace Devart.Shell.Controls
 			}
 		}
 
-		public bool Pushed
-		{
-			get { return pushed; }
-			set
-			{
-				pushed = value;
-				Invalidate();
-			}
-		}
-
-		public Color TextColor
-		{
-			get { return textColor; }
-			set
-			{
-				textColor = value;
-				Invalidate();
-			}
-		}
-
-		public bool Transparent
-		{
-			get { return transparent; }
-			set
-			{
-				transparent = value;
-				Invalidate();
-			}
-		}
+		public bool Pushed { get; set; }
+		public Color TextColor { get; set; }
+		public bool Transparent { get; set; }
 
 		protected override void OnMouseEnter(EventArgs e)
 		{
@@ -582,44 +421,14 @@ namespace Devart.Shell.Controls
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			Rectangle bounds = ClientRectangle;
-			if (transparent)
-				ButtonRenderer.DrawParentBackground(e.Graphics, bounds, this);
-			else
-				using (Brush brush = new SolidBrush(BackColor))
-					e.Graphics.FillRectangle(brush, bounds);
-			if (buttonType == CalcButtonType.Default)
-				ButtonRenderer.DrawButton(e.Graphics, bounds, pushed ? PushButtonState.Pressed : hot ? PushButtonState.Hot : PushButtonState.Normal);
-			else if (pushed || hot)
-				ControlPaint.DrawBorder3D(e.Graphics, bounds, pushed ? Border3DStyle.SunkenOuter : Border3DStyle.RaisedInner);
-			Color color = !Enabled ? SystemColors.GrayText : textColor.IsEmpty ? ForeColor : textColor;
-			Image image = Image;
-			if (image != null)
-				e.Graphics.DrawImage(image, bounds.X + (bounds.Width - image.Width) / 2, bounds.Y + (bounds.Height - image.Height) / 2, image.Width, image.Height);
-			else if (Text.Length > 0)
-				TextRenderer.DrawText(e.Graphics, Text, Font, bounds, color, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
-			else
-				DrawGlyph(e.Graphics, bounds, color);
-		}
-
-		private void DrawGlyph(Graphics g, Rectangle bounds, Color color)
-		{
+			ButtonRenderer.DrawParentBackground(e.Graphics, bounds, this);
+			if (hot)
+				ControlPaint.DrawBorder3D(e.Graphics, bounds, Border3DStyle.RaisedInner);
 			int cx = bounds.X + bounds.Width / 2, cy = bounds.Y + bounds.Height / 2;
-			using (Brush brush = new SolidBrush(color))
-			{
-				switch (kind)
-				{
-					case ButtonPredefines.Right:
-						g.FillPolygon(brush, new[] { new Point(cx - 2, cy - 4), new Point(cx + 2, cy), new Point(cx - 2, cy + 4) });
-						break;
-					case ButtonPredefines.Ellipsis:
-						for (int i = -1; i <= 1; i++)
-							g.FillRectangle(brush, cx + i * 3 - 1, cy + 2, 2, 2);
-						break;
-					default:
-						g.FillPolygon(brush, new[] { new Point(cx - 4, cy - 2), new Point(cx + 5, cy - 2), new Point(cx, cy + 3) });
-						break;
-				}
-			}
+			Point[] arrow = kind == ButtonPredefines.Right ? new[] { new Point(cx - 2, cy - 4), new Point(cx + 2, cy), new Point(cx - 2, cy + 4) }
+				: new[] { new Point(cx - 4, cy - 2), new Point(cx + 5, cy - 2), new Point(cx, cy + 3) };
+			using (Brush brush = new SolidBrush(Enabled ? ForeColor : SystemColors.GrayText))
+				e.Graphics.FillPolygon(brush, arrow);
 		}
 	}
 
@@ -657,29 +466,17 @@ namespace Devart.Shell.Controls
 		{
 			IconSelectionEventArgs e = new IconSelectionEventArgs(viewInfo);
 			IconSelection?.Invoke(this, e);
-			return ImageList != null && e.ImageIndex >= 0 && e.ImageIndex < ImageList.Images.Count ? ImageList.Images[e.ImageIndex] : null;
+			return ImageCollection.GetImageListImage(ImageList, e.ImageIndex);
 		}
 
 		protected override int CalcCellWidth(object value, Font font, BaseEditViewInfo viewInfo)
 		{
-			Image icon = SelectIcon(viewInfo);
-			return (icon == null ? 0 : icon.Width + 3) + base.CalcCellWidth(value, font, viewInfo);
+			return CalcIconAndTextWidth(SelectIcon(viewInfo), GetDisplayText(value), font);
 		}
 
 		protected override void PaintCell(DataGridViewCellPaintingEventArgs e, object value, BaseEditViewInfo viewInfo)
 		{
-			e.Paint(e.CellBounds, DataGridViewPaintParts.All & ~DataGridViewPaintParts.ContentForeground);
-			Rectangle bounds = Rectangle.Inflate(e.CellBounds, -2, 0);
-			Image icon = SelectIcon(viewInfo);
-			if (icon != null)
-			{
-				e.Graphics.DrawImage(icon, bounds.X, bounds.Y + (bounds.Height - icon.Height) / 2, icon.Width, icon.Height);
-				bounds = new Rectangle(bounds.X + icon.Width + 3, bounds.Y, Math.Max(0, bounds.Width - icon.Width - 3), bounds.Height);
-			}
-			bool selected = (e.State & DataGridViewElementStates.Selected) != 0;
-			TextRenderer.DrawText(e.Graphics, GetDisplayText(value), e.CellStyle.Font, bounds, selected ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor,
-				TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
-			e.Handled = true;
+			PaintIconAndText(e, SelectIcon(viewInfo), GetDisplayText(value), false);
 		}
 	}
 }

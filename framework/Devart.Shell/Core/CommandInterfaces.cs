@@ -8,12 +8,10 @@ namespace Devart.Shell.Core.Interfaces.Services.Command
 	}
 
 	/// <summary>
-	/// Shows a command bar only while a UI context (for example an active diagram) is on.
+	/// Binds a command bar to a UI context (for example an active diagram).
 	/// </summary>
 	public interface IUIContextsService
 	{
 		void BindCommandBar(string barName, string uiContext);
-		void SetContextActive(string uiContext, bool active);
-		bool IsContextActive(string uiContext);
 	}
 }

@@ -4,18 +4,17 @@ using Devart.Shell.Utils;
 namespace Devart.Shell.Studio
 {
 	/// <summary>
-	/// What the studio's Main hands the application class: its product and command line.
+	/// What the studio's Main hands the application class: its product (the command line is not
+	/// kept).
 	/// </summary>
 	public class StudioInitParameters
 	{
 		public StudioInitParameters(IProductInfo productInfo, string[] arguments)
 		{
 			ProductInfo = productInfo;
-			Arguments = arguments ?? new string[0];
 		}
 
 		public IProductInfo ProductInfo { get; private set; }
-		public string[] Arguments { get; private set; }
 	}
 
 	/// <summary>

@@ -11,12 +11,7 @@ namespace DevExpress.Utils
 	public enum ToolTipIconType
 	{
 		None,
-		Information,
-		Asterisk,
-		Warning,
-		Exclamation,
-		Error,
-		Hand
+		Asterisk
 	}
 
 	public class ToolTipControlInfo
@@ -65,10 +60,6 @@ namespace DevExpress.Utils
 		private readonly ToolTip toolTip = new ToolTip();
 		private Control shownOn;
 		private object shownObject;
-
-		public ToolTipController()
-		{
-		}
 
 		public ToolTipController(IContainer container)
 		{
@@ -122,20 +113,7 @@ namespace DevExpress.Utils
 
 		private static ToolTipIcon ToIcon(ToolTipIconType type)
 		{
-			switch (type)
-			{
-				case ToolTipIconType.Information:
-				case ToolTipIconType.Asterisk:
-					return ToolTipIcon.Info;
-				case ToolTipIconType.Warning:
-				case ToolTipIconType.Exclamation:
-					return ToolTipIcon.Warning;
-				case ToolTipIconType.Error:
-				case ToolTipIconType.Hand:
-					return ToolTipIcon.Error;
-				default:
-					return ToolTipIcon.None;
-			}
+			return type == ToolTipIconType.Asterisk ? ToolTipIcon.Info : ToolTipIcon.None;
 		}
 
 		private void HideTip()

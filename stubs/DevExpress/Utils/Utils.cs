@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Text;
 using System.Text.RegularExpressions;
+using System.Windows.Forms;
 
 namespace DevExpress.Utils
 {
@@ -17,17 +18,13 @@ namespace DevExpress.Utils
 	public enum HorzAlignment
 	{
 		Default,
-		Near,
-		Center,
-		Far
+		Center
 	}
 
 	public enum VertAlignment
 	{
 		Default,
-		Top,
-		Center,
-		Bottom
+		Center
 	}
 
 	public class TextOptions
@@ -106,11 +103,6 @@ namespace DevExpress.Utils
 				yield return new KeyValuePair<string, FontStyle>(html.Substring(start), style);
 		}
 
-		public static string Strip(string html)
-		{
-			return tag.Replace(html ?? string.Empty, string.Empty);
-		}
-
 		public static Size Measure(Graphics g, string html, Font font)
 		{
 			return Draw(g, html, font, Color.Empty, Point.Empty, false);
@@ -143,25 +135,29 @@ namespace DevExpress.Utils
 			return new Size((int)Math.Ceiling(x - location.X), height);
 		}
 	}
+
+	public static class ImageCollection
+	{
+		/// <summary>
+		/// The image at the index of the list; null when there is no list or no image there.
+		/// </summary>
+		public static Image GetImageListImage(ImageList images, int index)
+		{
+			return images != null && index >= 0 && index < images.Images.Count ? images.Images[index] : null;
+		}
+	}
 }
 
 namespace DevExpress.Utils.Svg
 {
 	/// <summary>
-	/// A vector image, kept as its SVG bytes.
+	/// A vector image, made from its SVG bytes; nothing here draws it, so they are not kept.
 	/// </summary>
 	public class SvgImage
 	{
-		public SvgImage(byte[] data)
-		{
-			Data = data;
-		}
-
-		public byte[] Data { get; private set; }
-
 		public static implicit operator SvgImage(byte[] data)
 		{
-			return data == null ? null : new SvgImage(data);
+			return data == null ? null : new SvgImage();
 		}
 	}
 }

@@ -5,6 +5,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.Utils;
 
 namespace DevExpress.XtraBars
 {
@@ -96,10 +97,6 @@ namespace DevExpress.XtraBars
 		private readonly BarItems items = new BarItems();
 		private readonly BarDockControls dockControls = new BarDockControls();
 
-		public BarManager()
-		{
-		}
-
 		public BarManager(IContainer container)
 		{
 			container.Add(this);
@@ -137,10 +134,6 @@ namespace DevExpress.XtraBars
 		private readonly LinksInfo linksPersistInfo = new LinksInfo();
 		private ContextMenuStrip menu;
 
-		public PopupMenu()
-		{
-		}
-
 		public PopupMenu(IContainer container)
 		{
 			container.Add(this);
@@ -167,11 +160,10 @@ namespace DevExpress.XtraBars
 			if (menu == null)
 				menu = new ContextMenuStrip();
 			menu.Items.Clear();
-			ImageList images = Manager?.Images;
 			foreach (LinkPersistInfo link in linksPersistInfo)
 			{
 				BarItem item = link.Item;
-				Image image = images != null && item.ImageIndex >= 0 && item.ImageIndex < images.Images.Count ? images.Images[item.ImageIndex] : null;
+				Image image = ImageCollection.GetImageListImage(Manager?.Images, item.ImageIndex);
 				ToolStripMenuItem menuItem = new ToolStripMenuItem(item.Caption, image, (sender, e) => item.PerformClick()) { ToolTipText = item.Hint };
 				menu.Items.Add(menuItem);
 			}

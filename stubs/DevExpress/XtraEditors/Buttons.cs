@@ -18,8 +18,6 @@ namespace DevExpress.XtraEditors
 	public enum LabelAutoSizeMode
 	{
 		Default,
-		None,
-		Horizontal,
 		Vertical
 	}
 
@@ -55,7 +53,7 @@ namespace DevExpress.XtraEditors
 
 		private Image ShownImage
 		{
-			get { return Image ?? (ImageList != null && ImageIndex >= 0 && ImageIndex < ImageList.Images.Count ? ImageList.Images[ImageIndex] : null); }
+			get { return Image ?? ImageCollection.GetImageListImage(ImageList, ImageIndex); }
 		}
 
 		/// <summary>
@@ -159,7 +157,7 @@ namespace DevExpress.XtraEditors
 		}
 
 		/// <summary>
-		/// Horizontal: the width fits the text; Vertical: the height fits the text wrapped at the width.
+		/// Vertical: the height fits the text wrapped at the width.
 		/// </summary>
 		public LabelAutoSizeMode AutoSizeMode
 		{
@@ -176,24 +174,10 @@ namespace DevExpress.XtraEditors
 			get
 			{
 				TextFormatFlags flags = TextFormatFlags.WordBreak;
-				switch (appearance.TextOptions.HAlignment)
-				{
-					case HorzAlignment.Center:
-						flags |= TextFormatFlags.HorizontalCenter;
-						break;
-					case HorzAlignment.Far:
-						flags |= TextFormatFlags.Right;
-						break;
-				}
-				switch (appearance.TextOptions.VAlignment)
-				{
-					case VertAlignment.Center:
-						flags |= TextFormatFlags.VerticalCenter;
-						break;
-					case VertAlignment.Bottom:
-						flags |= TextFormatFlags.Bottom;
-						break;
-				}
+				if (appearance.TextOptions.HAlignment == HorzAlignment.Center)
+					flags |= TextFormatFlags.HorizontalCenter;
+				if (appearance.TextOptions.VAlignment == VertAlignment.Center)
+					flags |= TextFormatFlags.VerticalCenter;
 				return flags;
 			}
 		}
@@ -207,9 +191,7 @@ namespace DevExpress.XtraEditors
 
 		private void FitSize()
 		{
-			if (autoSizeMode == LabelAutoSizeMode.Horizontal)
-				Size = MeasureText(int.MaxValue) + Padding.Size;
-			else if (autoSizeMode == LabelAutoSizeMode.Vertical && Dock != DockStyle.Fill && Dock != DockStyle.Left && Dock != DockStyle.Right)
+			if (autoSizeMode == LabelAutoSizeMode.Vertical && Dock != DockStyle.Fill && Dock != DockStyle.Left && Dock != DockStyle.Right)
 				Height = MeasureText(Math.Max(1, Width - Padding.Horizontal)).Height + Padding.Vertical;
 		}
 
@@ -229,8 +211,7 @@ namespace DevExpress.XtraEditors
 		protected override void OnSizeChanged(EventArgs e)
 		{
 			base.OnSizeChanged(e);
-			if (autoSizeMode == LabelAutoSizeMode.Vertical)
-				FitSize();
+			FitSize();
 		}
 
 		protected override void OnPaint(PaintEventArgs e)
@@ -244,10 +225,8 @@ namespace DevExpress.XtraEditors
 				return;
 			}
 			Size size = HtmlText.Measure(e.Graphics, Text, Font);
-			int x = appearance.TextOptions.HAlignment == HorzAlignment.Center ? bounds.X + (bounds.Width - size.Width) / 2
-				: appearance.TextOptions.HAlignment == HorzAlignment.Far ? bounds.Right - size.Width : bounds.X;
-			int y = appearance.TextOptions.VAlignment == VertAlignment.Center ? bounds.Y + (bounds.Height - size.Height) / 2
-				: appearance.TextOptions.VAlignment == VertAlignment.Bottom ? bounds.Bottom - size.Height : bounds.Y;
+			int x = appearance.TextOptions.HAlignment == HorzAlignment.Center ? bounds.X + (bounds.Width - size.Width) / 2 : bounds.X;
+			int y = appearance.TextOptions.VAlignment == VertAlignment.Center ? bounds.Y + (bounds.Height - size.Height) / 2 : bounds.Y;
 			HtmlText.Draw(e.Graphics, Text, Font, color, new Point(x, y));
 		}
 	}

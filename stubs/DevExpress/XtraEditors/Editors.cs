@@ -16,7 +16,6 @@ namespace DevExpress.XtraEditors.Controls
 	public enum ButtonPredefines
 	{
 		Combo,
-		Ellipsis,
 		Down,
 		Right
 	}
@@ -39,14 +38,15 @@ namespace DevExpress.XtraEditors.Controls
 		UserDefined
 	}
 
+	/// <summary>
+	/// A button of an editor. Only drop-down buttons (Combo) are made, and every one is drawn as
+	/// such, so the kind is not kept.
+	/// </summary>
 	public class EditorButton
 	{
 		public EditorButton(ButtonPredefines kind)
 		{
-			Kind = kind;
 		}
-
-		public ButtonPredefines Kind { get; private set; }
 	}
 
 	public class EditorButtonCollection : CollectionBase
@@ -62,11 +62,6 @@ namespace DevExpress.XtraEditors.Controls
 		{
 			foreach (EditorButton button in buttons)
 				List.Add(button);
-		}
-
-		public EditorButton this[int index]
-		{
-			get { return (EditorButton)List[index]; }
 		}
 
 		protected override void OnInsertComplete(int index, object value)
@@ -85,20 +80,36 @@ namespace DevExpress.XtraEditors.Controls
 		}
 	}
 
+	/// <summary>
+	/// The items of a combo box; each change is made to the list that shows them (ShownItems) too.
+	/// </summary>
 	public class ComboBoxItemCollection : CollectionBase
 	{
-		internal event EventHandler Changed;
+		internal IList ShownItems { get; set; }
 
 		public int Add(object item)
 		{
-			int index = List.Add(item);
-			Changed?.Invoke(this, EventArgs.Empty);
-			return index;
+			return List.Add(item);
 		}
 
 		public object this[int index]
 		{
 			get { return List[index]; }
+		}
+
+		protected override void OnInsertComplete(int index, object value)
+		{
+			ShownItems?.Insert(index, value);
+		}
+
+		protected override void OnRemoveComplete(int index, object value)
+		{
+			ShownItems?.RemoveAt(index);
+		}
+
+		protected override void OnClearComplete()
+		{
+			ShownItems?.Clear();
 		}
 	}
 
@@ -122,23 +133,10 @@ namespace DevExpress.XtraEditors.Controls
 		{
 			return List.Add(item);
 		}
-
-		public ImageComboBoxItem this[int index]
-		{
-			get { return (ImageComboBoxItem)List[index]; }
-		}
 	}
 
 	public class ChangingEventArgs : CancelEventArgs
 	{
-		public ChangingEventArgs(object oldValue, object newValue)
-		{
-			OldValue = oldValue;
-			NewValue = newValue;
-		}
-
-		public object OldValue { get; private set; }
-		public object NewValue { get; set; }
 	}
 
 	public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
@@ -148,7 +146,6 @@ namespace DevExpress.XtraEditors.ViewInfo
 {
 	public enum CalcButtonType
 	{
-		Default,
 		Custom
 	}
 
@@ -249,6 +246,35 @@ namespace DevExpress.XtraEditors.Repository
 		/// </summary>
 		protected internal virtual void PaintCell(DataGridViewCellPaintingEventArgs e, object value, BaseEditViewInfo viewInfo)
 		{
+		}
+
+		/// <summary>
+		/// The width of an icon (none: null) followed by the text.
+		/// </summary>
+		protected static int CalcIconAndTextWidth(Image icon, string text, Font font)
+		{
+			int width = text.Length > 0 ? TextRenderer.MeasureText(text, font).Width : 0;
+			return icon == null ? width : icon.Width + (text.Length > 0 ? 3 + width : 0);
+		}
+
+		/// <summary>
+		/// Paints a grid cell as an icon (none: null) followed by the text, the two in the middle of
+		/// the cell when centered, else at its left.
+		/// </summary>
+		protected static void PaintIconAndText(DataGridViewCellPaintingEventArgs e, Image icon, string text, bool centered)
+		{
+			e.Paint(e.CellBounds, DataGridViewPaintParts.All & ~DataGridViewPaintParts.ContentForeground);
+			Rectangle bounds = Rectangle.Inflate(e.CellBounds, -2, 0);
+			int x = centered ? bounds.X + (bounds.Width - CalcIconAndTextWidth(icon, text, e.CellStyle.Font)) / 2 : bounds.X;
+			if (icon != null)
+			{
+				e.Graphics.DrawImage(icon, x, bounds.Y + (bounds.Height - icon.Height) / 2, icon.Width, icon.Height);
+				x += icon.Width + 3;
+			}
+			bool selected = (e.State & DataGridViewElementStates.Selected) != 0;
+			TextRenderer.DrawText(e.Graphics, text, e.CellStyle.Font, new Rectangle(x, bounds.Y, Math.Max(0, bounds.Right - x), bounds.Height), selected ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor,
+				TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
+			e.Handled = true;
 		}
 	}
 
@@ -369,9 +395,10 @@ namespace DevExpress.XtraEditors.Repository
 			return null;
 		}
 
-		private Image GetImage(ImageComboBoxItem item)
+		private Image GetImage(object value)
 		{
-			return item != null && SmallImages != null && item.ImageIndex >= 0 && item.ImageIndex < SmallImages.Images.Count ? SmallImages.Images[item.ImageIndex] : null;
+			ImageComboBoxItem item = Find(value);
+			return item == null ? null : ImageCollection.GetImageListImage(SmallImages, item.ImageIndex);
 		}
 
 		protected internal override string GetDisplayText(object value)
@@ -382,27 +409,12 @@ namespace DevExpress.XtraEditors.Repository
 
 		protected internal override int CalcCellWidth(object value, Font font, BaseEditViewInfo viewInfo)
 		{
-			Image image = GetImage(Find(value));
-			string text = GetDisplayText(value);
-			return (image != null ? image.Width + (text.Length > 0 ? 3 : 0) : 0) + (text.Length > 0 ? TextRenderer.MeasureText(text, font).Width : 0);
+			return CalcIconAndTextWidth(GetImage(value), GetDisplayText(value), font);
 		}
 
 		protected internal override void PaintCell(DataGridViewCellPaintingEventArgs e, object value, BaseEditViewInfo viewInfo)
 		{
-			e.Paint(e.CellBounds, DataGridViewPaintParts.All & ~DataGridViewPaintParts.ContentForeground);
-			Image image = GetImage(Find(value));
-			string text = GetDisplayText(value);
-			Rectangle bounds = Rectangle.Inflate(e.CellBounds, -2, 0);
-			int width = CalcCellWidth(value, e.CellStyle.Font, viewInfo);
-			int x = GlyphAlignment == HorzAlignment.Center ? bounds.X + (bounds.Width - width) / 2 : GlyphAlignment == HorzAlignment.Far ? bounds.Right - width : bounds.X;
-			if (image != null)
-			{
-				e.Graphics.DrawImage(image, x, bounds.Y + (bounds.Height - image.Height) / 2, image.Width, image.Height);
-				x += image.Width + 3;
-			}
-			bool selected = (e.State & DataGridViewElementStates.Selected) != 0;
-			TextRenderer.DrawText(e.Graphics, text, e.CellStyle.Font, new Rectangle(x, bounds.Y, Math.Max(0, bounds.Right - x), bounds.Height), selected ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
-			e.Handled = true;
+			PaintIconAndText(e, GetImage(value), GetDisplayText(value), GlyphAlignment == HorzAlignment.Center);
 		}
 	}
 }
@@ -438,7 +450,7 @@ namespace DevExpress.XtraEditors
 			get { return base.CheckState; }
 			set
 			{
-				if (value != base.CheckState && CanChange(value))
+				if (value != base.CheckState && CanChange())
 					base.CheckState = value;
 			}
 		}
@@ -465,25 +477,18 @@ namespace DevExpress.XtraEditors
 				initCount--;
 		}
 
-		private static object ToEditValue(CheckState state)
-		{
-			return state == CheckState.Indeterminate ? null : (object)(state == CheckState.Checked);
-		}
-
-		private bool CanChange(CheckState state)
+		private bool CanChange()
 		{
 			if (initCount > 0 || EditValueChanging == null)
 				return true;
-			ChangingEventArgs e = new ChangingEventArgs(ToEditValue(base.CheckState), ToEditValue(state));
+			ChangingEventArgs e = new ChangingEventArgs();
 			EditValueChanging(this, e);
 			return !e.Cancel;
 		}
 
 		protected override void OnClick(EventArgs e)
 		{
-			CheckState next = base.CheckState == CheckState.Unchecked ? CheckState.Checked
-				: base.CheckState == CheckState.Checked && ThreeState ? CheckState.Indeterminate : CheckState.Unchecked;
-			if (AutoCheck && !CanChange(next))
+			if (AutoCheck && !CanChange())
 				return;
 			base.OnClick(e);
 		}
@@ -585,12 +590,7 @@ namespace DevExpress.XtraEditors
 		public ComboBoxEdit()
 		{
 			DropDownStyle = ComboBoxStyle.DropDownList;
-			properties.Items.Changed += (s, e) =>
-			{
-				Items.Clear();
-				foreach (object item in properties.Items)
-					Items.Add(item);
-			};
+			properties.Items.ShownItems = Items;
 		}
 
 		public event EventHandler EditValueChanged;

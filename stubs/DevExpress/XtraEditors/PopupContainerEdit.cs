@@ -4,7 +4,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Windows.Forms.VisualStyles;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Controls;
@@ -57,7 +56,6 @@ namespace DevExpress.XtraEditors
 			properties.OwnerEdit = this;
 			properties.Buttons.Changed += (sender, e) => Invalidate();
 			BackColor = SystemColors.Window;
-			Size = new Size(100, 20);
 			TabStop = true;
 		}
 
@@ -106,7 +104,7 @@ namespace DevExpress.XtraEditors
 			set { ToolTipController.Set(this, value); }
 		}
 
-		public bool IsPopupOpen
+		private bool IsPopupOpen
 		{
 			get { return dropDown != null && dropDown.Visible; }
 		}
@@ -271,11 +269,6 @@ namespace DevExpress.XtraEditors
 			for (int i = 0; i < properties.Buttons.Count; i++)
 			{
 				Rectangle button = new Rectangle(bounds.Right - (i + 1) * ButtonWidth - 1, bounds.Top + 1, ButtonWidth, bounds.Height - 2);
-				if (properties.Buttons[i].Kind == ButtonPredefines.Ellipsis)
-				{
-					ButtonRenderer.DrawButton(e.Graphics, button, "...", Font, false, Enabled ? PushButtonState.Normal : PushButtonState.Disabled);
-					continue;
-				}
 				ControlPaint.DrawComboButton(e.Graphics, button, !Enabled ? ButtonState.Inactive : IsPopupOpen ? ButtonState.Pushed : ButtonState.Normal);
 			}
 			bool prompt = Text.Length == 0 && !string.IsNullOrEmpty(properties.NullValuePrompt) && (properties.NullValuePromptShowForEmptyValue || editValue == null);
@@ -303,11 +296,9 @@ namespace DevExpress.XtraEditors.Repository
 		private readonly EditorButtonCollection buttons = new EditorButtonCollection();
 		private string nullValuePrompt;
 
-		public RepositoryItemPopupContainerEdit()
-		{
-			buttons.Add(new EditorButton(ButtonPredefines.Combo));
-		}
-
+		/// <summary>
+		/// The editor's buttons, none at first; each is drawn as a drop-down button.
+		/// </summary>
 		public EditorButtonCollection Buttons
 		{
 			get { return buttons; }

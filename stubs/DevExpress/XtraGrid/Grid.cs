@@ -25,7 +25,7 @@ namespace DevExpress.XtraGrid
 	/// </summary>
 	public class GridControl : Control, ISupportInitialize
 	{
-		public const int InvalidRowHandle = int.MinValue;
+		internal const int InvalidRowHandle = int.MinValue;
 		private readonly ViewRepositoryCollection viewCollection;
 		private BaseView mainView;
 		private object dataSource;
@@ -112,34 +112,23 @@ namespace DevExpress.XtraGrid.Views.Base
 	public enum ShowFilterPanelMode
 	{
 		Default,
-		ShowAlways,
 		Never
 	}
 
 	public class ColumnEventArgs : EventArgs
 	{
-		public ColumnEventArgs(GridColumn column)
-		{
-			Column = column;
-		}
-
-		public GridColumn Column { get; private set; }
 	}
 
 	public delegate void ColumnEventHandler(object sender, ColumnEventArgs e);
 
 	public class CellValueChangedEventArgs : EventArgs
 	{
-		public CellValueChangedEventArgs(int rowHandle, GridColumn column, object value)
+		public CellValueChangedEventArgs(GridColumn column)
 		{
-			RowHandle = rowHandle;
 			Column = column;
-			Value = value;
 		}
 
-		public int RowHandle { get; private set; }
 		public GridColumn Column { get; private set; }
-		public object Value { get; private set; }
 	}
 
 	public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
@@ -222,6 +211,7 @@ namespace DevExpress.XtraGrid.Columns
 	/// </summary>
 	public class GridColumn
 	{
+		private static readonly RepositoryItem textEdit = new RepositoryItem();
 		private readonly OptionsColumnFilter optionsFilter = new OptionsColumnFilter();
 		private string caption = string.Empty;
 		private int width = 75, minWidth = 20, maxWidth;
@@ -282,16 +272,6 @@ namespace DevExpress.XtraGrid.Columns
 			}
 		}
 
-		public bool Visible
-		{
-			get { return VisibleIndex >= 0; }
-			set
-			{
-				if (value != Visible)
-					VisibleIndex = value ? int.MaxValue : -1;
-			}
-		}
-
 		/// <summary>
 		/// The editor that shows (and edits) the cells.
 		/// </summary>
@@ -303,6 +283,14 @@ namespace DevExpress.XtraGrid.Columns
 				columnEdit = value;
 				View?.UpdateColumn(this);
 			}
+		}
+
+		/// <summary>
+		/// The editor that shows the cells: ColumnEdit, or without one an editor of plain text.
+		/// </summary>
+		internal RepositoryItem RealColumnEdit
+		{
+			get { return columnEdit ?? textEdit; }
 		}
 
 		public OptionsColumnFilter OptionsFilter
@@ -352,11 +340,6 @@ namespace DevExpress.XtraGrid.Columns
 			get { return this.FirstOrDefault(column => column.FieldName == fieldName); }
 		}
 
-		public GridColumn this[int index]
-		{
-			get { return (GridColumn)List[index]; }
-		}
-
 		internal void Add(GridColumn column)
 		{
 			List.Add(column);
@@ -382,7 +365,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 		public GridColumn Column { get; internal set; }
 		public int RowHandle { get; internal set; }
 		public bool InRowCell { get; internal set; }
-		public bool InColumnPanel { get; internal set; }
 	}
 
 	/// <summary>
@@ -842,9 +824,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 			for (int handle = 0; handle < count; handle++)
 			{
 				object value = GetRowCellValue(handle, column);
-				int width = check ? 16
-					: column.ColumnEdit != null ? column.ColumnEdit.CalcCellWidth(value, cellFont, new BaseEditViewInfo(new GridCellInfo(column, handle)))
-					: TextRenderer.MeasureText(GetDisplayText(rows[handle], column), cellFont).Width;
+				int width = check ? 16 : column.RealColumnEdit.CalcCellWidth(value, cellFont, new BaseEditViewInfo(new GridCellInfo(column, handle)));
 				best = Math.Max(best, width + 10);
 			}
 			return best;
@@ -876,10 +856,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		#region Rows
 		private string GetDisplayText(DataRow row, GridColumn column)
 		{
-			object value = row.Table.Columns.Contains(column.FieldName) ? row[column.FieldName] : null;
-			if (column.ColumnEdit != null)
-				return column.ColumnEdit.GetDisplayText(value);
-			return value == null || value is DBNull ? string.Empty : Convert.ToString(value);
+			return column.RealColumnEdit.GetDisplayText(row.Table.Columns.Contains(column.FieldName) ? row[column.FieldName] : null);
 		}
 
 		private bool Matches(DataRow row)
@@ -1022,13 +999,13 @@ namespace DevExpress.XtraGrid.Views.Grid
 			return row != null && row.Table.Columns.Contains(fieldName) ? row[fieldName] : null;
 		}
 
-		public void SetRowCellValue(int rowHandle, GridColumn column, object value)
+		private void SetRowCellValue(int rowHandle, GridColumn column, object value)
 		{
 			DataRow row = GetDataRow(rowHandle);
 			if (row == null || column == null)
 				return;
 			row[column.FieldName] = value ?? DBNull.Value;
-			OnCellValueChanged(new CellValueChangedEventArgs(rowHandle, column, value));
+			OnCellValueChanged(new CellValueChangedEventArgs(column));
 		}
 
 		protected virtual void OnCellValueChanged(CellValueChangedEventArgs e)
@@ -1157,7 +1134,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 			}
 			column.SetWidthCore(e.Column.Width);
 			if (grid.IsHandleCreated)
-				ColumnWidthChanged?.Invoke(this, new ColumnEventArgs(column));
+				ColumnWidthChanged?.Invoke(this, new ColumnEventArgs());
 		}
 
 		public override BaseHitInfo CalcHitInfo(Point point)
@@ -1170,8 +1147,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 				IsValid = grid.ClientRectangle.Contains(point),
 				Column = ColumnOf(hit.ColumnIndex),
 				RowHandle = hit.Type == DataGridViewHitTestType.Cell || hit.Type == DataGridViewHitTestType.RowHeader ? hit.RowIndex : GridControl.InvalidRowHandle,
-				InRowCell = hit.Type == DataGridViewHitTestType.Cell,
-				InColumnPanel = hit.Type == DataGridViewHitTestType.ColumnHeader
+				InRowCell = hit.Type == DataGridViewHitTestType.Cell
 			};
 		}
 		#endregion

@@ -15,14 +15,6 @@ namespace DevExpress.XtraTab
 
 	public class TabPageChangingEventArgs : CancelEventArgs
 	{
-		public TabPageChangingEventArgs(XtraTabPage prevPage, XtraTabPage page)
-		{
-			PrevPage = prevPage;
-			Page = page;
-		}
-
-		public XtraTabPage PrevPage { get; private set; }
-		public XtraTabPage Page { get; private set; }
 	}
 
 	public delegate void TabPageChangingEventHandler(object sender, TabPageChangingEventArgs e);
@@ -69,7 +61,7 @@ namespace DevExpress.XtraTab
 					pendingPage = value;
 					return;
 				}
-				TabPageChangingEventArgs e = new TabPageChangingEventArgs(SelectedTabPage, value);
+				TabPageChangingEventArgs e = new TabPageChangingEventArgs();
 				SelectedPageChanging?.Invoke(this, e);
 				if (e.Cancel)
 					return;
@@ -132,7 +124,7 @@ namespace DevExpress.XtraTab
 			base.OnSelecting(e);
 			if (changing || e.Cancel || e.TabPage == null)
 				return;
-			TabPageChangingEventArgs args = new TabPageChangingEventArgs(SelectedTabPage, e.TabPage as XtraTabPage);
+			TabPageChangingEventArgs args = new TabPageChangingEventArgs();
 			SelectedPageChanging?.Invoke(this, args);
 			e.Cancel = args.Cancel;
 		}

@@ -16,9 +16,7 @@ namespace DevExpress.XtraTreeList.Columns
 		private int visibleIndex = -1;
 
 		internal TreeList TreeList { get; set; }
-		public int AbsoluteIndex { get; internal set; }
-		public string Caption { get; set; }
-		public string FieldName { get; set; }
+		internal int AbsoluteIndex { get; set; }
 
 		public int VisibleIndex
 		{
@@ -40,11 +38,6 @@ namespace DevExpress.XtraTreeList.Columns
 			this.treeList = treeList;
 		}
 
-		public TreeListColumn this[int index]
-		{
-			get { return (TreeListColumn)List[index]; }
-		}
-
 		public TreeListColumn Add()
 		{
 			TreeListColumn column = new TreeListColumn { TreeList = treeList, AbsoluteIndex = Count };
@@ -61,22 +54,19 @@ namespace DevExpress.XtraTreeList.Nodes
 	/// </summary>
 	public class TreeListNode
 	{
-		private readonly TreeListNodes nodes;
+		private readonly TreeList treeList;
+		private readonly TreeListNodes nodes = new TreeListNodes();
 		private CheckState checkState;
 
-		internal TreeListNode(TreeList treeList, int id, object[] values, TreeListNode parent)
+		internal TreeListNode(TreeList treeList, int id, object[] values)
 		{
-			TreeList = treeList;
+			this.treeList = treeList;
 			Id = id;
 			Values = values;
-			ParentNode = parent;
-			nodes = new TreeListNodes(treeList, this);
 			ViewNode = new TreeNode { Tag = this };
 		}
 
-		public TreeList TreeList { get; private set; }
-		public int Id { get; private set; }
-		public TreeListNode ParentNode { get; private set; }
+		internal int Id { get; private set; }
 		public object Tag { get; set; }
 		internal object[] Values { get; private set; }
 		internal TreeNode ViewNode { get; private set; }
@@ -86,23 +76,17 @@ namespace DevExpress.XtraTreeList.Nodes
 			get { return nodes; }
 		}
 
-		public bool Checked
-		{
-			get { return checkState == CheckState.Checked; }
-			set { CheckState = value ? CheckState.Checked : CheckState.Unchecked; }
-		}
-
 		public CheckState CheckState
 		{
 			get { return checkState; }
 			set
 			{
 				checkState = value;
-				TreeList.SetViewChecked(this);
+				treeList.SetViewChecked(this);
 			}
 		}
 
-		public object GetValue(TreeListColumn column)
+		private object GetValue(TreeListColumn column)
 		{
 			return column != null && column.AbsoluteIndex < Values.Length ? Values[column.AbsoluteIndex] : null;
 		}
@@ -122,23 +106,8 @@ namespace DevExpress.XtraTreeList.Nodes
 	{
 		private readonly List<TreeListNode> list = new List<TreeListNode>();
 
-		internal TreeListNodes(TreeList treeList, TreeListNode parent)
+		internal TreeListNodes()
 		{
-			TreeList = treeList;
-			ParentNode = parent;
-		}
-
-		public TreeList TreeList { get; private set; }
-		public TreeListNode ParentNode { get; private set; }
-
-		public int Count
-		{
-			get { return list.Count; }
-		}
-
-		public TreeListNode this[int index]
-		{
-			get { return list[index]; }
 		}
 
 		internal void Add(TreeListNode node)
@@ -162,12 +131,6 @@ namespace DevExpress.XtraTreeList
 {
 	public class NodeEventArgs : EventArgs
 	{
-		public NodeEventArgs(TreeListNode node)
-		{
-			Node = node;
-		}
-
-		public TreeListNode Node { get; private set; }
 	}
 
 	public delegate void NodeEventHandler(object sender, NodeEventArgs e);
@@ -240,7 +203,7 @@ namespace DevExpress.XtraTreeList
 	{
 		private readonly TreeView view = new TreeView { Dock = DockStyle.Fill, HideSelection = false };
 		private readonly TreeListColumnCollection columns;
-		private readonly TreeListNodes nodes;
+		private readonly TreeListNodes nodes = new TreeListNodes();
 		private readonly TreeListOptionsBehavior optionsBehavior = new TreeListOptionsBehavior();
 		private readonly TreeListOptionsView optionsView;
 		private readonly Dictionary<int, TreeListNode> nodesById = new Dictionary<int, TreeListNode>();
@@ -249,7 +212,6 @@ namespace DevExpress.XtraTreeList
 		public TreeList()
 		{
 			columns = new TreeListColumnCollection(this);
-			nodes = new TreeListNodes(this, null);
 			optionsView = new TreeListOptionsView(this);
 			view.AfterCheck += View_AfterCheck;
 			Controls.Add(view);
@@ -306,11 +268,19 @@ namespace DevExpress.XtraTreeList
 			return columns.Cast<TreeListColumn>().Where(column => column.VisibleIndex >= 0).OrderBy(column => column.VisibleIndex).FirstOrDefault();
 		}
 
+		/// <summary>
+		/// The text the node shows: its value of the column (none: its first value).
+		/// </summary>
+		private static string NodeText(TreeListNode node, TreeListColumn column)
+		{
+			return column != null ? node.GetDisplayText(column) : Convert.ToString(node.Values.FirstOrDefault());
+		}
+
 		internal void UpdateTexts()
 		{
 			TreeListColumn column = TextColumn();
 			foreach (TreeListNode node in GetAllNodes())
-				node.ViewNode.Text = column != null ? node.GetDisplayText(column) : Convert.ToString(node.Values.FirstOrDefault());
+				node.ViewNode.Text = NodeText(node, column);
 		}
 
 		/// <summary>
@@ -322,12 +292,11 @@ namespace DevExpress.XtraTreeList
 			TreeListNode parent;
 			nodesById.TryGetValue(parentNodeId, out parent);
 			object[] values = nodeData as object[] ?? new[] { nodeData };
-			TreeListNode node = new TreeListNode(this, nodesById.Count, values, parent);
+			TreeListNode node = new TreeListNode(this, nodesById.Count, values);
 			nodesById.Add(node.Id, node);
 			node.ViewNode.ImageIndex = imageIndex;
 			node.ViewNode.SelectedImageIndex = selectImageIndex;
-			TreeListColumn column = TextColumn();
-			node.ViewNode.Text = column != null ? node.GetDisplayText(column) : Convert.ToString(values.FirstOrDefault());
+			node.ViewNode.Text = NodeText(node, TextColumn());
 			(parent == null ? nodes : parent.Nodes).Add(node);
 			(parent == null ? view.Nodes : parent.ViewNode.Nodes).Add(node.ViewNode);
 			node.CheckState = checkState;
@@ -392,7 +361,7 @@ namespace DevExpress.XtraTreeList
 			node.SetCheckStateCore(e.Node.Checked ? CheckState.Checked : CheckState.Unchecked);
 			if (!view.Focused)
 				view.Focus();
-			AfterCheckNode?.Invoke(this, new NodeEventArgs(node));
+			AfterCheckNode?.Invoke(this, new NodeEventArgs());
 		}
 	}
 }

@@ -48,10 +48,11 @@ namespace App.Selection
 		public DataView GetDataView()
 		{
 			DataTable table = new DataTable("CompileItems");
-			foreach (var property in typeof(CompileItem).GetProperties())
+			var properties = typeof(CompileItem).GetProperties();
+			foreach (var property in properties)
 				table.Columns.Add(property.Name, property.PropertyType);
 			foreach (CompileItem item in PrimaryItems().Concat(SecondaryItems()))
-				table.Rows.Add(typeof(CompileItem).GetProperties().Select(p => p.GetValue(item, null)).ToArray());
+				table.Rows.Add(properties.Select(p => p.GetValue(item, null)).ToArray());
 			return table.DefaultView;
 		}
 	}

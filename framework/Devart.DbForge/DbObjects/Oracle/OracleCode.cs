@@ -168,7 +168,7 @@ FROM ALL_PROCEDURES p WHERE p.OWNER = :p0 AND p.OBJECT_NAME = :p1 AND p.PROCEDUR
 	}
 
 	/// <summary>
-	/// A trigger: its table and state (ALL_TRIGGERS) and its text.
+	/// A trigger: its state (ALL_TRIGGERS) and its text.
 	/// </summary>
 	public class OracleTrigger : OracleSourceObject
 	{
@@ -177,17 +177,13 @@ FROM ALL_PROCEDURES p WHERE p.OWNER = :p0 AND p.OBJECT_NAME = :p1 AND p.PROCEDUR
 		{
 		}
 
-		public string TableOwner { get; private set; }
-		public string TableName { get; private set; }
 		public bool Enabled { get; private set; }
 
 		protected override void DoDescribe()
 		{
 			base.DoDescribe();
-			Query("SELECT TABLE_OWNER, TABLE_NAME, STATUS FROM ALL_TRIGGERS WHERE OWNER = :p0 AND TRIGGER_NAME = :p1", reader =>
+			Query("SELECT STATUS FROM ALL_TRIGGERS WHERE OWNER = :p0 AND TRIGGER_NAME = :p1", reader =>
 			{
-				TableOwner = ReadText(reader, "TABLE_OWNER");
-				TableName = ReadText(reader, "TABLE_NAME");
 				Enabled = ReadText(reader, "STATUS") == "ENABLED";
 			}, Owner, Name);
 		}
@@ -256,7 +252,7 @@ FROM ALL_PROCEDURES p WHERE p.OWNER = :p0 AND p.OBJECT_NAME = :p1 AND p.PROCEDUR
 			Query("SELECT UPPER_BOUND, ELEM_TYPE_OWNER, ELEM_TYPE_NAME, LENGTH, PRECISION, SCALE FROM ALL_COLL_TYPES WHERE OWNER = :p0 AND TYPE_NAME = :p1", reader =>
 			{
 				string owner = ReadText(reader, "ELEM_TYPE_OWNER"), name = ReadText(reader, "ELEM_TYPE_NAME");
-				ElementType = new OracleColumnType(owner != null ? QuoteName(owner) + "." + QuoteName(name) : name, ReadNumber(reader, "LENGTH"), ReadNumber(reader, "PRECISION"), ReadNumber(reader, "SCALE"), false);
+				ElementType = new OracleColumnType(owner != null ? BuildName(owner, name) : name, ReadNumber(reader, "LENGTH"), ReadNumber(reader, "PRECISION"), ReadNumber(reader, "SCALE"), false);
 				UpperBound = ReadNumber(reader, "UPPER_BOUND");
 			}, Owner, Name);
 		}
@@ -360,9 +356,9 @@ FROM ALL_PROCEDURES p WHERE p.OWNER = :p0 AND p.OBJECT_NAME = :p1 AND p.PROCEDUR
 
 		protected override string BuildDdl()
 		{
-			string target = (TargetOwner != null ? Quote(TargetOwner) + "." : string.Empty) + Quote(TargetName) + (DbLink != null ? "@" + DbLink : string.Empty);
+			string target = BuildName(TargetOwner, TargetName) + (DbLink != null ? "@" + DbLink : string.Empty);
 			return Owner == "PUBLIC"
-				? "CREATE OR REPLACE PUBLIC SYNONYM " + Quote(Name) + " FOR " + target + ";\n"
+				? "CREATE OR REPLACE PUBLIC SYNONYM " + QuoteName(Name) + " FOR " + target + ";\n"
 				: "CREATE OR REPLACE SYNONYM " + FullName + " FOR " + target + ";\n";
 		}
 	}
@@ -431,14 +427,7 @@ FROM ALL_PROCEDURES p WHERE p.OWNER = :p0 AND p.OBJECT_NAME = :p1 AND p.PROCEDUR
 		private static IDbObject CreateType(IDataConnectionSupport connection, string owner, string name)
 		{
 			string collection = null;
-			using (IDbCommand command = connection.CreateCommand("SELECT COLL_TYPE FROM ALL_COLL_TYPES WHERE OWNER = :p0 AND TYPE_NAME = :p1"))
-			{
-				command.Parameters.Add(new Data.Oracle.OracleParameter("p0", owner));
-				command.Parameters.Add(new Data.Oracle.OracleParameter("p1", name));
-				object value = command.ExecuteScalar();
-				if (value != null && value != DBNull.Value)
-					collection = (string)value;
-			}
+			QueryHelper.Query(connection, "SELECT COLL_TYPE FROM ALL_COLL_TYPES WHERE OWNER = :p0 AND TYPE_NAME = :p1", reader => collection = reader.GetString(0), owner, name);
 			if (collection == null)
 				return new OracleObjectType(connection, owner, name);
 			return collection == "TABLE" ? (IDbObject)new OracleTableType(connection, owner, name) : new OracleArrayType(connection, owner, name);

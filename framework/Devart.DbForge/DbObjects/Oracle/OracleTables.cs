@@ -20,15 +20,6 @@ namespace Devart.DbForge.DbObjects.Oracle
 		{
 		}
 
-		protected static string Quote(string name)
-		{
-			return NameConverter.Validate(name, ValidateOptions.WithQuoting);
-		}
-
-		protected static string QuoteList(IEnumerable<string> names)
-		{
-			return string.Join(", ", names.Select(Quote));
-		}
 	}
 
 	/// <summary>
@@ -149,6 +140,11 @@ namespace Devart.DbForge.DbObjects.Oracle
 			return DbObjects.DbObject.QuoteName(name);
 		}
 
+		protected static string QuoteList(IEnumerable<string> names)
+		{
+			return DbObjects.DbObject.QuoteList(names);
+		}
+
 		protected abstract string Body { get; }
 
 		public string GetDefinition()
@@ -170,7 +166,7 @@ namespace Devart.DbForge.DbObjects.Oracle
 
 		protected override string Body
 		{
-			get { return "PRIMARY KEY (" + string.Join(", ", Columns.Select(Quote)) + ")"; }
+			get { return "PRIMARY KEY (" + QuoteList(Columns) + ")"; }
 		}
 	}
 
@@ -180,7 +176,7 @@ namespace Devart.DbForge.DbObjects.Oracle
 
 		protected override string Body
 		{
-			get { return "UNIQUE (" + string.Join(", ", Columns.Select(Quote)) + ")"; }
+			get { return "UNIQUE (" + QuoteList(Columns) + ")"; }
 		}
 	}
 
@@ -224,8 +220,8 @@ namespace Devart.DbForge.DbObjects.Oracle
 		{
 			get
 			{
-				return "FOREIGN KEY (" + string.Join(", ", Columns.Select(Quote)) + ") REFERENCES " + Quote(ReferencedOwner) + "." + Quote(ReferencedTable)
-					+ " (" + string.Join(", ", ReferencedColumns.Select(Quote)) + ")" + (DeleteRule == "NO ACTION" || DeleteRule == null ? string.Empty : " ON DELETE " + DeleteRule);
+				return "FOREIGN KEY (" + QuoteList(Columns) + ") REFERENCES " + DbObjects.DbObject.BuildName(ReferencedOwner, ReferencedTable)
+					+ " (" + QuoteList(ReferencedColumns) + ")" + (DeleteRule == "NO ACTION" || DeleteRule == null ? string.Empty : " ON DELETE " + DeleteRule);
 			}
 		}
 
@@ -306,7 +302,7 @@ WHERE c.OWNER = :p0 AND c.TABLE_NAME = :p1 ORDER BY DECODE(c.CONSTRAINT_TYPE, 'P
 		internal static List<OracleColumn> ReadColumns(DbObject owner)
 		{
 			List<OracleColumn> columns = new List<OracleColumn>();
-			((OracleDbObject)owner).QueryRows(@"SELECT COLUMN_NAME, DATA_TYPE, DATA_TYPE_OWNER, DATA_LENGTH, DATA_PRECISION, DATA_SCALE, NULLABLE, DATA_DEFAULT, CHAR_LENGTH, CHAR_USED
+			owner.Query(@"SELECT COLUMN_NAME, DATA_TYPE, DATA_TYPE_OWNER, DATA_LENGTH, DATA_PRECISION, DATA_SCALE, NULLABLE, DATA_DEFAULT, CHAR_LENGTH, CHAR_USED
 FROM ALL_TAB_COLUMNS WHERE OWNER = :p0 AND TABLE_NAME = :p1 ORDER BY COLUMN_ID", reader =>
 			{
 				string typeName = ReadText(reader, "DATA_TYPE"), typeOwner = ReadText(reader, "DATA_TYPE_OWNER");
@@ -334,11 +330,11 @@ FROM ALL_TAB_COLUMNS WHERE OWNER = :p0 AND TABLE_NAME = :p1 ORDER BY COLUMN_ID",
 		{
 			StringBuilder ddl = new StringBuilder();
 			ddl.Append("CREATE TABLE ").Append(FullName).Append(" (\n");
-			List<string> lines = columns.Select(c => "  " + Quote(c.Name) + " " + (string)c.DataType + (c.DefaultValue != null ? " DEFAULT " + c.DefaultValue : string.Empty) + (c.Nullable ? string.Empty : " NOT NULL")).ToList();
+			List<string> lines = columns.Select(c => "  " + QuoteName(c.Name) + " " + (string)c.DataType + (c.DefaultValue != null ? " DEFAULT " + c.DefaultValue : string.Empty) + (c.Nullable ? string.Empty : " NOT NULL")).ToList();
 			lines.AddRange(constraints.Select(c => "  " + c.GetDefinition()));
 			ddl.Append(string.Join(",\n", lines)).Append("\n)");
 			if (Tablespace != null)
-				ddl.Append("\nTABLESPACE ").Append(Quote(Tablespace));
+				ddl.Append("\nTABLESPACE ").Append(QuoteName(Tablespace));
 			return ddl.Append(";\n").ToString();
 		}
 	}

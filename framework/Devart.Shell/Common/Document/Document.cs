@@ -14,13 +14,9 @@ namespace Devart.Shell.Common.Document
 		public DocumentView(string name, string caption, string toolTip, string uiContext, int imageIndex)
 		{
 			Name = name;
-			Caption = caption;
-			ImageIndex = imageIndex;
 		}
 
 		public string Name { get; private set; }
-		public string Caption { get; private set; }
-		public int ImageIndex { get; private set; }
 		public Control Control { get; set; }
 	}
 

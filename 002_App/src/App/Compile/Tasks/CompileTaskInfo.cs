@@ -2,12 +2,11 @@ using System;
 using App.Compile.Items;
 
 /// <summary>
-/// What a task reports to the listener: the operation, its result and error, and for a compile the
+/// What a task reports to the listener: its result and error, and for a compile the
 /// item it is about.
 /// </summary>
 internal class CompileTaskInfo
 {
-	private OperationKind operation;
 	private CompileResultCode status;
 	private Exception error;
 	private CompileItem compileItem;
@@ -23,14 +22,11 @@ internal class CompileTaskInfo
 		return this.compileItem;
 	}
 
-	public OperationKind GetOperation()
-	{
-		return this.operation;
-	}
-
+	/// <summary>
+	/// No listener tells the operations apart, so the kind is not kept.
+	/// </summary>
 	public void SetOperation(OperationKind a)
 	{
-		this.operation = a;
 	}
 
 	public CompileResultCode GetResultCode()
