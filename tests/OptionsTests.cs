@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using Devart.DbForge;
 using Devart.Shell;
@@ -45,6 +46,23 @@ namespace Tests
 					Assert.False(Find<CheckBox>(dialog, "chkShowStatusBar").Checked);
 					Find<Button>(dialog, "cancel").PerformClick();
 				});
+			}
+		}
+
+		[Fact]
+		public void TheStartOpensASqlDocumentOnlyWhenTheStartupActionSaysSo()
+		{
+			string home = Studio.NewConfigHome();
+			foreach (StartupAction action in new[] { StartupAction.CreateSql, StartupAction.ShowEmpty })
+			{
+				using (Studio studio = new Studio(home))
+					studio.Invoke(() => ServiceManager.Options.SetValue("Shell", "StartupAction", action));
+				using (Studio studio = new Studio(home))
+				{
+					IDocument[] documents = studio.Invoke(() => ServiceManager.Documents.Documents.ToArray());
+					Assert.Equal(action == StartupAction.CreateSql ? 1 : 0, documents.Length);
+					Assert.All(documents, d => Assert.IsAssignableFrom<ISqlDocument>(d));
+				}
 			}
 		}
 

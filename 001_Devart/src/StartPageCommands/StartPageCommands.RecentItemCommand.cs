@@ -21,7 +21,7 @@ namespace StartPageCommands
         {
             // The parameter must be a RecentItem. Any other type throws here.
             RecentItem recentItem = (RecentItem)parameter;
-            Devart.Shell.ICommand command = ServiceManager.Commands.FindCommand(recentItem.CommandCategory, recentItem.CommandName);
+            Devart.Shell.ICommand command = ServiceManager.Commands.FindCommand(recentItem.CommandName, recentItem.CommandCategory);
             // An unknown command name does nothing.
             if (command != null)
             {

@@ -45,6 +45,16 @@ namespace Devart.DbForge.Shell
 		}
 
 		/// <summary>
+		/// Acts on the "At startup" option: CreateSql opens a new SQL document as File › New › SQL does.
+		/// </summary>
+		protected override void OnAfterFirstIdle()
+		{
+			base.OnAfterFirstIdle();
+			if (Equals(ServiceManager.Options.GetValue("Shell", "StartupAction"), StartupAction.CreateSql))
+				ServiceManager.Commands.InvokeCommand(ServiceManager.Commands.FindCommand("NewSql", "Standard"), null);
+		}
+
+		/// <summary>
 		/// The parts' registrations serve the Oracle provider.
 		/// </summary>
 		protected override IIocContainerBuilder GetRegistrationContainer()
