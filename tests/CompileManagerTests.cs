@@ -24,18 +24,6 @@ namespace Tests
 			return (T)(type ?? owner.GetType()).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
 		}
 
-		private static Studio Start(string server, params string[] connections)
-		{
-			OracleServer.ClearConnections();
-			Studio studio = new Studio();
-			foreach (string connection in connections)
-			{
-				string[] parts = connection.Split('/');
-				studio.Invoke(() => ((DataConnectionService)ServiceManager.GetService<IDataConnectionService>()).Add(parts[0], server, parts[1], parts[2]));
-			}
-			return studio;
-		}
-
 		/// <summary>
 		/// Selects the explorer node, runs Database › Find Invalid Objects and waits for the list.
 		/// </summary>
@@ -115,7 +103,7 @@ namespace Tests
 		public void TheManagerOpensForTheSelectedSchemaAndListsWhatNeedsAction()
 		{
 			string server = OracleServer.Create();
-			using (Studio studio = Start(server, "Sales/scott/tiger"))
+			using (Studio studio = Studio.WithConnections(server, "Sales/scott/tiger"))
 			{
 				CompileManagerView view = Open(studio, "Sales\\SCOTT");
 				Assert.Equal("Invalid Object Manager (Sales)", studio.Invoke(() => ServiceManager.Documents.ActiveDocument.Name));
@@ -145,7 +133,7 @@ namespace Tests
 			string server = OracleServer.Create();
 			// Without DBA privileges the list comes from ALL_OBJECTS, which shows here no object of HR.
 			OracleServer.Execute(server, "DROP VIEW ALL_OBJECTS; CREATE VIEW ALL_OBJECTS AS SELECT * FROM DBA_OBJECTS WHERE OWNER <> 'HR'");
-			using (Studio studio = Start(server, "Sales/scott/tiger", "Admin/system/manager"))
+			using (Studio studio = Studio.WithConnections(server, "Sales/scott/tiger", "Admin/system/manager"))
 			{
 				CompileManagerView view = Open(studio, "Sales\\HR\\Triggers");
 				Assert.Empty(Rows(studio, view, "gvAction"));
@@ -189,7 +177,7 @@ namespace Tests
 		public void CompileScriptAndExportAskForTheLicence()
 		{
 			string server = OracleServer.Create();
-			using (Studio studio = Start(server, "Sales/scott/tiger"))
+			using (Studio studio = Studio.WithConnections(server, "Sales/scott/tiger"))
 			{
 				CompileManagerView view = Open(studio, "Sales\\SCOTT");
 				CheckAll(studio, view);
@@ -237,7 +225,7 @@ namespace Tests
 		public void CompilingRunsAlterCompileAndShowsEachResult()
 		{
 			string server = OracleServer.Create();
-			using (Studio studio = Start(server, "Sales/scott/tiger"))
+			using (Studio studio = Studio.WithConnections(server, "Sales/scott/tiger"))
 			{
 				CompileManagerView view = Open(studio, "Sales\\SCOTT");
 				IList<CompileItem> items = CheckAll(studio, view);
@@ -273,7 +261,7 @@ namespace Tests
 		public void TheCheckedObjectsAreScriptedAndAllAreExported()
 		{
 			string server = OracleServer.Create();
-			using (Studio studio = Start(server, "Sales/scott/tiger"))
+			using (Studio studio = Studio.WithConnections(server, "Sales/scott/tiger"))
 			{
 				CompileManagerView view = Open(studio, "Sales\\SCOTT");
 				IList<CompileItem> items = CheckAll(studio, view).Skip(1).ToList();

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using Devart.DbForge;
 using Devart.Shell;
 using Devart.Shell.Studio;
 using ProductInfo;
@@ -63,6 +64,21 @@ namespace Tests
 				throw new InvalidOperationException("The studio did not start.", failure);
 			// The rest of the first idle (e.g. the import of old connections) is done before this.
 			Invoke(() => 0);
+		}
+
+		/// <summary>
+		/// A studio with only the connections given ("name/user/password") to the server.
+		/// </summary>
+		public static Studio WithConnections(string server, params string[] connections)
+		{
+			OracleServer.ClearConnections();
+			Studio studio = new Studio();
+			foreach (string connection in connections)
+			{
+				string[] parts = connection.Split('/');
+				studio.Invoke(() => ((DataConnectionService)ServiceManager.GetService<IDataConnectionService>()).Add(parts[0], server, parts[1], parts[2]));
+			}
+			return studio;
 		}
 
 		private static Thread StartThread()

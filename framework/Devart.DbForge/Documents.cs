@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Devart.DbForge.LanguageService;
 using Devart.Shell;
 using Devart.Shell.Common.Document;
 
@@ -43,6 +44,21 @@ namespace Devart.DbForge
 	public interface IDbObjectDocument : IDocument
 	{
 		IDbObject DbObject { get; }
+	}
+
+	/// <summary>
+	/// A path to an object, one part a step (e.g. a routine's type, then its name).
+	/// </summary>
+	public class NavigationPath
+	{
+		public NavigationPath(object pathValue, NavigationPath nextPath)
+		{
+			PathValue = pathValue;
+			NextPath = nextPath;
+		}
+
+		public object PathValue { get; private set; }
+		public NavigationPath NextPath { get; private set; }
 	}
 
 	public static class DocumentUtils
@@ -114,7 +130,7 @@ namespace Devart.DbForge
 		public SqlDocument(string moniker)
 			: base(moniker, moniker, new DocumentView[0])
 		{
-			Panel view = new Panel();
+			CodeEditor view = new CodeEditor(editor);
 			view.Controls.Add(editor);
 			view.Controls.Add(connectionLabel);
 			RegisterView(new DocumentView("Code", "SQL", string.Empty, string.Empty, -1) { Control = view });

@@ -12,6 +12,7 @@ namespace Devart.Shell
 		string Moniker { get; }
 		Guid CategoryId { get; set; }
 		IDocumentWindow Window { get; set; }
+		Common.Document.DocumentViewCollection Views { get; }
 
 		/// <summary>
 		/// The control the document window shows first.

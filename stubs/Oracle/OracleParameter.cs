@@ -8,6 +8,42 @@ using System.Data.Common;
 
 namespace Devart.Data.Oracle
 {
+	/// <summary>
+	/// The server's types of a parameter.
+	/// </summary>
+	public enum OracleDbType
+	{
+		Array,
+		BFile,
+		Blob,
+		Boolean,
+		Char,
+		Clob,
+		Cursor,
+		Date,
+		Double,
+		Float,
+		Integer,
+		IntervalDS,
+		IntervalYM,
+		Long,
+		LongRaw,
+		NChar,
+		NClob,
+		Number,
+		NVarChar,
+		Object,
+		Raw,
+		Ref,
+		RowId,
+		Table,
+		TimeStamp,
+		TimeStampLTZ,
+		TimeStampTZ,
+		VarChar,
+		Xml
+	}
+
 	public class OracleParameter : DbParameter
 	{
 		string parameterName = string.Empty;
@@ -28,9 +64,11 @@ namespace Devart.Data.Oracle
 		}
 
 		/// <summary>
-		/// Not read: the value is bound as it is.
+		/// Not read, nor is OracleDbType: the value is bound as it is.
 		/// </summary>
 		public override DbType DbType { get; set; }
+
+		public OracleDbType OracleDbType { get; set; } = OracleDbType.VarChar;
 
 		public override ParameterDirection Direction { get; set; }
 

@@ -28,6 +28,8 @@ namespace Devart.DbForge.Shell
 			GetRegistrationContainer().RegisterInstance<ISchemaObjectNameConverter>(new OracleNameConverter());
 			GetRegistrationContainer().RegisterInstance<Compare.IComparisonService>(new Compare.ComparisonService());
 			GetRegistrationContainer().Register(typeof(SqlExecutor), typeof(ISqlExecutor), null, false);
+			GetRegistrationContainer().RegisterInstance<IDbObjectCompiler>(new DbObjectCompiler());
+			GetRegistrationContainer().RegisterInstance<LanguageService.ISyntaxSchema>(new LanguageService.OracleSyntaxSchema());
 			DataConnectionService connections = new DataConnectionService();
 			ServiceManager.AddService<IDataConnectionService>(connections);
 			IIocContainerBuilder shell = (IIocContainerBuilder)ServiceManager.Container;
@@ -50,8 +52,30 @@ namespace Devart.DbForge.Shell
 		protected override void OnAfterFirstIdle()
 		{
 			base.OnAfterFirstIdle();
+			HostServices();
 			if (Equals(ServiceManager.Options.GetValue("Shell", "StartupAction"), StartupAction.CreateSql))
 				ServiceManager.Commands.InvokeCommand(ServiceManager.Commands.FindCommand("NewSql", "Standard"), null);
+		}
+
+		/// <summary>
+		/// Hosts each part's service for outside programs at the address that the part's client names.
+		/// </summary>
+		private void HostServices()
+		{
+			foreach (Type service in FindTypes(t => typeof(Wcf.DbForgeWcfService).IsAssignableFrom(t)))
+			{
+				foreach (Type client in FindTypes(t => typeof(Wcf.DbForgeService).IsAssignableFrom(t) && t.Assembly == service.Assembly))
+				{
+					try
+					{
+						Wcf.DbForgeWcfService.Host(service, ((Wcf.DbForgeService)Activator.CreateInstance(client)).Url);
+					}
+					catch (Exception ex)
+					{
+						ServiceManager.TraceException(service, ex);
+					}
+				}
+			}
 		}
 
 		/// <summary>

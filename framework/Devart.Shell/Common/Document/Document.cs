@@ -20,9 +20,20 @@ namespace Devart.Shell.Common.Document
 		public Control Control { get; set; }
 	}
 
+	/// <summary>
+	/// The views of a document, also found by name.
+	/// </summary>
+	public class DocumentViewCollection : List<DocumentView>
+	{
+		public DocumentView this[string name]
+		{
+			get { return this.FirstOrDefault(v => v.Name == name); }
+		}
+	}
+
 	public class Document : IDocument
 	{
-		private readonly List<DocumentView> views = new List<DocumentView>();
+		private readonly DocumentViewCollection views = new DocumentViewCollection();
 		private readonly string moniker;
 
 		/// <summary>
@@ -53,7 +64,7 @@ namespace Devart.Shell.Common.Document
 		/// </summary>
 		public int ImageId { get; set; }
 
-		public IList<DocumentView> Views
+		public DocumentViewCollection Views
 		{
 			get { return views; }
 		}
