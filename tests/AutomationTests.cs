@@ -25,11 +25,6 @@ namespace Tests
 	{
 		private static readonly string[] routines = { "Procedure", "Function" };
 
-		private static string Executed(string server)
-		{
-			return (string)OracleServer.Scalar(server, "SELECT group_concat(STATEMENT_TEXT, '|') FROM EXECUTED_STATEMENTS") ?? string.Empty;
-		}
-
 		/// <summary>
 		/// The name of the active document, the line of its selection and the text selected.
 		/// </summary>
@@ -51,16 +46,16 @@ namespace Tests
 			{
 				OracleWcfService service = OracleWcfService.Instance;
 				studio.Invoke(() => service.Compile("Sales", routines, "SCOTT.RAISE_SALARY", true));
-				Assert.Equal("ALTER PROCEDURE SCOTT.RAISE_SALARY COMPILE DEBUG", Executed(server));
+				Assert.Equal("ALTER PROCEDURE SCOTT.RAISE_SALARY COMPILE DEBUG", OracleServer.Executed(server));
 
 				InvalidOperationException refused = Assert.Throws<InvalidOperationException>(() => studio.Invoke(() => service.Compile("Sales", routines, "SCOTT.EMP_MGMT.FIRE", false)));
 				Assert.IsType<OperationCanceledException>(refused.InnerException);
 				Assert.Equal(new[] { string.Format(OracleSR.CompilePackageQuestion, "EMP_MGMT") }, studio.Messages.Shown);
-				Assert.Equal("ALTER PROCEDURE SCOTT.RAISE_SALARY COMPILE DEBUG", Executed(server));
+				Assert.Equal("ALTER PROCEDURE SCOTT.RAISE_SALARY COMPILE DEBUG", OracleServer.Executed(server));
 
 				studio.Messages.Answer = true;
 				studio.Invoke(() => service.Compile("Sales", routines, "SCOTT.EMP_MGMT.FIRE", false));
-				Assert.Equal("ALTER PROCEDURE SCOTT.RAISE_SALARY COMPILE DEBUG|ALTER PACKAGE SCOTT.EMP_MGMT COMPILE", Executed(server));
+				Assert.Equal("ALTER PROCEDURE SCOTT.RAISE_SALARY COMPILE DEBUG|ALTER PACKAGE SCOTT.EMP_MGMT COMPILE", OracleServer.Executed(server));
 			}
 		}
 
@@ -132,7 +127,7 @@ namespace Tests
 				studio.Invoke(() => client.Compile("Sales", routines, "SCOTT.GET_DEPT_NAME", false));
 				Assert.Equal(Path.Combine(Programs.Folder, "dbforgeoracle.exe"), client.Started);
 				Assert.True(File.Exists(client.Started));
-				Assert.Equal("ALTER FUNCTION SCOTT.GET_DEPT_NAME COMPILE", Executed(server));
+				Assert.Equal("ALTER FUNCTION SCOTT.GET_DEPT_NAME COMPILE", OracleServer.Executed(server));
 			}
 		}
 	}

@@ -39,6 +39,14 @@ namespace Tests
 		}
 
 		/// <summary>
+		/// The statements the server recorded instead of running them, in order, joined by '|'.
+		/// </summary>
+		public static string Executed(string file)
+		{
+			return Scalar(file, "SELECT group_concat(STATEMENT_TEXT, '|') FROM EXECUTED_STATEMENTS") as string ?? string.Empty;
+		}
+
+		/// <summary>
 		/// Forgets the saved connections, and the old ones that an import would copy.
 		/// </summary>
 		public static void ClearConnections()

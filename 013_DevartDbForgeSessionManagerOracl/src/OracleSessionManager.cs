@@ -698,9 +698,8 @@ namespace Devart.DbForge.SessionManager.Oracle
 						foreach (DataRow row in dataSet.Tables[SessionsTableName].Rows)
 						{
 							object oUserName = row[SessionsColUsername];
-							// A DBNull cell gives an empty string, so a blank user name would
-							// match all sessions with a null user name.
-							if (oUserName != null && oUserName.ToString() == username)
+							// A session without a user name (DBNull) belongs to no user.
+							if (oUserName != null && oUserName != DBNull.Value && oUserName.ToString() == username)
 							{
 								string sql = GetKillSessionQuery(eSessionState.Kill, row[SessionsColSid].ToString(), row[SessionsColSerial].ToString(), null);
 

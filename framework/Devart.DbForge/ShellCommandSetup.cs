@@ -12,7 +12,16 @@ namespace df
 	public static class ShellCommandSetup
 	{
 		public static void RegisterSecurityManagerCommands() { }
-		public static void RegisterSessionManagerCommands() { }
+		/// <summary>
+		/// Database › Session Manager: the sessions of the Database Explorer's current connection.
+		/// </summary>
+		public static void RegisterSessionManagerCommands()
+		{
+			ServiceManager.Commands.AddCommand("SessionManager", "SessionManager", null, "Session &Manager", "Shows the sessions of the server and manages them", 1700, CommandBehaviour.None);
+			ServiceManager.CommandBars.AddBarControl(CommandBarControlType.MenuItem, "SessionManager", "SessionManager", "CRDatabaseMenu", 420);
+			((ShellApplicationBase)ServiceManager.Shell).CommandTarget.RegisterCommandHandlers("SessionManager", "SessionManager", (ICommand c, ref CommandStatus s, object p) => ServiceManager.Windows.ShowToolWindow(Constants.OracleSessionManagerToolWindowId), null);
+		}
+
 		public static void RegisterSchemaExportImportCommands() { }
 		/// <summary>
 		/// Database › Find Invalid Objects: the Invalid Object Manager, for the connection, schema or

@@ -197,5 +197,10 @@ namespace Devart.Shell
 		public static string Types { get { return ResourceManager.GetString("Types"); } }
 		public static string TypeBodies { get { return ResourceManager.GetString("TypeBodies"); } }
 		public static string CsvFileFilter { get { return ResourceManager.GetString("CsvFileFilter"); } }
+		public static string Status { get { return ResourceManager.GetString("Status"); } }
+		public static string Program { get { return ResourceManager.GetString("Program"); } }
+		public static string Value { get { return ResourceManager.GetString("Value"); } }
+		public static string Query { get { return ResourceManager.GetString("Query"); } }
+		public static string Type { get { return ResourceManager.GetString("Type"); } }
 	}
 }

@@ -62,6 +62,15 @@ namespace Devart.Shell
 	}
 
 	/// <summary>
+	/// A module whose id its class gives (a tool's module base), which the shell registers it under
+	/// instead of its class's GUID.
+	/// </summary>
+	public interface IModuleIdentity
+	{
+		Guid ModuleId { get; }
+	}
+
+	/// <summary>
 	/// Marks a module class; the shell registers a module under its class's GUID and reads nothing
 	/// of this.
 	/// </summary>
@@ -279,6 +288,17 @@ namespace Devart.Shell
 		event EventHandler StyleChanged;
 	}
 
+	public static class VisualStyleConstants
+	{
+		/// <summary>
+		/// The font of the user interface's text.
+		/// </summary>
+		public static Font FontUI
+		{
+			get { return SystemFonts.MessageBoxFont; }
+		}
+	}
+
 	/// <summary>
 	/// The system colours: the shell has one light style.
 	/// </summary>
@@ -335,5 +355,16 @@ namespace Devart.Shell
 	public static class CommonHelpKeywords
 	{
 		public const string OptionsEnvironment = "OptionsEnvironment";
+
+		/// <summary>
+		/// The topics of the web help, by help keyword.
+		/// </summary>
+		private static readonly Dictionary<string, string> webKeywords = new Dictionary<string, string>();
+
+		public static void AddWebKeywordTable(Dictionary<string, string> table)
+		{
+			foreach (KeyValuePair<string, string> keyword in table)
+				webKeywords[keyword.Key] = keyword.Value;
+		}
 	}
 }

@@ -112,7 +112,7 @@ namespace Devart.Shell
 				Try(type, () =>
 				{
 					IModule module = (IModule)Activator.CreateInstance(type, true);
-					modules.Add(type.GUID, module);
+					modules.Add(module is IModuleIdentity ? ((IModuleIdentity)module).ModuleId : type.GUID, module);
 					module.Attach();
 				});
 			}

@@ -1,7 +1,8 @@
 // Stand-in for the Oracle server and its ADO.NET provider (Devart.Data.Oracle), which can't be had here.
 // A command rewrites the few Oracle forms SQLite does not know and runs the SQL on the connection's SQLite
-// file; the statements SQLite can't run that the tools send (ALTER ... COMPILE, DROP of a schema object)
-// change the object's row in DBA_OBJECTS instead and are recorded in EXECUTED_STATEMENTS.
+// file; the statements SQLite can't run that the tools send are recorded in EXECUTED_STATEMENTS (ALTER ...
+// COMPILE and DROP of a schema object also change the object's row in DBA_OBJECTS; PL/SQL blocks and ALTER
+// SYSTEM are only recorded).
 using System;
 using System.Linq;
 using System.Collections.Generic;
@@ -119,7 +120,7 @@ namespace Devart.Data.Oracle
 				throw new InvalidOperationException("The command needs an open connection.");
 			List<SqlToken> tokens = SqlToken.Parse(commandText);
 			List<SqlToken> words = tokens.FindAll(t => t.Kind != SqlTokenKind.Space);
-			return CompileObject(words) || DropObject(words) ? null : SqlToken.Rewrite(tokens);
+			return CompileObject(words) || DropObject(words) || RecordOnly(words) ? null : SqlToken.Rewrite(tokens);
 		}
 
 		SqliteParameter[] BoundParameters()
@@ -229,6 +230,18 @@ LAST_DDL_TIME = :d WHERE OWNER = :o AND OBJECT_NAME = :n AND OBJECT_TYPE = :t",
 				new SqliteParameter(":o", owner), new SqliteParameter(":n", name), new SqliteParameter(":t", type),
 				new SqliteParameter(":b", type == "PACKAGE" || type == "TYPE" ? type + " BODY" : type)) == 0)
 				throw type == "TABLE" || type == "VIEW" ? new OracleException(942, "ORA-00942: table or view does not exist") : NoSuchObject(name);
+			Record();
+			return true;
+		}
+
+		/// <summary>
+		/// A PL/SQL block or ALTER SYSTEM (such as KILL SESSION), which is only recorded. False for other
+		/// statements.
+		/// </summary>
+		bool RecordOnly(List<SqlToken> words)
+		{
+			if (words.Count < 2 || !(words[0].IsWord("BEGIN") || words[0].IsWord("DECLARE") || words[0].IsWord("ALTER") && words[1].IsWord("SYSTEM")))
+				return false;
 			Record();
 			return true;
 		}
@@ -373,6 +386,7 @@ LAST_DDL_TIME = :d WHERE OWNER = :o AND OBJECT_NAME = :n AND OBJECT_TYPE = :t",
 			foreach (SqlToken token in tokens)
 				if (token.Kind == SqlTokenKind.Word && (token.Text.IndexOf('$') >= 0 || token.Text.IndexOf('#') >= 0))
 					token.Text = "\"" + token.Text + "\"";
+			UnwrapCompoundMembers(tokens);
 			LimitRownum(tokens);
 			StringBuilder sql = new StringBuilder();
 			foreach (SqlToken token in tokens)
@@ -410,6 +424,26 @@ LAST_DDL_TIME = :d WHERE OWNER = :o AND OBJECT_NAME = :n AND OBJECT_TYPE = :t",
 					Blank(tokens, before, value);
 				tokens.Add(new SqlToken { Kind = SqlTokenKind.Word, Text = " LIMIT " + limit });
 				return;
+			}
+		}
+
+		/// <summary>
+		/// "UNION [ALL] (SELECT ...)" loses the parentheses, which SQLite rejects.
+		/// </summary>
+		static void UnwrapCompoundMembers(List<SqlToken> tokens)
+		{
+			for (int i = 0; i < tokens.Count; i++)
+			{
+				int before = Previous(tokens, i);
+				if (IsText(tokens, before, "ALL"))
+					before = Previous(tokens, before);
+				if (!tokens[i].Is("(") || !IsText(tokens, Next(tokens, i), "SELECT") || !IsText(tokens, before, "UNION"))
+					continue;
+				int close = tokens.FindIndex(i + 1, t => t.Depth == tokens[i].Depth && t.Is(")"));
+				if (close < 0)
+					continue;
+				tokens[i].Text = string.Empty;
+				tokens[close].Text = string.Empty;
 			}
 		}
 
@@ -457,12 +491,12 @@ LAST_DDL_TIME = :d WHERE OWNER = :o AND OBJECT_NAME = :n AND OBJECT_TYPE = :t",
 			return char.IsLetterOrDigit(c) || c == '_' || c == '$' || c == '#';
 		}
 
-		bool Is(string symbol)
+		internal bool Is(string symbol)
 		{
 			return Kind == SqlTokenKind.Symbol && Text == symbol;
 		}
 
-		bool IsWord(string word)
+		internal bool IsWord(string word)
 		{
 			return Kind == SqlTokenKind.Word && string.Equals(Text, word, StringComparison.OrdinalIgnoreCase);
 		}

@@ -19,6 +19,8 @@ namespace Devart.Data.Oracle
 		static OracleConnection()
 		{
 			SqliteFunction.RegisterFunction(typeof(DecodeFunction));
+			SqliteFunction.RegisterFunction(typeof(ConcatFunction));
+			SqliteFunction.RegisterFunction(typeof(BitAndFunction));
 		}
 
 		public OracleConnection(string connectionString)
@@ -250,6 +252,32 @@ namespace Devart.Data.Oracle
 			if ((a is long || a is double) && (b is long || b is double))
 				return Convert.ToDouble(a, CultureInfo.InvariantCulture) == Convert.ToDouble(b, CultureInfo.InvariantCulture);
 			return string.Equals(Convert.ToString(a, CultureInfo.InvariantCulture), Convert.ToString(b, CultureInfo.InvariantCulture), StringComparison.Ordinal);
+		}
+	}
+
+	/// <summary>
+	/// CONCAT(a, b): NULL counts as the empty text.
+	/// </summary>
+	[SqliteFunction(Name = "CONCAT", Arguments = 2, FuncType = FunctionType.Scalar)]
+	sealed class ConcatFunction : SqliteFunction
+	{
+		public override object Invoke(object[] args)
+		{
+			return Convert.ToString(args[0] is DBNull ? null : args[0], CultureInfo.InvariantCulture) + Convert.ToString(args[1] is DBNull ? null : args[1], CultureInfo.InvariantCulture);
+		}
+	}
+
+	/// <summary>
+	/// BITAND(a, b) of two integers; NULL when either is NULL.
+	/// </summary>
+	[SqliteFunction(Name = "BITAND", Arguments = 2, FuncType = FunctionType.Scalar)]
+	sealed class BitAndFunction : SqliteFunction
+	{
+		public override object Invoke(object[] args)
+		{
+			if (args[0] is DBNull || args[1] is DBNull)
+				return DBNull.Value;
+			return Convert.ToInt64(args[0], CultureInfo.InvariantCulture) & Convert.ToInt64(args[1], CultureInfo.InvariantCulture);
 		}
 	}
 }

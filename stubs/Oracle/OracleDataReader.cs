@@ -108,9 +108,12 @@ namespace Devart.Data.Oracle
 				connection.Close();
 		}
 
+		/// <summary>
+		/// In upper case, as Oracle names unquoted aliases and expressions.
+		/// </summary>
 		public override string GetName(int ordinal)
 		{
-			return Sqlite.GetName(ordinal);
+			return Sqlite.GetName(ordinal).ToUpperInvariant();
 		}
 
 		public override int GetOrdinal(string name)
@@ -350,6 +353,13 @@ namespace Devart.Data.Oracle
 				}
 			}
 		}
+	}
+
+	/// <summary>
+	/// The provider's DATE value; this reader gives DATE columns as DateTime, so no value is of this type.
+	/// </summary>
+	public struct OracleDate
+	{
 	}
 
 	/// <summary>

@@ -134,7 +134,7 @@ namespace Devart.DbForge.Wcf
 
 		/// <summary>
 		/// Hosts the service of the type (its Instance where it has one) on the named pipe, once in a process:
-		/// a service lives as long as its program.
+		/// a service lives as long as its program (Mono's pipe listener can't be opened again once closed).
 		/// </summary>
 		internal static void Host(Type type, string url)
 		{

@@ -78,6 +78,11 @@ namespace Devart.Shell
 			: base(message)
 		{
 		}
+
+		public MessageException(string message, Exception innerException)
+			: base(message, innerException)
+		{
+		}
 	}
 
 	public interface IErrorReportService
@@ -105,6 +110,14 @@ namespace Devart.Shell.Common.Utils
 		public static void SetDataToClipboard(string data, string format)
 		{
 			Clipboard.SetData(format, data);
+		}
+
+		/// <summary>
+		/// The bytes as hexadecimal digits, upper case, after "0x" when prefix is set.
+		/// </summary>
+		public static string ToHex(byte[] data, bool prefix)
+		{
+			return (prefix ? "0x" : string.Empty) + BitConverter.ToString(data).Replace("-", string.Empty);
 		}
 	}
 

@@ -19,6 +19,48 @@ using DevExpress.XtraGrid.Views.Grid;
 namespace Devart.Shell.Controls
 {
 	/// <summary>
+	/// A grid column's layout (width and place), put back on the column of the same field.
+	/// </summary>
+	public class ColumnInfo
+	{
+		private readonly string fieldName;
+		private readonly int width;
+		private readonly int visibleIndex;
+
+		public ColumnInfo(GridColumn column)
+		{
+			fieldName = column.FieldName;
+			width = column.Width;
+			visibleIndex = column.VisibleIndex;
+		}
+
+		/// <summary>
+		/// False, and the column unchanged, when it shows another field.
+		/// </summary>
+		public bool Update(GridColumn column)
+		{
+			if (column.FieldName != fieldName)
+				return false;
+			column.Width = width;
+			column.VisibleIndex = visibleIndex;
+			return true;
+		}
+	}
+
+	public enum RepositoryEditorType
+	{
+		Grid
+	}
+
+	/// <summary>
+	/// Makes the editors that show a provider's values of a type in a place (such as a grid).
+	/// </summary>
+	public interface IRepositoryItemFactory
+	{
+		RepositoryItem CreateRepositoryEditor(RepositoryEditorType editorType, Type valueType);
+	}
+
+	/// <summary>
 	/// A grid that keeps the settings the designer gives it: no PopupMenu, no scrolling
 	/// (CurrentPageOffset 0), editing on a key or F2 (EditImmediatelly false) and no grayed text
 	/// while disabled (UseDisabledStatePainter false), all of which the plain grid does already.

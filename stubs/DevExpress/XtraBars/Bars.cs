@@ -1,5 +1,5 @@
-// Stand-in for the DevExpress XtraBars popup menus (which can't be had), on a ContextMenuStrip: called
-// members only.
+// Stand-in for the DevExpress XtraBars tool bars and popup menus (which can't be had), on a ToolStrip and a
+// ContextMenuStrip: called members only.
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -23,12 +23,29 @@ namespace DevExpress.XtraBars
 
 	public class BarItem : Component
 	{
+		private bool enabled = true;
+
 		public BarItem()
 		{
 			ImageIndex = -1;
 		}
 
 		public event ItemClickEventHandler ItemClick;
+
+		/// <summary>
+		/// Raised when Enabled changes, for the tool bar buttons that show the item.
+		/// </summary>
+		internal event EventHandler EnabledChanged;
+
+		public bool Enabled
+		{
+			get { return enabled; }
+			set
+			{
+				enabled = value;
+				EnabledChanged?.Invoke(this, EventArgs.Empty);
+			}
+		}
 
 		public string Caption { get; set; }
 		public string Hint { get; set; }
@@ -49,19 +66,114 @@ namespace DevExpress.XtraBars
 	public class LinkPersistInfo
 	{
 		public LinkPersistInfo(BarItem item)
+			: this(item, false)
+		{
+		}
+
+		/// <summary>
+		/// A link that begins a group starts with a separator.
+		/// </summary>
+		public LinkPersistInfo(BarItem item, bool beginGroup)
 		{
 			Item = item;
+			BeginGroup = beginGroup;
 		}
 
 		public BarItem Item { get; private set; }
+		public bool BeginGroup { get; private set; }
 	}
 
 	public class LinksInfo : CollectionBase
 	{
+		internal event EventHandler Changed;
+
 		public void AddRange(LinkPersistInfo[] links)
 		{
 			foreach (LinkPersistInfo link in links)
 				List.Add(link);
+		}
+
+		public void Insert(int index, LinkPersistInfo link)
+		{
+			List.Insert(index, link);
+		}
+
+		protected override void OnInsertComplete(int index, object value)
+		{
+			Changed?.Invoke(this, EventArgs.Empty);
+		}
+	}
+
+	public enum BarDockStyle
+	{
+		Top
+	}
+
+	/// <summary>
+	/// A tool bar of the linked items' buttons (caption, hint as tool tip), on a ToolStrip that its manager
+	/// docks at the top of the manager's Form.
+	/// </summary>
+	public class Bar : Component
+	{
+		private readonly LinksInfo linksPersistInfo = new LinksInfo();
+		internal readonly ToolStrip Strip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden };
+
+		/// <summary>
+		/// The buttons are made when the bar is shown, from the items as they are then.
+		/// </summary>
+		public Bar()
+		{
+			linksPersistInfo.Changed += (sender, e) =>
+			{
+				if (Strip.IsHandleCreated)
+					Build();
+			};
+			Strip.HandleCreated += (sender, e) => Build();
+		}
+
+		public LinksInfo LinksPersistInfo
+		{
+			get { return linksPersistInfo; }
+		}
+
+		public string BarName { get; set; }
+		public BarDockStyle DockStyle { get; set; }
+
+		public string Text
+		{
+			get { return Strip.Text; }
+			set { Strip.Text = value; }
+		}
+
+		private void Build()
+		{
+			Strip.Items.Clear();
+			foreach (LinkPersistInfo link in linksPersistInfo)
+			{
+				BarItem item = link.Item;
+				if (link.BeginGroup)
+					Strip.Items.Add(new ToolStripSeparator());
+				ToolStripButton button = new ToolStripButton(item.Caption) { Name = item.Name, ToolTipText = item.Hint, Enabled = item.Enabled };
+				button.Click += (sender, e) => item.PerformClick();
+				item.EnabledChanged += (sender, e) => button.Enabled = item.Enabled;
+				Strip.Items.Add(button);
+			}
+		}
+	}
+
+	public class Bars : CollectionBase
+	{
+		private readonly BarManager manager;
+
+		internal Bars(BarManager manager)
+		{
+			this.manager = manager;
+		}
+
+		public void Add(Bar bar)
+		{
+			List.Add(bar);
+			manager.PlaceBars();
 		}
 	}
 
@@ -96,10 +208,45 @@ namespace DevExpress.XtraBars
 	{
 		private readonly BarItems items = new BarItems();
 		private readonly BarDockControls dockControls = new BarDockControls();
+		private readonly Bars bars;
+		private Control form;
 
 		public BarManager(IContainer container)
 		{
+			bars = new Bars(this);
 			container.Add(this);
+		}
+
+		public Bars Bars
+		{
+			get { return bars; }
+		}
+
+		/// <summary>
+		/// The control whose top the bars dock at.
+		/// </summary>
+		public Control Form
+		{
+			get { return form; }
+			set
+			{
+				form = value;
+				PlaceBars();
+			}
+		}
+
+		internal void PlaceBars()
+		{
+			if (form == null)
+				return;
+			foreach (Bar bar in bars)
+			{
+				if (bar.Strip.Parent == form)
+					continue;
+				bar.Strip.Dock = DockStyle.Top;
+				form.Controls.Add(bar.Strip);
+				bar.Strip.SendToBack();
+			}
 		}
 
 		public BarItems Items
@@ -112,7 +259,6 @@ namespace DevExpress.XtraBars
 			get { return dockControls; }
 		}
 
-		public Control Form { get; set; }
 		public ImageList Images { get; set; }
 		public int MaxItemId { get; set; }
 
@@ -164,7 +310,9 @@ namespace DevExpress.XtraBars
 			{
 				BarItem item = link.Item;
 				Image image = ImageCollection.GetImageListImage(Manager?.Images, item.ImageIndex);
-				ToolStripMenuItem menuItem = new ToolStripMenuItem(item.Caption, image, (sender, e) => item.PerformClick()) { ToolTipText = item.Hint };
+				if (link.BeginGroup)
+					menu.Items.Add(new ToolStripSeparator());
+				ToolStripMenuItem menuItem = new ToolStripMenuItem(item.Caption, image, (sender, e) => item.PerformClick()) { ToolTipText = item.Hint, Enabled = item.Enabled };
 				menu.Items.Add(menuItem);
 			}
 			menu.Show(screenPoint);

@@ -25,15 +25,27 @@ namespace DevExpress.XtraGrid
 	/// </summary>
 	public class GridControl : Control, ISupportInitialize
 	{
-		internal const int InvalidRowHandle = int.MinValue;
+		public const int InvalidRowHandle = int.MinValue;
 		private readonly ViewRepositoryCollection viewCollection;
 		private BaseView mainView;
 		private object dataSource;
+
+		private readonly GridEmbeddedNavigator embeddedNavigator = new GridEmbeddedNavigator();
 
 		public GridControl()
 		{
 			viewCollection = new ViewRepositoryCollection(this);
 			Size = new Size(400, 200);
+		}
+
+		public event EventHandler DataSourceChanged;
+
+		/// <summary>
+		/// The record navigator; this grid shows none.
+		/// </summary>
+		public GridEmbeddedNavigator EmbeddedNavigator
+		{
+			get { return embeddedNavigator; }
 		}
 
 		public BaseView MainView
@@ -64,6 +76,7 @@ namespace DevExpress.XtraGrid
 			{
 				dataSource = value;
 				mainView?.SetDataSource(value);
+				DataSourceChanged?.Invoke(this, EventArgs.Empty);
 			}
 		}
 
@@ -85,6 +98,19 @@ namespace DevExpress.XtraGrid
 		public void EndInit()
 		{
 		}
+	}
+
+	public class GridEmbeddedNavigator
+	{
+		public string Name { get; set; }
+	}
+
+	public enum ColumnSortMode
+	{
+		Default,
+		Value,
+		DisplayText,
+		Custom
 	}
 
 	public class ViewRepositoryCollection : CollectionBase
@@ -132,6 +158,41 @@ namespace DevExpress.XtraGrid.Views.Base
 	}
 
 	public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
+
+	public class FocusedRowChangedEventArgs : EventArgs
+	{
+		public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle)
+		{
+			PrevFocusedRowHandle = prevFocusedRowHandle;
+			FocusedRowHandle = focusedRowHandle;
+		}
+
+		public int PrevFocusedRowHandle { get; private set; }
+		public int FocusedRowHandle { get; private set; }
+	}
+
+	public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
+
+	/// <summary>
+	/// A cell about to be shown; a handler may change the text it shows.
+	/// </summary>
+	public class RowCellCustomDrawEventArgs : EventArgs
+	{
+		public RowCellCustomDrawEventArgs(int rowHandle, GridColumn column, object cellValue, string displayText)
+		{
+			RowHandle = rowHandle;
+			Column = column;
+			CellValue = cellValue;
+			DisplayText = displayText;
+		}
+
+		public int RowHandle { get; private set; }
+		public GridColumn Column { get; private set; }
+		public object CellValue { get; private set; }
+		public string DisplayText { get; set; }
+	}
+
+	public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
 
 	public class BaseHitInfo
 	{
@@ -195,6 +256,12 @@ namespace DevExpress.XtraGrid.Views.Base
 
 namespace DevExpress.XtraGrid.Columns
 {
+	public class OptionsColumn
+	{
+		public DefaultBoolean AllowSort { get; set; }
+		public DefaultBoolean AllowGroup { get; set; }
+	}
+
 	public class OptionsColumnFilter
 	{
 		public OptionsColumnFilter()
@@ -213,6 +280,7 @@ namespace DevExpress.XtraGrid.Columns
 	{
 		private static readonly RepositoryItem textEdit = new RepositoryItem();
 		private readonly OptionsColumnFilter optionsFilter = new OptionsColumnFilter();
+		private readonly OptionsColumn optionsColumn = new OptionsColumn();
 		private string caption = string.Empty;
 		private int width = 75, minWidth = 20, maxWidth;
 		private int visibleIndex = -1;
@@ -298,6 +366,36 @@ namespace DevExpress.XtraGrid.Columns
 			get { return optionsFilter; }
 		}
 
+		public OptionsColumn OptionsColumn
+		{
+			get { return optionsColumn; }
+		}
+
+		public bool Visible
+		{
+			get { return VisibleIndex >= 0; }
+			set
+			{
+				if (value != Visible)
+					VisibleIndex = value ? int.MaxValue : -1;
+			}
+		}
+
+		/// <summary>
+		/// The type of the data field's values.
+		/// </summary>
+		public Type ColumnType
+		{
+			get { return View != null ? View.GetColumnType(this) : typeof(object); }
+		}
+
+		public ColumnSortMode SortMode { get; set; }
+
+		public void BestFit()
+		{
+			Width = GetBestWidth();
+		}
+
 		internal int PendingVisibleIndex
 		{
 			get { return visibleIndex; }
@@ -335,6 +433,11 @@ namespace DevExpress.XtraGrid.Columns
 		/// <summary>
 		/// The column of the field; null if there is none.
 		/// </summary>
+		public GridColumn this[int index]
+		{
+			get { return (GridColumn)List[index]; }
+		}
+
 		public GridColumn this[string fieldName]
 		{
 			get { return this.FirstOrDefault(column => column.FieldName == fieldName); }
@@ -434,7 +537,25 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 	public class GridOptionsCustomization
 	{
+		public GridOptionsCustomization()
+		{
+			AllowSort = AllowFilter = AllowColumnMoving = true;
+		}
+
 		public bool AllowGroup { get; set; }
+		public bool AllowSort { get; set; }
+		public bool AllowFilter { get; set; }
+		public bool AllowColumnMoving { get; set; }
+	}
+
+	/// <summary>
+	/// The filter of the columns' values; this grid has none to clear.
+	/// </summary>
+	public class ViewFilter
+	{
+		public void Clear()
+		{
+		}
 	}
 
 	public class GridOptionsFilter
@@ -468,9 +589,22 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 	public class GridOptionsView
 	{
+		private bool showColumnHeaders = true;
+		internal Action Changed;
+
 		public GridOptionsView()
 		{
 			ColumnAutoWidth = ShowGroupPanel = ShowIndicator = true;
+		}
+
+		public bool ShowColumnHeaders
+		{
+			get { return showColumnHeaders; }
+			set
+			{
+				showColumnHeaders = value;
+				Changed?.Invoke();
+			}
 		}
 
 		public bool ColumnAutoWidth { get; set; }
@@ -510,6 +644,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 		private bool sortDescending;
 		private BorderStyles borderStyle;
 		private int[] selectionAtMouseDown;
+		private readonly ViewFilter activeFilter = new ViewFilter();
+		private int focusedRowHandle = GridControl.InvalidRowHandle;
 
 		public GridView()
 		{
@@ -523,9 +659,36 @@ namespace DevExpress.XtraGrid.Views.Grid
 			grid.ColumnHeaderMouseClick += (sender, e) => OnColumnHeaderClick(ColumnOf(e.ColumnIndex));
 			grid.ColumnWidthChanged += Grid_ColumnWidthChanged;
 			grid.KeyDown += Grid_KeyDown;
+			grid.CurrentCellChanged += Grid_CurrentCellChanged;
+			optionsView.Changed = ApplyOptions;
 		}
 
 		public event CellValueChangedEventHandler CellValueChanged;
+		public event FocusedRowChangedEventHandler FocusedRowChanged;
+		public event RowCellCustomDrawEventHandler CustomDrawCell;
+
+		public ViewFilter ActiveFilter
+		{
+			get { return activeFilter; }
+		}
+
+		/// <summary>
+		/// This grid does not group rows.
+		/// </summary>
+		public int GroupCount
+		{
+			get { return 0; }
+		}
+
+		public bool IsGroupRow(int rowHandle)
+		{
+			return false;
+		}
+
+		public int SelectedRowsCount
+		{
+			get { return GetSelectedRows().Length; }
+		}
 		public event ColumnEventHandler ColumnWidthChanged;
 		public event CancelEventHandler ShowingEditor;
 
@@ -648,7 +811,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 					return;
 				int column = grid.CurrentCellAddress.X >= 0 ? grid.CurrentCellAddress.X : visibleColumns.Count > 0 ? visibleColumns[0].GridColumnCore.Index : -1;
 				if (column >= 0)
-					grid.CurrentCell = grid[column, value];
+					grid.MoveTo(column, value);
 			}
 		}
 
@@ -688,8 +851,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 			{
 				source.ListChanged += Source_ListChanged;
 				if (columns.Count == 0)
-					foreach (DataColumn field in source.Table.Columns)
-						columns.Add(new GridColumn { FieldName = field.ColumnName, Caption = field.Caption, VisibleIndex = int.MaxValue });
+					AddColumns();
 				foreach (GridColumn column in columns)
 					UpdateColumn(column);
 			}
@@ -697,6 +859,36 @@ namespace DevExpress.XtraGrid.Views.Grid
 			RefreshData();
 		}
 
+		private void AddColumns()
+		{
+			foreach (DataColumn field in source.Table.Columns)
+				columns.Add(new GridColumn { FieldName = field.ColumnName, Caption = field.Caption, VisibleIndex = int.MaxValue });
+		}
+
+		/// <summary>
+		/// Makes the columns anew from the data source's fields.
+		/// </summary>
+		public void PopulateColumns()
+		{
+			// Mono's DataGridView keeps the current cell and the selection of the rows that clearing the
+			// columns removes.
+			grid.CurrentCell = null;
+			grid.ClearSelection();
+			foreach (GridColumn column in columns)
+				column.View = null;
+			columns.Clear();
+			visibleColumns.Clear();
+			grid.Columns.Clear();
+			sortColumn = null;
+			if (source != null)
+				AddColumns();
+			RefreshData();
+		}
+
+		internal Type GetColumnType(GridColumn column)
+		{
+			return source != null && source.Table.Columns.Contains(column.FieldName) ? source.Table.Columns[column.FieldName].DataType : typeof(object);
+		}
 		public override void EndInit()
 		{
 			ApplyOptions();
@@ -708,6 +900,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 			grid.AutoSizeColumnsMode = optionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
 			grid.ReadOnly = !optionsBehavior.Editable;
 			grid.StandardTab = !optionsNavigation.UseTabKey;
+			grid.ColumnHeadersVisible = optionsView.ShowColumnHeaders;
 		}
 
 		#region Columns
@@ -835,7 +1028,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		/// </summary>
 		protected virtual void OnColumnHeaderClick(GridColumn column)
 		{
-			if (column == null || IsCheckColumn(column))
+			if (column == null || IsCheckColumn(column) || (column.OptionsColumn.AllowSort == DefaultBoolean.Default ? !optionsCustomization.AllowSort : column.OptionsColumn.AllowSort == DefaultBoolean.False))
 				return;
 			sortDescending = sortColumn == column && !sortDescending;
 			sortColumn = column;
@@ -918,6 +1111,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 				return;
 			DataRow focused = ShownCurrentRow();
 			EnsureRows();
+			// Mono's DataGridView fails to move the current cell off rows it removes.
+			if (grid.CurrentCellAddress.Y >= rows.Count)
+				grid.CurrentCell = null;
 			if (grid.Columns.Count > 0)
 				grid.RowCount = rows.Count;
 			int handle = focused == null ? -1 : rows.IndexOf(focused);
@@ -1107,8 +1303,22 @@ namespace DevExpress.XtraGrid.Views.Grid
 				return;
 			if (IsCheckColumn(column))
 				e.Value = true.Equals(GetRowCellValue(e.RowIndex, column));
+			else if (CustomDrawCell != null)
+			{
+				RowCellCustomDrawEventArgs args = new RowCellCustomDrawEventArgs(e.RowIndex, column, GetRowCellValue(e.RowIndex, column), GetDisplayText(row, column));
+				CustomDrawCell(this, args);
+				e.Value = args.DisplayText;
+			}
 			else
 				e.Value = GetDisplayText(row, column);
+		}
+
+		private void Grid_CurrentCellChanged(object sender, EventArgs e)
+		{
+			int previous = focusedRowHandle;
+			focusedRowHandle = FocusedRowHandle;
+			if (focusedRowHandle != previous)
+				FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(previous, focusedRowHandle));
 		}
 
 		private void Grid_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
@@ -1180,6 +1390,22 @@ namespace DevExpress.XtraGrid.Views.Grid
 				ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
 				RowHeadersWidth = 24;
 				DoubleBuffered = true;
+			}
+
+			/// <summary>
+			/// Makes the cell current and selects its row. Mono's DataGridView fails to scroll to a row of a
+			/// grid that shows none (too low for a row), so such a grid's current cell is set without scrolling.
+			/// </summary>
+			public void MoveTo(int column, int row)
+			{
+				if (DisplayedRowCount(false) > 0)
+				{
+					CurrentCell = this[column, row];
+					return;
+				}
+				ClearSelection();
+				SetCurrentCellAddressCore(column, row, true, false, false);
+				Rows[row].Selected = true;
 			}
 
 			protected override bool ShowFocusCues

@@ -19,6 +19,20 @@ namespace DevExpress.XtraTab
 
 	public delegate void TabPageChangingEventHandler(object sender, TabPageChangingEventArgs e);
 
+	public class TabPageChangedEventArgs : EventArgs
+	{
+		public TabPageChangedEventArgs(XtraTabPage prevPage, XtraTabPage page)
+		{
+			PrevPage = prevPage;
+			Page = page;
+		}
+
+		public XtraTabPage PrevPage { get; private set; }
+		public XtraTabPage Page { get; private set; }
+	}
+
+	public delegate void TabPageChangedEventHandler(object sender, TabPageChangedEventArgs e);
+
 	/// <summary>
 	/// A tab control whose page changes, by code or by the user, SelectedPageChanging can cancel;
 	/// with ShowTabHeader False the selected page fills it and no tabs are shown.
@@ -29,7 +43,16 @@ namespace DevExpress.XtraTab
 		private XtraTabPage pendingPage;
 		private bool changing;
 
+		private XtraTabPage shownPage;
+
 		public event TabPageChangingEventHandler SelectedPageChanging;
+		public event TabPageChangedEventHandler SelectedPageChanged;
+
+		public int SelectedTabPageIndex
+		{
+			get { return SelectedIndex; }
+			set { SelectedTabPage = value >= 0 && value < TabPages.Count ? (XtraTabPage)TabPages[value] : null; }
+		}
 
 		public BorderStyles BorderStyle { get; set; }
 		public BorderStyles BorderStylePage { get; set; }
@@ -127,6 +150,15 @@ namespace DevExpress.XtraTab
 			TabPageChangingEventArgs args = new TabPageChangingEventArgs();
 			SelectedPageChanging?.Invoke(this, args);
 			e.Cancel = args.Cancel;
+		}
+
+		protected override void OnSelectedIndexChanged(EventArgs e)
+		{
+			base.OnSelectedIndexChanged(e);
+			XtraTabPage previous = shownPage;
+			shownPage = SelectedTabPage;
+			if (shownPage != previous)
+				SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(previous, shownPage));
 		}
 
 		protected override void OnLayout(LayoutEventArgs levent)

@@ -1547,6 +1547,12 @@ namespace Devart.DbForge.Oracle
 			}
 		}
 
+		internal static string InstanceName {
+			get {
+				return ResourceManager.GetString("InstanceName", resourceCulture);
+			}
+		}
+
 		internal static string LogonTime {
 			get {
 				return ResourceManager.GetString("LogonTime", resourceCulture);
