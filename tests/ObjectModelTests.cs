@@ -111,7 +111,7 @@ namespace Tests
 				// The search scripts an object as a change from nothing.
 				Devart.DbForge.Compare.IComparisonService comparison = studio.Invoke(() => ServiceManager.GetContainer(Constants.OracleProviderId).Resolve<Devart.DbForge.Compare.IComparisonService>());
 				IDbObject emp = studio.Invoke(() => ((DataConnectionSupport)connection).DescribeDatabaseObject("SCOTT.EMP", true, new[] { "Table" }));
-				Assert.Equal(Script(studio, connection, "SCOTT.EMP", "Table"), studio.Invoke(() => comparison.GetAlterScript(emp, null, comparison.Container.Resolve<Devart.DbForge.Compare.ISchemaComparisonOptions>(), false, false, false)));
+				Assert.Equal(Script(studio, connection, "SCOTT.EMP", "Table"), studio.Invoke(() => comparison.GetAlterScript(emp, null, comparison.Container.Resolve<ISchemaComparisonOptions>(), false, false, false)));
 			}
 		}
 

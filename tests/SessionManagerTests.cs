@@ -11,6 +11,7 @@ using Devart.Shell;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTab;
 using Xunit;
+using static Tests.Studio;
 
 namespace Tests
 {
@@ -19,17 +20,6 @@ namespace Tests
 	/// </summary>
 	public class SessionManagerTests
 	{
-		private static T Field<T>(OracleSessionManager manager, string name)
-		{
-			for (Type type = manager.GetType(); type != null; type = type.BaseType)
-			{
-				FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-				if (field != null)
-					return (T)field.GetValue(manager);
-			}
-			throw new MissingFieldException(name);
-		}
-
 		private static OracleSessionManager Open(Studio studio, string connection)
 		{
 			studio.Invoke(() => ((IHierarchy)ServiceManager.GetService<IDataConnectionService>()).ExpandPath(connection, true, false, false));

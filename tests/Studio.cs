@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Devart.DbForge;
@@ -100,6 +101,20 @@ namespace Tests
 			Window = ServiceManager.MainWindow;
 			ServiceManager.AddService<IMessageService>(Messages);
 			started.Set();
+		}
+
+		/// <summary>
+		/// The value of an object's private field, declared by its class or a base class.
+		/// </summary>
+		public static T Field<T>(object owner, string name)
+		{
+			for (Type type = owner.GetType(); type != null; type = type.BaseType)
+			{
+				FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+				if (field != null)
+					return (T)field.GetValue(owner);
+			}
+			throw new MissingFieldException(name);
 		}
 
 		public void Invoke(Action action)

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using Devart.DbForge.Utils;
 using Devart.Shell;
 
 namespace Devart.DbForge
@@ -37,7 +38,36 @@ namespace Devart.DbForge
 		IHierarchy Hierarchy { get; }
 		void Open();
 		void Close();
-		IDbCommand CreateCommand(string sql);
+		Data.IDbCommandExtension CreateCommand(string sql);
+
+		/// <summary>
+		/// Raised when the session is about to close.
+		/// </summary>
+		event EventHandler Closing;
+
+		/// <summary>
+		/// Opens the session for an operation of another thread.
+		/// </summary>
+		void OpenFromAsyncOperation(Devart.Shell.Common.AsyncOperation.AsyncOperation operation);
+
+		/// <summary>
+		/// The session's connection, for one operation at a time until it is unlocked.
+		/// </summary>
+		IDbConnection LockIDbConnection(object owner);
+		void UnlockIDbConnection(IDbConnection connection, bool close);
+
+		/// <summary>
+		/// Whether an error ends the session's work (the session is lost), rather than one statement's.
+		/// </summary>
+		bool IsFatalError(Exception exception);
+
+		/// <summary>
+		/// The schema of that name; null when the server has none.
+		/// </summary>
+		IDbObject FindDatabase(string name, object reserved);
+		SchemaType SchemaType { get; }
+		DbObjectNodeFactory DbObjectNodeFactory { get; }
+		DbObjectFactory Factory { get; }
 
 		/// <summary>
 		/// The DbObjectManager that lists the objects of a container of this connection.
@@ -63,7 +93,27 @@ namespace Devart.DbForge
 		int ServerVersionNumber { get; }
 	}
 
-	public delegate void ReaderReadDelegate(IDataReader reader);
+	/// <summary>
+	/// The images of the objects' nodes.
+	/// </summary>
+	public class DbObjectNodeFactory
+	{
+		public int GetNodeImageIndex(string objectType)
+		{
+			return ServiceManager.Images.GetImageIndex(DbForgeUtils.GetImageByType(objectType));
+		}
+	}
+
+	/// <summary>
+	/// The editor that opens a provider's objects.
+	/// </summary>
+	public class DbObjectFactory
+	{
+		public Guid ObjectEditorFactoryId
+		{
+			get { return DocumentFactories.OracleCommonDocumentIdGuid; }
+		}
+	}
 
 	public static class QueryHelper
 	{
@@ -80,6 +130,25 @@ namespace Devart.DbForge
 		}
 
 		/// <summary>
+		/// Runs the query on the command's connection.
+		/// </summary>
+		public static IDataReader ExecuteReader(Data.IDbCommandExtension command, string sql, IServerInformation serverInformation)
+		{
+			command.CommandText = sql;
+			return command.ExecuteReader();
+		}
+
+		/// <summary>
+		/// The columns of the query's result: a row a column, with ColumnName and ProviderType among others.
+		/// </summary>
+		public static DataTable GetSchemaTable(IDataConnectionSupport connection, string sql)
+		{
+			using (IDbCommand command = connection.CreateCommand(sql))
+			using (IDataReader reader = command.ExecuteReader())
+				return reader.GetSchemaTable();
+		}
+
+		/// <summary>
 		/// Runs a query whose values (named :p0, :p1, ...) are the arguments, row by row.
 		/// </summary>
 		internal static void Query(IDataConnectionSupport connection, string sql, Action<IDataReader> row, params object[] values)
@@ -87,7 +156,7 @@ namespace Devart.DbForge
 			using (IDbCommand command = connection.CreateCommand(sql))
 			{
 				for (int i = 0; i < values.Length; i++)
-					command.Parameters.Add(new Data.Oracle.OracleParameter("p" + i, values[i]));
+					command.Parameters.Add(new Devart.Data.Oracle.OracleParameter("p" + i, values[i]));
 				using (IDataReader reader = command.ExecuteReader())
 					while (reader.Read())
 						row(reader);
@@ -125,6 +194,11 @@ namespace Devart.DbForge
 	{
 		IDataConnection CurrentConnection { get; set; }
 		event EventHandler<IDataConnection> CurrentConnectionChanged;
+
+		/// <summary>
+		/// The Database Explorer's tree, once its window is made; else null.
+		/// </summary>
+		IHierarchyWindow Window { get; }
 	}
 
 	/// <summary>

@@ -23,6 +23,35 @@ namespace Devart.DbForge
 		}
 
 		/// <summary>
+		/// The name of an object type to show, e.g. "Materialized View", or "Materialized Views" as plural.
+		/// </summary>
+		public static string GetStringResourceByType(string objectType, bool plural)
+		{
+			string name = System.Text.RegularExpressions.Regex.Replace(objectType ?? string.Empty, "(?<=[a-z])(?=[A-Z])", " ");
+			if (!plural)
+				return name;
+			if (name.EndsWith("y", StringComparison.Ordinal))
+				return name.Substring(0, name.Length - 1) + "ies";
+			return name + (name.EndsWith("x", StringComparison.Ordinal) ? "es" : "s");
+		}
+
+		/// <summary>
+		/// The image id of a folder of objects, such as "TableFolder".
+		/// </summary>
+		public static int GetImageByTypeCollection(string folderType)
+		{
+			return 2003;
+		}
+
+		/// <summary>
+		/// The keys that run the command, to show beside it.
+		/// </summary>
+		public static string GetShortcut(string context, ICommand command)
+		{
+			return command.KeyBinding ?? string.Empty;
+		}
+
+		/// <summary>
 		/// The comment a generated script starts with: the program, the date and the connection.
 		/// </summary>
 		public static string GenerateScriptHeader(IDataConnectionSupport connection, bool withServerVersion)

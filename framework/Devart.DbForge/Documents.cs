@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
 using System.Windows.Forms;
 using Devart.DbForge.LanguageService;
 using Devart.Shell;
@@ -13,6 +15,77 @@ namespace Devart.DbForge
 	{
 		IDataConnectionSupport ConnectionSupport { get; set; }
 		string Text { get; set; }
+
+		/// <summary>
+		/// The fetch of the document's data, whose Completed tells that the Data view is filled.
+		/// </summary>
+		IAsyncSqlOperation AsyncSqlOperation { get; }
+	}
+
+	public interface IAsyncSqlOperation
+	{
+		event EventHandler Completed;
+	}
+
+	/// <summary>
+	/// A view of a query's rows.
+	/// </summary>
+	public interface IDataView
+	{
+		/// <summary>
+		/// Whether the rows are still being fetched.
+		/// </summary>
+		bool IsRefreshing { get; }
+
+		/// <summary>
+		/// Focuses the row at the position (from 0), in the named column when there is one.
+		/// </summary>
+		void NavigateTo(string columnName, int position);
+	}
+
+	/// <summary>
+	/// The rows a SQL document's query returned, fetched before the view is shown.
+	/// </summary>
+	internal sealed class QueryDataView : UserControl, IDataView, IAsyncSqlOperation
+	{
+		private readonly DataGridView grid = new DataGridView { Name = "data", Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect };
+
+		public QueryDataView()
+		{
+			Controls.Add(grid);
+		}
+
+		public event EventHandler Completed;
+
+		public bool IsRefreshing
+		{
+			get { return false; }
+		}
+
+		public DataTable Data
+		{
+			get { return (DataTable)grid.DataSource; }
+		}
+
+		/// <summary>
+		/// Runs the query on the connection and shows its rows.
+		/// </summary>
+		public void Fetch(IDataConnectionSupport connection, string sql)
+		{
+			DataTable table = new DataTable();
+			QueryHelper.ExecuteReader(connection, sql, reader => table.Load(reader));
+			grid.DataSource = table;
+			Completed?.Invoke(this, EventArgs.Empty);
+		}
+
+		public void NavigateTo(string columnName, int position)
+		{
+			if (position < 0 || position >= grid.Rows.Count)
+				return;
+			int column = grid.Columns.Contains(columnName ?? string.Empty) ? grid.Columns[columnName].Index : 0;
+			if (grid.Columns.Count > 0)
+				grid.CurrentCell = grid[column, position];
+		}
 	}
 
 	/// <summary>
@@ -63,14 +136,46 @@ namespace Devart.DbForge
 
 	public static class DocumentUtils
 	{
+		private static readonly Dictionary<string, IDbObject> objects = new Dictionary<string, IDbObject>();
 		private static int counter;
 
 		/// <summary>
-		/// The name of an object's document: its schema-qualified name and type.
+		/// The name of an object's document: its schema-qualified name and type. The object editor's
+		/// factory opens the object of a moniker made here.
 		/// </summary>
 		public static string GenerateObjectMoniker(IDbObject dbObject)
 		{
-			return dbObject.FullName + " (" + dbObject.ObjectType + ")";
+			string moniker = dbObject.FullName + " (" + dbObject.ObjectType + ")";
+			lock (objects)
+				objects[moniker] = dbObject;
+			return moniker;
+		}
+
+		/// <summary>
+		/// The object editor of the object a moniker was made for; null for another moniker.
+		/// </summary>
+		internal static IDocument OpenObjectEditor(string moniker)
+		{
+			IDbObject dbObject;
+			lock (objects)
+				objects.TryGetValue(moniker, out dbObject);
+			return dbObject != null ? EditObject(null, dbObject) : null;
+		}
+
+		/// <summary>
+		/// Opens the query's rows in the SQL document of that name on the object's connection (the open one,
+		/// or a new one), its Data view shown; the other arguments are not used.
+		/// </summary>
+		public static ISqlDocument RetrieveData(IDbObject dbObject, object editorFactory, string name, string sql, int startRecord, bool reserved1, ref string documentName, bool reserved2, bool reserved3)
+		{
+			SqlDocument document = ServiceManager.Documents.FindDocument(name) as SqlDocument;
+			if (document == null)
+				document = (SqlDocument)ServiceManager.Documents.CreateDocument(name, "Code", Guid.Empty, true, null, null, null);
+			document.ConnectionSupport = dbObject.ConnectionSupport;
+			document.Text = sql;
+			document.ShowData();
+			documentName = document.Name;
+			return document;
 		}
 
 		public static IDocument EditObject(object editorFactory, IDbObject dbObject)
@@ -123,17 +228,16 @@ namespace Devart.DbForge
 	/// </summary>
 	internal class SqlDocument : Document, ISqlDocument
 	{
-		private readonly TextBox editor = new TextBox { Name = "editor", Dock = DockStyle.Fill, Multiline = true, AcceptsTab = true, AcceptsReturn = true, ScrollBars = ScrollBars.Both, WordWrap = false, Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 10f) };
+		private readonly QueryDataView data = new QueryDataView();
+		private readonly CodeEditor editor = new CodeEditor();
 		private readonly Label connectionLabel = new Label { Name = "connection", Dock = DockStyle.Top, Height = 22, TextAlign = System.Drawing.ContentAlignment.MiddleLeft };
 		private IDataConnectionSupport connectionSupport;
 
 		public SqlDocument(string moniker)
 			: base(moniker, moniker, new DocumentView[0])
 		{
-			CodeEditor view = new CodeEditor(editor);
-			view.Controls.Add(editor);
-			view.Controls.Add(connectionLabel);
-			RegisterView(new DocumentView("Code", "SQL", string.Empty, string.Empty, -1) { Control = view });
+			editor.Controls.Add(connectionLabel);
+			RegisterView(new DocumentView("Code", "SQL", string.Empty, string.Empty, -1) { Control = editor });
 			initialView = "Code";
 			ConnectionSupport = null;
 		}
@@ -161,6 +265,21 @@ namespace Devart.DbForge
 		{
 			get { return editor.ReadOnly; }
 			set { editor.ReadOnly = value; }
+		}
+
+		public IAsyncSqlOperation AsyncSqlOperation
+		{
+			get { return data; }
+		}
+
+		/// <summary>
+		/// Runs the document's query and adds the Data view of its rows.
+		/// </summary>
+		internal void ShowData()
+		{
+			if (Views["Data"] == null)
+				RegisterView(new DocumentView("Data", "Data", string.Empty, string.Empty, -1) { Control = data });
+			data.Fetch(ConnectionSupport, Text);
 		}
 	}
 
@@ -191,6 +310,21 @@ namespace Devart.DbForge
 		{
 			RegisterView(new DocumentView("Design", "Design", string.Empty, string.Empty, -1) { Control = new Panel() });
 			initialView = "Design";
+		}
+	}
+}
+
+namespace Devart.DbForge
+{
+	/// <summary>
+	/// The data editor's options: how many rows a page of data holds.
+	/// </summary>
+	[OptionGroup(Name = "DataEditor")]
+	public class DataEditorOptionGroup : OptionGroup
+	{
+		public DataEditorOptionGroup()
+		{
+			AddOption("PageLength", 1000);
 		}
 	}
 }

@@ -44,10 +44,7 @@ namespace Devart.DbForge
 		/// </summary>
 		string ItemType { get; }
 	}
-}
 
-namespace Devart.DbForge.Utils
-{
 	/// <summary>
 	/// What a context menu was opened on: the node's object.
 	/// </summary>
@@ -68,5 +65,19 @@ namespace Devart.DbForge.Utils
 		{
 			return Unwrap(instance) as IDbObjectCollection;
 		}
+
+		/// <summary>
+		/// Whether the Database Explorer shows the object: the explorer has a folder of its type.
+		/// </summary>
+		public static bool CanNavigateToObject(IDbObject dbObject)
+		{
+			DbObjects.DbObject target = dbObject as DbObjects.DbObject;
+			return target != null && DbObjects.DbObjectManager.HasFolder(target.ServerObjectType);
+		}
 	}
+}
+
+namespace Devart.DbForge.Utils
+{
+	public delegate void ReaderReadDelegate(System.Data.IDataReader reader);
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Devart.Shell.Core.Interfaces.Services.Command;
 
 namespace Devart.Shell
@@ -39,6 +40,72 @@ namespace Devart.Shell
 		/// </summary>
 		IList<CommandBarInfo> Bars { get; }
 		IList<BarControlInfo> Controls { get; }
+
+		/// <summary>
+		/// Shows the provider's context menu at the screen position, for the instance (the objects it acts on).
+		/// </summary>
+		void ShowPopup(System.Drawing.Point position, object instance, PopupProvider provider);
+	}
+
+	/// <summary>
+	/// The commands of a context menu, by their positions, with the handlers that run them and update
+	/// them; both get the objects the menu was shown for as their parameter.
+	/// </summary>
+	public abstract class PopupProvider
+	{
+		private readonly List<KeyValuePair<int, ICommand>> commands = new List<KeyValuePair<int, ICommand>>();
+		private readonly CommandTargetHelper handlers = new CommandTargetHelper();
+		private bool initialized;
+
+		public string CommandGroup { get; set; }
+
+		/// <summary>
+		/// Registers the menu's commands; called before the menu is first shown.
+		/// </summary>
+		protected virtual void Initialize(string commandGroup, string commandPrefix)
+		{
+		}
+
+		/// <summary>
+		/// Puts the command (which must have been added to the command service) into the menu.
+		/// </summary>
+		protected void RegisterCommandInfo(string name, string category, int position, CommandBarControlType type)
+		{
+			ICommand command = ServiceManager.Commands.FindCommand(name, category);
+			if (command != null)
+				commands.Add(new KeyValuePair<int, ICommand>(position, command));
+		}
+
+		protected void RegisterCommandHandlers(string name, string category, CommandHandler handler, CommandHandler updateHandler)
+		{
+			handlers.RegisterCommandHandlers(name, category, handler, updateHandler);
+		}
+
+		internal System.Windows.Forms.ContextMenuStrip CreateMenu(object instance)
+		{
+			if (!initialized)
+			{
+				initialized = true;
+				Initialize(CommandGroup, string.Empty);
+			}
+			System.Windows.Forms.ContextMenuStrip menu = new System.Windows.Forms.ContextMenuStrip();
+			foreach (KeyValuePair<int, ICommand> entry in commands.OrderBy(c => c.Key))
+			{
+				ICommand command = entry.Value;
+				command.Enabled = command.Visible = true;
+				handlers.UpdateCommand(command, instance);
+				System.Windows.Forms.ToolStripMenuItem item = new System.Windows.Forms.ToolStripMenuItem(command.Text, ServiceManager.Images.GetImage(command.ImageIndex))
+				{
+					Name = command.Name,
+					ToolTipText = command.ToolTip,
+					Enabled = command.Enabled,
+					Visible = command.Visible
+				};
+				item.Click += (sender, e) => handlers.InvokeCommand(command, instance);
+				menu.Items.Add(item);
+			}
+			return menu;
+		}
 	}
 
 	public sealed class CommandBarInfo
@@ -64,6 +131,13 @@ namespace Devart.Shell
 	{
 		private readonly List<CommandBarInfo> bars = new List<CommandBarInfo>();
 		private readonly List<BarControlInfo> controls = new List<BarControlInfo>();
+
+		public void ShowPopup(System.Drawing.Point position, object instance, PopupProvider provider)
+		{
+			System.Windows.Forms.ContextMenuStrip menu = provider.CreateMenu(instance);
+			menu.Closed += (sender, e) => menu.BeginInvoke((Action)menu.Dispose);
+			menu.Show(position);
+		}
 
 		public IList<CommandBarInfo> Bars { get { return bars; } }
 		public IList<BarControlInfo> Controls { get { return controls; } }

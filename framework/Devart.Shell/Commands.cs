@@ -25,6 +25,16 @@ namespace Devart.Shell
 		string Text { get; }
 		string ToolTip { get; }
 		int ImageIndex { get; }
+
+		/// <summary>
+		/// The same image as ImageIndex.
+		/// </summary>
+		int ImageId { get; }
+
+		/// <summary>
+		/// The keys that run the command, e.g. "Ctrl+C"; null for none.
+		/// </summary>
+		string KeyBinding { get; }
 		bool Visible { get; set; }
 		bool Enabled { get; set; }
 	}
@@ -70,6 +80,14 @@ namespace Devart.Shell
 		public string Text { get; private set; }
 		public string ToolTip { get; private set; }
 		public int ImageIndex { get; private set; }
+
+		public int ImageId
+		{
+			get { return ImageIndex; }
+		}
+
+		public string KeyBinding { get; set; }
+
 		public bool Visible { get; set; }
 		public bool Enabled { get; set; }
 	}
@@ -136,7 +154,7 @@ namespace Devart.Shell
 
 		public ICommand AddCommand(string name, string category, string keyBinding, string text, string toolTip, int imageIndex, CommandBehaviour behaviour)
 		{
-			ICommand command = new Command(name, category, text, toolTip, imageIndex);
+			ICommand command = new Command(name, category, text, toolTip, imageIndex) { KeyBinding = keyBinding };
 			commands[CommandTargetHelper.Key(name, category)] = command;
 			return command;
 		}

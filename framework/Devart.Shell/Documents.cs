@@ -45,7 +45,58 @@ public interface IDocumentViewControl
 	public interface IDocumentWindow : IWindow
 	{
 		IDocument Document { get; }
+
+		/// <summary>
+		/// The view of the document the window shows.
+		/// </summary>
+		IDocumentView ActiveView { get; set; }
 		void OnDocumentStateChanged();
+	}
+
+	/// <summary>
+	/// One view of a document (code, data, design, ...).
+	/// </summary>
+	public interface IDocumentView
+	{
+		string Name { get; }
+		Control Control { get; }
+	}
+
+	public interface IUIShell
+	{
+		/// <summary>
+		/// Shows the view of the document of that moniker, the open one or one that the editor factory of
+		/// that id makes; null when there is neither.
+		/// </summary>
+		IDocumentWindow OpenEditor(string moniker, string viewName, Guid editorFactoryId);
+		void RegisterEditorFactory(Guid editorFactoryId, Func<string, IDocument> factory);
+	}
+
+	internal sealed class UIShell : IUIShell
+	{
+		private readonly Dictionary<Guid, Func<string, IDocument>> factories = new Dictionary<Guid, Func<string, IDocument>>();
+
+		public void RegisterEditorFactory(Guid editorFactoryId, Func<string, IDocument> factory)
+		{
+			factories[editorFactoryId] = factory;
+		}
+
+		public IDocumentWindow OpenEditor(string moniker, string viewName, Guid editorFactoryId)
+		{
+			IDocument document = ServiceManager.Documents.FindDocument(moniker);
+			Func<string, IDocument> factory;
+			if (document == null && factories.TryGetValue(editorFactoryId, out factory))
+				document = factory(moniker);
+			if (document == null)
+				return null;
+			if (document.Window == null)
+				ServiceManager.Windows.CreateDocumentWindow(document);
+			IDocumentView view = document.Views[viewName];
+			if (view != null)
+				document.Window.ActiveView = view;
+			document.Window.Activate();
+			return document.Window;
+		}
 	}
 
 	public interface IDocumentService

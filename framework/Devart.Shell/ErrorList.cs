@@ -120,14 +120,6 @@ namespace Devart.Shell
 namespace Devart.Shell.Common
 {
 	/// <summary>
-	/// A range of a text; the Error List does not show positions, so it holds none.
-	/// </summary>
-	public struct TextSpan
-	{
-		public static readonly TextSpan Empty = new TextSpan();
-	}
-
-	/// <summary>
 	/// An entry of the Error List; the statement text and the span are not shown.
 	/// </summary>
 	public class Error : IError

@@ -192,15 +192,28 @@ namespace Devart.Shell
 				this.owner = owner;
 				Document = document;
 				Page = new TabPage(document.Name) { Tag = this };
-				Control view = document.GetViewControl();
-				if (view != null)
-				{
-					view.Dock = DockStyle.Fill;
-					Page.Controls.Add(view);
-				}
+				Show(document.GetViewControl());
 			}
 
 			public IDocument Document { get; private set; }
+
+			public IDocumentView ActiveView
+			{
+				get { return Document.Views.FirstOrDefault(v => v.Control != null && v.Control.Parent == Page); }
+				set
+				{
+					Page.Controls.Clear();
+					Show(value.Control);
+				}
+			}
+
+			private void Show(Control view)
+			{
+				if (view == null)
+					return;
+				view.Dock = DockStyle.Fill;
+				Page.Controls.Add(view);
+			}
 
 			public string Caption
 			{
@@ -280,6 +293,11 @@ namespace Devart.Shell
 			}
 
 			public IToolWindowControl Control { get; private set; }
+
+			public IToolWindowControl HostedControl
+			{
+				get { return Control; }
+			}
 
 			public bool Visible
 			{

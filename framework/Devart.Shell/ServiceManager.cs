@@ -114,6 +114,8 @@ namespace Devart.Shell
 		public static IWaitService Wait { get { return GetService<IWaitService>(); } }
 		public static IErrorListService ErrorList { get { return GetService<IErrorListService>(); } }
 		public static IOutputService Output { get { return GetService<IOutputService>(); } }
+		public static ITextEditorService TextEditors { get { return GetService<ITextEditorService>(); } }
+		public static IUIShell UIShell { get { return GetService<IUIShell>(); } }
 		public static Form MainWindow { get { return GetService<Form>(); } }
 
 		/// <summary>
@@ -186,6 +188,17 @@ namespace Devart.Shell
 				containers.Clear();
 			globals.Clear();
 			container = new IocContainer(null);
+		}
+	}
+}
+
+namespace Devart.Shell
+{
+	public static class Tracer
+	{
+		public static void WriteException(Exception exception)
+		{
+			System.Diagnostics.Trace.WriteLine(exception);
 		}
 	}
 }

@@ -37,6 +37,17 @@ namespace Devart.Shell
 		bool IsAvailable(string name);
 	}
 
+	/// <summary>
+	/// A feature of the edition, registered in the shell's container under its name.
+	/// </summary>
+	public interface IFeature
+	{
+	}
+
+	internal sealed class Feature : IFeature
+	{
+	}
+
 	internal sealed class FeatureService : IFeaturesContainer, IFeatureService
 	{
 		private readonly HashSet<string> features = new HashSet<string>();
@@ -44,6 +55,7 @@ namespace Devart.Shell
 		public void AddFeature(string name)
 		{
 			features.Add(name);
+			((IIocContainerBuilder)ServiceManager.Container).Register(typeof(Feature), typeof(IFeature), name, true);
 		}
 
 		public bool IsAvailable(string name)

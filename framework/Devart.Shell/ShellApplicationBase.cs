@@ -47,9 +47,12 @@ namespace Devart.Shell
 			get { return CultureInfo.CurrentUICulture; }
 		}
 
+		/// <summary>
+		/// The folder of the user's settings; made when first asked for.
+		/// </summary>
 		public string ConfigFolder
 		{
-			get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ProductInfo.GetString(ProductInfoString.ProductName)); }
+			get { return Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ProductInfo.GetString(ProductInfoString.ProductName))).FullName; }
 		}
 
 		/// <summary>
@@ -259,6 +262,7 @@ namespace Devart.Shell
 			ServiceManager.AddService<ICommandBarService>(commandBars);
 			ServiceManager.AddService<Core.Interfaces.Services.Command.IUIContextsService>(commandBars);
 			ServiceManager.AddService<IDocumentService>(new DocumentService());
+			ServiceManager.AddService<IUIShell>(new UIShell());
 			ServiceManager.AddService<IWindowService>(new WindowService(() => mainWindow));
 			ServiceManager.AddService<IErrorListService>(new ErrorListControl());
 			ServiceManager.AddService<IOutputService>(new OutputControl());

@@ -7,6 +7,11 @@ namespace Devart.Shell
 	public interface IToolWindow : IWindow
 	{
 		IToolWindowControl Control { get; }
+
+		/// <summary>
+		/// The same control as Control.
+		/// </summary>
+		IToolWindowControl HostedControl { get; }
 		bool Visible { get; }
 	}
 

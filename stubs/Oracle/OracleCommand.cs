@@ -120,7 +120,14 @@ namespace Devart.Data.Oracle
 				throw new InvalidOperationException("The command needs an open connection.");
 			List<SqlToken> tokens = SqlToken.Parse(commandText);
 			List<SqlToken> words = tokens.FindAll(t => t.Kind != SqlTokenKind.Space);
-			return CompileObject(words) || DropObject(words) || RecordOnly(words) ? null : SqlToken.Rewrite(tokens);
+			if (CompileObject(words) || DropObject(words) || RecordOnly(words))
+				return null;
+			HashSet<string> users = new HashSet<string>();
+			using (SqliteCommand command = CreateSqliteCommand("SELECT USERNAME FROM DBA_USERS"))
+			using (SqliteDataReader reader = command.ExecuteReader())
+				while (reader.Read())
+					users.Add(reader.GetString(0));
+			return SqlToken.Rewrite(tokens, users);
 		}
 
 		SqliteParameter[] BoundParameters()
@@ -379,10 +386,13 @@ LAST_DDL_TIME = :d WHERE OWNER = :o AND OBJECT_NAME = :n AND OBJECT_TYPE = :t",
 		}
 
 		/// <summary>
-		/// The SQL that SQLite runs: names with $ or # quoted, and a ROWNUM limit of a SELECT turned into LIMIT.
+		/// The SQL that SQLite runs: names with $ or # quoted, a user's object "OWNER.NAME" as one quoted name
+		/// (the tables of the users' data are named so), SYS's without its owner, and a ROWNUM limit of a
+		/// SELECT turned into LIMIT.
 		/// </summary>
-		public static string Rewrite(List<SqlToken> tokens)
+		public static string Rewrite(List<SqlToken> tokens, ICollection<string> users)
 		{
+			QualifiedNames(tokens, users);
 			foreach (SqlToken token in tokens)
 				if (token.Kind == SqlTokenKind.Word && (token.Text.IndexOf('$') >= 0 || token.Text.IndexOf('#') >= 0))
 					token.Text = "\"" + token.Text + "\"";
@@ -427,8 +437,25 @@ LAST_DDL_TIME = :d WHERE OWNER = :o AND OBJECT_NAME = :n AND OBJECT_TYPE = :t",
 			}
 		}
 
+		static void QualifiedNames(List<SqlToken> tokens, ICollection<string> users)
+		{
+			Func<SqlToken, string> name = t => t.Kind == SqlTokenKind.Quoted ? t.Text.Trim('"') : t.Kind == SqlTokenKind.Word ? t.Text.ToUpperInvariant() : null;
+			for (int i = 0; i + 2 < tokens.Count; i++)
+			{
+				string owner = name(tokens[i]);
+				if (owner == null || !users.Contains(owner) || !tokens[i + 1].Is(".") || name(tokens[i + 2]) == null || i > 0 && tokens[i - 1].Is("."))
+					continue;
+				if (owner != "SYS")
+				{
+					tokens[i + 2].Text = "\"" + owner + "." + name(tokens[i + 2]) + "\"";
+					tokens[i + 2].Kind = SqlTokenKind.Quoted;
+				}
+				tokens[i].Text = tokens[i + 1].Text = string.Empty;
+			}
+		}
+
 		/// <summary>
-		/// "UNION [ALL] (SELECT ...)" loses the parentheses, which SQLite rejects.
+		/// "UNION [ALL] (SELECT ...)" and "GROUP BY (a, b)" lose the parentheses, which SQLite rejects.
 		/// </summary>
 		static void UnwrapCompoundMembers(List<SqlToken> tokens)
 		{
@@ -437,7 +464,8 @@ LAST_DDL_TIME = :d WHERE OWNER = :o AND OBJECT_NAME = :n AND OBJECT_TYPE = :t",
 				int before = Previous(tokens, i);
 				if (IsText(tokens, before, "ALL"))
 					before = Previous(tokens, before);
-				if (!tokens[i].Is("(") || !IsText(tokens, Next(tokens, i), "SELECT") || !IsText(tokens, before, "UNION"))
+				bool groupBy = IsText(tokens, before, "BY") && IsText(tokens, Previous(tokens, before), "GROUP");
+				if (!tokens[i].Is("(") || !groupBy && (!IsText(tokens, Next(tokens, i), "SELECT") || !IsText(tokens, before, "UNION")))
 					continue;
 				int close = tokens.FindIndex(i + 1, t => t.Depth == tokens[i].Depth && t.Is(")"));
 				if (close < 0)

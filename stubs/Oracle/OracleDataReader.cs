@@ -294,11 +294,33 @@ namespace Devart.Data.Oracle
 		}
 
 		/// <summary>
-		/// One row a column: ColumnName, ColumnOrdinal, ColumnSize, DataType, DataTypeName, AllowDBNull.
+		/// SQLite's schema of the result, with Oracle's names (upper case), the types this reader gives
+		/// (DataType) and the OracleDbType of each declared type (ProviderType; VarChar for an expression).
 		/// </summary>
 		public override DataTable GetSchemaTable()
 		{
-			throw new NotSupportedException();
+			DataTable table = Sqlite.GetSchemaTable();
+			table.Columns["DataType"].ReadOnly = table.Columns["ProviderType"].ReadOnly = table.Columns["ColumnName"].ReadOnly = false;
+			for (int i = 0; i < FieldCount; i++)
+			{
+				OracleDbType type;
+				if (!Enum.TryParse(TypeName(i).TrimEnd('2'), true, out type))
+					type = declaredTypes[i] == typeof(decimal) ? OracleDbType.Number : OracleDbType.VarChar;
+				table.Rows[i]["ColumnName"] = GetName(i);
+				table.Rows[i]["DataType"] = GetFieldType(i);
+				table.Rows[i]["ProviderType"] = (int)type;
+			}
+			return table;
+		}
+
+		/// <summary>
+		/// The declared type of a column without its size, in upper case.
+		/// </summary>
+		string TypeName(int ordinal)
+		{
+			string name = (reader.GetDataTypeName(ordinal) ?? string.Empty).ToUpperInvariant();
+			int end = name.IndexOfAny(new[] { '(', ' ' });
+			return end < 0 ? name : name.Substring(0, end);
 		}
 
 		SqliteDataReader Sqlite
@@ -316,9 +338,7 @@ namespace Devart.Data.Oracle
 			declaredTypes = new Type[FieldCount];
 			for (int i = 0; i < declaredTypes.Length; i++)
 			{
-				string name = (reader.GetDataTypeName(i) ?? string.Empty).ToUpperInvariant();
-				int end = name.IndexOfAny(new[] { '(', ' ' });
-				switch (end < 0 ? name : name.Substring(0, end))
+				switch (TypeName(i))
 				{
 					case "NUMBER":
 					case "INTEGER":

@@ -12,7 +12,7 @@ using Devart.Shell;
 using Devart.Shell.Controls;
 using Devart.DbForge.SqlSearch;
 using ObjectSearchHistory;
-using WXqpAqmv2gvtoXSXTx;
+using SearchBindings;
 
 namespace SearchPanel
 {
@@ -22,16 +22,16 @@ namespace SearchPanel
     /// </summary>
     internal class SearchPanelView : ScalableControl
     {
-        private SearchModel model;
+        private SearchBindings.SearchModel model;
 
-        public SearchModel Model() { return model; }
+        public SearchBindings.SearchModel Model() { return model; }
 
         /// <summary>
         /// Unhooks the previous model before hooking the new one, so an old model no longer drives
         /// this view. The argument must not be null, since the handler is attached to it
         /// unconditionally.
         /// </summary>
-        public void SetModel(SearchModel e)
+        public void SetModel(SearchBindings.SearchModel e)
         {
             if (model != null)
             {
@@ -43,7 +43,7 @@ namespace SearchPanel
 
         public void RefreshObjectList()
         {
-            sugSearch.Properties.DataSource = Model().JV5n81lG2V();
+            sugSearch.Properties.DataSource = Model().GetHistoryItem();
         }
         public void UpdateButtonsEnabled()
         {
@@ -98,7 +98,7 @@ namespace SearchPanel
 
         private void OnSearchButtonClick(object e, ButtonPressedEventArgs s)
         {
-            Model().Kd8nVQTnCT(this.sugSearch.EditValue);
+            Model().ExecuteSearch(this.sugSearch.EditValue);
         }
 
         private void OnSearchKeyPress(object e, KeyPressEventArgs s)
@@ -109,7 +109,7 @@ namespace SearchPanel
             {
                 s.Handled = true;
 
-                Model().Kd8nVQTnCT(this.sugSearch.EditValue);
+                Model().ExecuteSearch(this.sugSearch.EditValue);
             }
         }
 
@@ -119,7 +119,7 @@ namespace SearchPanel
             // the editor's own handling of new values is suppressed.
             s.Handled = true;
  
-            Model().iWtnakedGC(s.DisplayValue.ToString());
+            Model().AddToHistory(s.DisplayValue.ToString());
         }
 
         private void OnModelPropertyChanged(object e, PropertyChangedEventArgs s)
@@ -132,7 +132,7 @@ namespace SearchPanel
                 {
                     this.waitControl.Visible = true;
                     // The text is locked while a search runs, and the same glyph button turns into
-                    // a stop button (image 16 instead of 12). So Kd8nVQTnCT is reached from both
+                    // a stop button (image 16 instead of 12). So ExecuteSearch is reached from both
                     // the start and the stop state.
                     this.sugSearch.Properties.TextEditStyle = TextEditStyles.DisableTextEditor;
                     this.sugSearch.Properties.Buttons[0].Image = ServiceManager.Images.GetImage(16);

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Linq;
+using System.Collections;
+using System.Threading;
 using Devart.Data.Oracle;
 using Devart.DbForge.DbObjects.Oracle;
 using Devart.Shell;
@@ -15,7 +17,7 @@ namespace Devart.DbForge
 	/// </summary>
 	public sealed class DataConnection : Node, IDataConnection
 	{
-		private readonly OracleConnectionSupport connectionSupport;
+		private readonly OracleDataConnectionSupport connectionSupport;
 
 		internal DataConnection(IHierarchy service, string key, string name, Guid provider, string server, string userId, string password)
 			: base(service, null, name, null, 2001, node => ((DataConnection)node).connectionSupport.LoadSchemas())
@@ -25,7 +27,7 @@ namespace Devart.DbForge
 			Server = server;
 			UserId = userId;
 			Password = password;
-			connectionSupport = new OracleConnectionSupport(this);
+			connectionSupport = new OracleDataConnectionSupport(this);
 		}
 
 		/// <summary>
@@ -53,15 +55,29 @@ namespace Devart.DbForge
 	/// <summary>
 	/// A session of a connection on its Oracle server, and the explorer nodes below the connection.
 	/// </summary>
-	public sealed class OracleConnectionSupport : DataConnectionSupport
+	public sealed class OracleDataConnectionSupport : DataConnectionSupport, IContainerObject
 	{
 		private readonly DataConnection connection;
+		private readonly object sessionLock = new object();
 		private OracleConnection session;
 		private ServerInformation serverInformation;
 
-		public OracleConnectionSupport(DataConnection connection)
+		public OracleDataConnectionSupport(DataConnection connection)
 		{
 			this.connection = connection;
+			Schemas = new OracleSchemaCollection(this);
+		}
+
+		public override event EventHandler Closing;
+
+		/// <summary>
+		/// The server's schemas.
+		/// </summary>
+		public OracleSchemaCollection Schemas { get; private set; }
+
+		public IList CreateChildren(IList list, object filter, bool ignoreFilter, SchemaType schemaType, Devart.Shell.Common.AsyncOperation.IAsyncOperation operation)
+		{
+			return Schemas.CreateChildren(list, filter, ignoreFilter, schemaType, operation);
 		}
 
 		public override bool IsOpen
@@ -127,15 +143,36 @@ namespace Devart.DbForge
 		public override void Close()
 		{
 			if (session != null)
+			{
+				Closing?.Invoke(this, EventArgs.Empty);
 				session.Close();
+			}
 			session = null;
 		}
 
-		public override IDbCommand CreateCommand(string sql)
+		public override Data.IDbCommandExtension CreateCommand(string sql)
 		{
 			if (!IsOpen)
 				Open();
-			return new OracleCommand(sql, session);
+			return new Data.DbCommandExtension(new OracleCommand(sql, session));
+		}
+
+		/// <summary>
+		/// The session's connection, held until it is unlocked; another operation waits for it.
+		/// </summary>
+		public override IDbConnection LockIDbConnection(object owner)
+		{
+			Monitor.Enter(sessionLock);
+			if (!IsOpen)
+				Open();
+			return session;
+		}
+
+		public override void UnlockIDbConnection(IDbConnection connection, bool close)
+		{
+			if (close)
+				Close();
+			Monitor.Exit(sessionLock);
 		}
 
 		/// <summary>
@@ -181,10 +218,10 @@ namespace Devart.DbForge
 	/// </summary>
 	internal sealed class ServerInformation : IServerInformation
 	{
-		private readonly OracleConnectionSupport connection;
+		private readonly OracleDataConnectionSupport connection;
 		private readonly Dictionary<string, object> properties = new Dictionary<string, object>();
 
-		public ServerInformation(OracleConnectionSupport connection)
+		public ServerInformation(OracleDataConnectionSupport connection)
 		{
 			this.connection = connection;
 			string[] parts = Convert.ToString(Scalar("SELECT VERSION FROM V$INSTANCE")).Split('.');
@@ -225,7 +262,7 @@ namespace Devart.DbForge
 						Scalar("SELECT COUNT(*) FROM ALL_MVIEWS WHERE ROWNUM <= 1");
 						value = true;
 					}
-					catch (Data.Oracle.OracleException ex) when (ex.Code == 942)
+					catch (Devart.Data.Oracle.OracleException ex) when (ex.Code == 942)
 					{
 						value = false;
 					}
@@ -259,6 +296,32 @@ namespace Devart.DbForge
 				default:
 					return false;
 			}
+		}
+	}
+
+	/// <summary>
+	/// The schemas of a connection's server (ALL_USERS), read once.
+	/// </summary>
+	public sealed class OracleSchemaCollection : IContainerObject
+	{
+		private readonly OracleDataConnectionSupport connection;
+
+		internal OracleSchemaCollection(OracleDataConnectionSupport connection)
+		{
+			this.connection = connection;
+		}
+
+		/// <summary>
+		/// Whether the schemas were read.
+		/// </summary>
+		public bool Filled { get; private set; }
+
+		public IList CreateChildren(IList list, object filter, bool ignoreFilter, SchemaType schemaType, Devart.Shell.Common.AsyncOperation.IAsyncOperation operation)
+		{
+			foreach (string schema in OracleDataConnectionSupport.ReadSchemas(connection))
+				list.Add(new OracleSchema(connection, schema));
+			Filled = true;
+			return list;
 		}
 	}
 }

@@ -13,6 +13,8 @@ namespace Devart.DbForge
 	public abstract class DataConnectionSupport : ExplorerHierarchy, IDataConnectionSupport
 	{
 		private readonly DbObjectManager dbObjectManager = new DbObjectManager();
+		private readonly DbObjectNodeFactory nodeFactory = new DbObjectNodeFactory();
+		private readonly DbObjectFactory factory = new DbObjectFactory();
 
 		public abstract bool IsOpen { get; }
 		public abstract Guid Provider { get; }
@@ -21,7 +23,44 @@ namespace Devart.DbForge
 		public abstract IServerInformation ServerInformation { get; }
 		public abstract void Open();
 		public abstract void Close();
-		public abstract IDbCommand CreateCommand(string sql);
+		public abstract Data.IDbCommandExtension CreateCommand(string sql);
+		public abstract IDbConnection LockIDbConnection(object owner);
+		public abstract void UnlockIDbConnection(IDbConnection connection, bool close);
+		public abstract event EventHandler Closing;
+
+		public void OpenFromAsyncOperation(Devart.Shell.Common.AsyncOperation.AsyncOperation operation)
+		{
+			if (!IsOpen)
+				Open();
+		}
+
+		/// <summary>
+		/// An error is fatal when the session was lost with it.
+		/// </summary>
+		public bool IsFatalError(Exception exception)
+		{
+			return !IsOpen;
+		}
+
+		public IDbObject FindDatabase(string name, object reserved)
+		{
+			return CreateObjectByType(name, false, false, true, null, new[] { "Database" }) as IDbObject;
+		}
+
+		public SchemaType SchemaType
+		{
+			get { return SchemaType.All; }
+		}
+
+		public DbObjectNodeFactory DbObjectNodeFactory
+		{
+			get { return nodeFactory; }
+		}
+
+		public DbObjectFactory Factory
+		{
+			get { return factory; }
+		}
 
 		public IHierarchy Hierarchy
 		{

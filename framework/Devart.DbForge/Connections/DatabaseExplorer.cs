@@ -29,6 +29,11 @@ namespace Devart.DbForge
 			}
 		}
 
+		public IHierarchyWindow Window
+		{
+			get { return ((DataConnectionService)ServiceManager.GetService<IDataConnectionService>()).HierarchyWindow; }
+		}
+
 		/// <summary>
 		/// The node selected in the explorer.
 		/// </summary>
@@ -314,7 +319,7 @@ namespace Devart.DbForge
 			}
 			try
 			{
-				using (Data.Oracle.OracleConnection connection = new Data.Oracle.OracleConnection(OracleConnectionSupport.BuildConnectionString(server.Text, user.Text, password.Text)))
+				using (Devart.Data.Oracle.OracleConnection connection = new Devart.Data.Oracle.OracleConnection(OracleDataConnectionSupport.BuildConnectionString(server.Text, user.Text, password.Text)))
 					connection.Open();
 			}
 			catch (Exception ex)

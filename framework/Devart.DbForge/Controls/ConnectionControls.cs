@@ -86,7 +86,7 @@ namespace Devart.DbForge.Controls
 				connectionSupport = value;
 				list.Items.Clear();
 				if (value != null)
-					list.Items.AddRange(OracleConnectionSupport.ReadSchemas(value).ToArray());
+					list.Items.AddRange(OracleDataConnectionSupport.ReadSchemas(value).ToArray());
 				Check(initialDatabases);
 			}
 		}

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Devart.Shell;
 
-namespace Devart.DbForge.Compare
+namespace Devart.DbForge
 {
 	/// <summary>
 	/// The options of a schema comparison's scripts.
@@ -13,6 +13,10 @@ namespace Devart.DbForge.Compare
 		object GetValue(string name);
 		void SetValue(string name, object value);
 	}
+}
+
+namespace Devart.DbForge.Compare
+{
 
 	/// <summary>
 	/// Scripts the change from one object to another; from nothing, that is the object's CREATE

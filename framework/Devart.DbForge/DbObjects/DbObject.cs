@@ -27,7 +27,8 @@ namespace Devart.DbForge
 		string ObjectType { get; }
 
 		/// <summary>
-		/// The schema the object belongs to, as its own part of a name.
+		/// The schema within the object's database, as its own part of a name; an Oracle owner is
+		/// the database, so none.
 		/// </summary>
 		string SchemaName { get; }
 
@@ -76,17 +77,6 @@ namespace Devart.DbForge
 	}
 }
 
-namespace Devart.Shell.Common.AsyncOperation
-{
-	/// <summary>
-	/// A long operation the user may cancel.
-	/// </summary>
-	public interface IAsyncOperation
-	{
-		bool CancelRequested { get; }
-	}
-}
-
 namespace Devart.DbForge.DbObjects
 {
 	public abstract class DbObject : IDbObject
@@ -113,7 +103,7 @@ namespace Devart.DbForge.DbObjects
 
 		public string SchemaName
 		{
-			get { return Owner; }
+			get { return null; }
 		}
 		public IDataConnectionSupport ConnectionSupport { get; private set; }
 
@@ -264,6 +254,11 @@ namespace Devart.DbForge.DbObjects
 		/// The object types the explorer shows, in their folders' order.
 		/// </summary>
 		public static readonly string[] FolderTypes = { "TABLE", "VIEW", "MATERIALIZED VIEW", "PROCEDURE", "FUNCTION", "PACKAGE", "TRIGGER", "TYPE", "SEQUENCE", "SYNONYM" };
+
+		internal static bool HasFolder(string objectType)
+		{
+			return folders.ContainsKey(objectType);
+		}
 
 		public static string GetFolderName(string objectType)
 		{

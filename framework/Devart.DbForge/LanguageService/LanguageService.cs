@@ -61,21 +61,12 @@ namespace Devart.DbForge.LanguageService
 	}
 
 	/// <summary>
-	/// The text of an editor, read as tokens.
+	/// The text of an editor, read as tokens; the moniker names what the text is.
 	/// </summary>
 	public interface IDbSource
 	{
+		string Moniker { get; set; }
 		ISqlTokenSource GetTokenSource();
-	}
-
-	/// <summary>
-	/// A SQL editor; positions are (column, line).
-	/// </summary>
-	public interface ICodeEditor
-	{
-		object Source { get; }
-		Point CaretPosition { get; set; }
-		Rectangle Selection { get; set; }
 	}
 
 	internal sealed class OracleSyntaxSchema : ISyntaxSchema
@@ -191,53 +182,6 @@ namespace Devart.DbForge.LanguageService
 				else
 					column++;
 			}
-		}
-	}
-
-	/// <summary>
-	/// The SQL document's view: a text box with the connection's name above it.
-	/// </summary>
-	internal sealed class CodeEditor : Panel, ICodeEditor, IDbSource
-	{
-		private readonly TextBox editor;
-
-		public CodeEditor(TextBox editor)
-		{
-			this.editor = editor;
-		}
-
-		public object Source
-		{
-			get { return this; }
-		}
-
-		public ISqlTokenSource GetTokenSource()
-		{
-			return new SqlTokenSource(editor.Text, ServiceManager.GetContainer(Constants.OracleProviderId).Resolve<ISyntaxSchema>());
-		}
-
-		public Point CaretPosition
-		{
-			get
-			{
-				string before = editor.Text.Substring(0, editor.SelectionStart);
-				return new Point(before.Length - before.LastIndexOf('\n') - 1, before.Count(c => c == '\n'));
-			}
-			set { editor.Select(IndexOf(value), 0); }
-		}
-
-		/// <summary>
-		/// From the rectangle's location, its width in characters along one line.
-		/// </summary>
-		public Rectangle Selection
-		{
-			get { return new Rectangle(CaretPosition, new Size(editor.SelectionLength, 0)); }
-			set { editor.Select(IndexOf(value.Location), value.Width); }
-		}
-
-		private int IndexOf(Point position)
-		{
-			return editor.GetFirstCharIndexFromLine(position.Y) + position.X;
 		}
 	}
 }

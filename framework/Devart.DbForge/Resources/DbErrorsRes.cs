@@ -19,5 +19,10 @@ namespace Devart.DbForge
 		{
 			get { return ResourceManager.GetString("ObjectNotExists"); }
 		}
+
+		public static string CannotNavigateToDbObject
+		{
+			get { return ResourceManager.GetString("CannotNavigateToDbObject"); }
+		}
 	}
 }

@@ -29,5 +29,30 @@ namespace Devart.DbForge
 		{
 			get { return ResourceManager.GetString("SessionManagerKillUser"); }
 		}
+
+		public static string FindObjectForm_SearchStatusName
+		{
+			get { return ResourceManager.GetString("FindObjectForm_SearchStatusName"); }
+		}
+
+		public static string FindObjectForm_SearchStatusSource
+		{
+			get { return ResourceManager.GetString("FindObjectForm_SearchStatusSource"); }
+		}
+
+		public static string FindObjectForm_SearchStatusData
+		{
+			get { return ResourceManager.GetString("FindObjectForm_SearchStatusData"); }
+		}
+
+		public static string FindObjectForm_CannotFindObject
+		{
+			get { return ResourceManager.GetString("FindObjectForm_CannotFindObject"); }
+		}
+
+		public static string FindObjectForm_SearchStated
+		{
+			get { return ResourceManager.GetString("FindObjectForm_SearchStated"); }
+		}
 	}
 }

@@ -30,6 +30,11 @@ namespace Devart.DbForge.Shell
 			GetRegistrationContainer().Register(typeof(SqlExecutor), typeof(ISqlExecutor), null, false);
 			GetRegistrationContainer().RegisterInstance<IDbObjectCompiler>(new DbObjectCompiler());
 			GetRegistrationContainer().RegisterInstance<LanguageService.ISyntaxSchema>(new LanguageService.OracleSyntaxSchema());
+			GetRegistrationContainer().RegisterInstance<IDbLanguageService>(new OracleLanguageService());
+			GetRegistrationContainer().Register(typeof(DbObjectDescriber), typeof(IDbObjectDescriber), null, false);
+			GetRegistrationContainer().RegisterInstance<IDbObjectScriptGenerationHelper>(new OracleScriptGenerationHelper());
+			ServiceManager.AddService<ITextEditorService>(new TextEditorService());
+			ServiceManager.UIShell.RegisterEditorFactory(DocumentFactories.OracleCommonDocumentIdGuid, DocumentUtils.OpenObjectEditor);
 			DataConnectionService connections = new DataConnectionService();
 			ServiceManager.AddService<IDataConnectionService>(connections);
 			IIocContainerBuilder shell = (IIocContainerBuilder)ServiceManager.Container;
@@ -104,6 +109,13 @@ namespace Devart.DbForge.Shell
 			commands.AddCommand("Deactivate", "Standard", null, "&Deactivate Product", "Releases the product's licence", -1, CommandBehaviour.None);
 			ServiceManager.CommandBars.AddBarControl(CommandBarControlType.Button, "Activate", "Standard", "CRHelpMenu", 4010, CommandBarItemFlags.BeginAGroup);
 			ServiceManager.CommandBars.AddBarControl(CommandBarControlType.Button, "Deactivate", "Standard", "CRHelpMenu", 4020);
+			commands.AddCommand("Copy", "Standard", "Ctrl+C", "&Copy", "Copies the selection to the clipboard", 3010, CommandBehaviour.None);
+			commands.AddCommand("SelectAll", "Standard", "Ctrl+A", "Select &All", "Selects the whole text", 3011, CommandBehaviour.None);
+			if (ServiceManager.Features.IsAvailable("Search"))
+			{
+				commands.AddCommand("ShowSqlSearch", "SqlSearch", null, "SQL &Search", "Shows the search of objects, their DDL and their data", 3500, CommandBehaviour.None);
+				ServiceManager.CommandBars.AddBarControl(CommandBarControlType.Button, "ShowSqlSearch", "SqlSearch", "CRViewMenu", 1200);
+			}
 		}
 
 		protected override void RegisterCommandHandlers()
@@ -111,6 +123,7 @@ namespace Devart.DbForge.Shell
 			base.RegisterCommandHandlers();
 			RegisterCommandHandlers("Activate", "Standard", (ICommand c, ref CommandStatus s, object p) => CreateActivationCommands().Activate(ProductInfo), UpdateActivation);
 			RegisterCommandHandlers("Deactivate", "Standard", (ICommand c, ref CommandStatus s, object p) => CreateActivationCommands().Deactivate(ProductInfo), UpdateActivation);
+			RegisterCommandHandlers("ShowSqlSearch", "SqlSearch", (ICommand c, ref CommandStatus s, object p) => ShowToolWindow(ToolWindows.SqlSearch), null);
 		}
 
 		private void UpdateActivation(ICommand command, ref CommandStatus status, object parameter)

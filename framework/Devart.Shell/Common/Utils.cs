@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Microsoft.Win32;
 
@@ -110,6 +111,38 @@ namespace Devart.Shell.Common.Utils
 		public static void SetDataToClipboard(string data, string format)
 		{
 			Clipboard.SetData(format, data);
+		}
+
+		/// <summary>
+		/// The regular expression of a search text: its characters as they are, but with wildcards '*' (any
+		/// text) and '?' (one character); whole words between word boundaries; otherwise, with matchPart, the
+		/// text anywhere in a longer one.
+		/// </summary>
+		public static string GetRegexpPattern(string text, bool useWildCards, bool wholeWords, bool matchPart)
+		{
+			string pattern = Regex.Escape(text ?? string.Empty);
+			if (useWildCards)
+				pattern = pattern.Replace(@"\*", ".*").Replace(@"\?", ".");
+			if (wholeWords)
+				return @"\b" + pattern + @"\b";
+			return matchPart ? ".*" + pattern + ".*" : pattern;
+		}
+
+		public static bool WildCardExist(string text)
+		{
+			return text != null && text.IndexOfAny(new[] { '*', '?' }) >= 0;
+		}
+
+		/// <summary>
+		/// The LIKE pattern (escape character '\') of a search text: '*' and '?' as % and _ with wildcards;
+		/// anywhere in the value unless exact.
+		/// </summary>
+		public static string GetSqlPattern(string text, bool useWildCards, bool exact)
+		{
+			string pattern = (text ?? string.Empty).Replace("\\", "\\\\").Replace("%", "\\%").Replace("_", "\\_");
+			if (useWildCards)
+				pattern = pattern.Replace('*', '%').Replace('?', '_');
+			return exact ? pattern : "%" + pattern + "%";
 		}
 
 		/// <summary>

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Linq;
+using System.Text.RegularExpressions;
+using Devart.Shell.Common.Utils;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using DevExpress.Utils;
@@ -71,6 +73,53 @@ namespace Devart.Shell.Controls
 		public int CurrentPageOffset { get; set; }
 		public bool EditImmediatelly { get; set; }
 		public bool UseDisabledStatePainter { get; set; }
+	}
+
+	/// <summary>
+	/// A grid of a DataTable's rows that match FilterString (wildcards, whole words and case as the fields
+	/// say) in any cell; ShowTransparentLabel shows or hides the label laid over the grid.
+	/// </summary>
+	public class FilterGridControl : GridControl
+	{
+		private readonly Label label = new Label { Dock = DockStyle.Fill, TextAlign = System.Drawing.ContentAlignment.MiddleCenter, Visible = false };
+		private DataTable table, shown;
+		protected bool useWildCards, wholeWords, ignoreCase;
+
+		public FilterGridControl()
+		{
+			Controls.Add(label);
+			label.BringToFront();
+		}
+
+		public string FilterString { get; set; }
+
+		public void ShowTransparentLabel(bool show)
+		{
+			label.Visible = show;
+		}
+
+		/// <summary>
+		/// Shows the rows of the bound table that match the filter.
+		/// </summary>
+		public void UpdateFilter()
+		{
+			if (DataSource != shown)
+				table = DataSource as DataTable;
+			if (table == null)
+				return;
+			if (string.IsNullOrEmpty(FilterString))
+			{
+				shown = table;
+				DataSource = table;
+				return;
+			}
+			Regex pattern = new Regex(MiscUtils.GetRegexpPattern(FilterString, useWildCards, wholeWords, true), ignoreCase ? RegexOptions.IgnoreCase : RegexOptions.None);
+			shown = table.Clone();
+			foreach (DataRow row in table.Rows)
+				if (row.ItemArray.Any(value => pattern.IsMatch(Convert.ToString(value))))
+					shown.ImportRow(row);
+			DataSource = shown;
+		}
 	}
 
 	public class CheckChangedEventArgs : EventArgs
@@ -405,15 +454,21 @@ namespace Devart.Shell.Controls
 	}
 
 	/// <summary>
-	/// A flat button on its parent's background, drawn as an arrow (Kind Right: pointing right, else
-	/// down) and framed while the mouse is over it. It is given no text or image, and Transparent
-	/// true, ButtonType Custom, Pushed false and an empty TextColor, which is how it is drawn: those
-	/// are only kept.
+	/// A flat button on its parent's background, drawn as its image (ImageList and ImageIndex) or else as
+	/// an arrow (Kind Right: pointing right, else down), framed while the mouse is over it and sunken while
+	/// Pushed; ToolTip is its tool tip. Transparent, ButtonType and TextColor are only kept.
 	/// </summary>
 	public class TransparentButton : SimpleButton
 	{
-		private bool allowFocus = true, hot;
+		private readonly System.Windows.Forms.ToolTip toolTip = new System.Windows.Forms.ToolTip();
+		private bool allowFocus = true, hot, pushed;
 		private ButtonPredefines kind = ButtonPredefines.Combo;
+
+		public string ToolTip
+		{
+			get { return toolTip.GetToolTip(this); }
+			set { toolTip.SetToolTip(this, value); }
+		}
 
 		public TransparentButton()
 		{
@@ -442,7 +497,16 @@ namespace Devart.Shell.Controls
 			}
 		}
 
-		public bool Pushed { get; set; }
+		public bool Pushed
+		{
+			get { return pushed; }
+			set
+			{
+				pushed = value;
+				Invalidate();
+			}
+		}
+
 		public Color TextColor { get; set; }
 		public bool Transparent { get; set; }
 
@@ -464,9 +528,17 @@ namespace Devart.Shell.Controls
 		{
 			Rectangle bounds = ClientRectangle;
 			ButtonRenderer.DrawParentBackground(e.Graphics, bounds, this);
-			if (hot)
+			if (pushed)
+				ControlPaint.DrawBorder3D(e.Graphics, bounds, Border3DStyle.SunkenOuter);
+			else if (hot)
 				ControlPaint.DrawBorder3D(e.Graphics, bounds, Border3DStyle.RaisedInner);
 			int cx = bounds.X + bounds.Width / 2, cy = bounds.Y + bounds.Height / 2;
+			if (ImageList != null && ImageIndex >= 0 && ImageIndex < ImageList.Images.Count)
+			{
+				Image image = ImageList.Images[ImageIndex];
+				e.Graphics.DrawImage(image, cx - image.Width / 2, cy - image.Height / 2);
+				return;
+			}
 			Point[] arrow = kind == ButtonPredefines.Right ? new[] { new Point(cx - 2, cy - 4), new Point(cx + 2, cy), new Point(cx - 2, cy + 4) }
 				: new[] { new Point(cx - 4, cy - 2), new Point(cx + 5, cy - 2), new Point(cx, cy + 3) };
 			using (Brush brush = new SolidBrush(Enabled ? ForeColor : SystemColors.GrayText))
@@ -519,6 +591,17 @@ namespace Devart.Shell.Controls
 		protected override void PaintCell(DataGridViewCellPaintingEventArgs e, object value, BaseEditViewInfo viewInfo)
 		{
 			PaintIconAndText(e, SelectIcon(viewInfo), GetDisplayText(value), false);
+		}
+	}
+
+	/// <summary>
+	/// The bars' controller of the studio's own tool windows; the bars take no visual style here.
+	/// </summary>
+	public class StyledBarAndDockingController : DevExpress.XtraBars.BarAndDockingController
+	{
+		public StyledBarAndDockingController(System.ComponentModel.IContainer container)
+			: base(container)
+		{
 		}
 	}
 }

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Drawing.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using DevExpress.Utils.Drawing;
 
 namespace DevExpress.Utils
 {
@@ -27,10 +28,17 @@ namespace DevExpress.Utils
 		Center
 	}
 
+	public enum Trimming
+	{
+		Default,
+		EllipsisCharacter
+	}
+
 	public class TextOptions
 	{
 		public HorzAlignment HAlignment { get; set; }
 		public VertAlignment VAlignment { get; set; }
+		public Trimming Trimming { get; set; }
 	}
 
 	public class AppearanceOptions
@@ -49,9 +57,12 @@ namespace DevExpress.Utils
 
 		internal event EventHandler Changed;
 
+		/// <summary>
+		/// The font; while none is set, the default font of where the appearance is used (if any).
+		/// </summary>
 		public Font Font
 		{
-			get { return font; }
+			get { return font ?? DefaultFont; }
 			set
 			{
 				font = value;
@@ -69,6 +80,44 @@ namespace DevExpress.Utils
 		{
 			get { return options; }
 		}
+
+		internal Font DefaultFont { get; set; }
+		internal Color ForeColor { get; set; }
+
+		/// <summary>
+		/// Draws the text in one line in the bounds, with the font and color, centered when
+		/// HAlignment says so, and cut with an ellipsis when Trimming says so. Vertically it is
+		/// always centered (Default and Center alike).
+		/// </summary>
+		public void DrawString(GraphicsCache cache, string text, Rectangle bounds)
+		{
+			TextFormatFlags flags = TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter;
+			if (textOptions.HAlignment == HorzAlignment.Center)
+				flags |= TextFormatFlags.HorizontalCenter;
+			if (textOptions.Trimming == Trimming.EllipsisCharacter)
+				flags |= TextFormatFlags.EndEllipsis;
+			TextRenderer.DrawText(cache.Graphics, text, Font ?? Control.DefaultFont, bounds, ForeColor.IsEmpty ? SystemColors.ControlText : ForeColor, flags);
+		}
+	}
+
+	/// <summary>
+	/// An appearance as the designer keeps it.
+	/// </summary>
+	public class SerializableAppearanceObject : AppearanceObject
+	{
+	}
+
+	/// <summary>
+	/// A key (with modifiers) that does what a button does; Keys.None: none.
+	/// </summary>
+	public class KeyShortcut
+	{
+		public KeyShortcut(Keys key)
+		{
+			Key = key;
+		}
+
+		public Keys Key { get; private set; }
 	}
 
 	/// <summary>
@@ -145,6 +194,22 @@ namespace DevExpress.Utils
 		{
 			return images != null && index >= 0 && index < images.Images.Count ? images.Images[index] : null;
 		}
+	}
+}
+
+namespace DevExpress.Utils.Drawing
+{
+	/// <summary>
+	/// The surface a custom-draw handler paints on.
+	/// </summary>
+	public class GraphicsCache
+	{
+		public GraphicsCache(Graphics graphics)
+		{
+			Graphics = graphics;
+		}
+
+		public Graphics Graphics { get; private set; }
 	}
 }
 

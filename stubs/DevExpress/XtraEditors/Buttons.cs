@@ -18,7 +18,8 @@ namespace DevExpress.XtraEditors
 	public enum LabelAutoSizeMode
 	{
 		Default,
-		Vertical
+		Vertical,
+		Horizontal
 	}
 
 	public enum WaitAnimationOptions
@@ -157,7 +158,8 @@ namespace DevExpress.XtraEditors
 		}
 
 		/// <summary>
-		/// Vertical: the height fits the text wrapped at the width.
+		/// Vertical: the height fits the text wrapped at the width; Horizontal: the size fits the text
+		/// in one line.
 		/// </summary>
 		public LabelAutoSizeMode AutoSizeMode
 		{
@@ -193,6 +195,25 @@ namespace DevExpress.XtraEditors
 		{
 			if (autoSizeMode == LabelAutoSizeMode.Vertical && Dock != DockStyle.Fill && Dock != DockStyle.Left && Dock != DockStyle.Right)
 				Height = MeasureText(Math.Max(1, Width - Padding.Horizontal)).Height + Padding.Vertical;
+			else if (autoSizeMode == LabelAutoSizeMode.Horizontal && Dock == DockStyle.None)
+				Size = HorizontalSize();
+		}
+
+		private Size HorizontalSize()
+		{
+			Size text = allowHtmlString ? HtmlText.Measure(Text, Font) : TextRenderer.MeasureText(Text, Font);
+			return new Size(text.Width + Padding.Horizontal, text.Height + Padding.Vertical);
+		}
+
+		protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+		{
+			if (autoSizeMode == LabelAutoSizeMode.Horizontal && Dock == DockStyle.None)
+			{
+				Size size = HorizontalSize();
+				width = size.Width;
+				height = size.Height;
+			}
+			base.SetBoundsCore(x, y, width, height, specified);
 		}
 
 		protected override void OnTextChanged(EventArgs e)

@@ -17,7 +17,8 @@ namespace DevExpress.XtraEditors.Controls
 	{
 		Combo,
 		Down,
-		Right
+		Right,
+		Glyph
 	}
 
 	public enum BorderStyles
@@ -26,10 +27,14 @@ namespace DevExpress.XtraEditors.Controls
 		NoBorder
 	}
 
+	/// <summary>
+	/// DisableTextEditor: the text is shown but can't be typed; HideTextEditor: no text box is shown.
+	/// </summary>
 	public enum TextEditStyles
 	{
 		Standard,
-		DisableTextEditor
+		DisableTextEditor,
+		HideTextEditor
 	}
 
 	public enum CheckStyles
@@ -39,19 +44,108 @@ namespace DevExpress.XtraEditors.Controls
 	}
 
 	/// <summary>
-	/// A button of an editor. Only drop-down buttons (Combo) are made, and every one is drawn as
-	/// such, so the kind is not kept.
+	/// A button of an editor. PopupContainerEdit draws every one as a drop-down button; LookUpEdit
+	/// draws each by its Kind (Glyph: its Image, else its caption) and shows its ToolTip.
 	/// </summary>
 	public class EditorButton
 	{
+		private ButtonPredefines kind;
+		private Image image;
+		private string toolTip;
+
 		public EditorButton(ButtonPredefines kind)
 		{
+			this.kind = kind;
+			Enabled = Visible = true;
+			Shortcut = new KeyShortcut(Keys.None);
+		}
+
+		/// <summary>
+		/// The designer's full form. The buttons are all at the right of the editor, the image where
+		/// the kind puts it, and drawn with the editor's look, so isLeft, imageLocation, appearance,
+		/// tag, superTip and enableImageTransparency are not kept.
+		/// </summary>
+		public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft, ImageLocation imageLocation, Image image, KeyShortcut shortcut,
+			AppearanceObject appearance, string toolTip, object tag, object superTip, bool enableImageTransparency)
+		{
+			this.kind = kind;
+			this.image = image;
+			this.toolTip = toolTip;
+			Caption = caption;
+			Width = width;
+			Enabled = enabled;
+			Visible = visible;
+			Shortcut = shortcut ?? new KeyShortcut(Keys.None);
+		}
+
+		internal EditorButtonCollection Collection { get; set; }
+		internal string Caption { get; private set; }
+
+		/// <summary>
+		/// The width; 0 or less: as wide as the image (or a drop-down arrow) needs.
+		/// </summary>
+		internal int Width { get; private set; }
+
+		internal bool Enabled { get; private set; }
+		internal bool Visible { get; private set; }
+
+		/// <summary>
+		/// The key that clicks the button while the editor has the focus.
+		/// </summary>
+		internal KeyShortcut Shortcut { get; private set; }
+
+		public ButtonPredefines Kind
+		{
+			get { return kind; }
+			set
+			{
+				kind = value;
+				Collection?.OnChanged();
+			}
+		}
+
+		public Image Image
+		{
+			get { return image; }
+			set
+			{
+				image = value;
+				Collection?.OnChanged();
+			}
+		}
+
+		public string ToolTip
+		{
+			get { return toolTip; }
+			set
+			{
+				toolTip = value;
+				Collection?.OnChanged();
+			}
+		}
+
+		/// <summary>
+		/// Whether pressing the button opens the editor's popup.
+		/// </summary>
+		internal bool IsDropDown
+		{
+			get { return kind == ButtonPredefines.Combo || kind == ButtonPredefines.Down; }
 		}
 	}
 
 	public class EditorButtonCollection : CollectionBase
 	{
 		internal event EventHandler Changed;
+
+		public EditorButton this[int index]
+		{
+			get { return (EditorButton)List[index]; }
+		}
+
+		internal void OnChanged()
+		{
+			Changed?.Invoke(this, EventArgs.Empty);
+		}
 
 		public int Add(EditorButton button)
 		{
@@ -66,11 +160,13 @@ namespace DevExpress.XtraEditors.Controls
 
 		protected override void OnInsertComplete(int index, object value)
 		{
+			((EditorButton)value).Collection = this;
 			Changed?.Invoke(this, EventArgs.Empty);
 		}
 
 		protected override void OnRemoveComplete(int index, object value)
 		{
+			((EditorButton)value).Collection = null;
 			Changed?.Invoke(this, EventArgs.Empty);
 		}
 
@@ -146,7 +242,9 @@ namespace DevExpress.XtraEditors.ViewInfo
 {
 	public enum CalcButtonType
 	{
-		Custom
+		Custom,
+		None,
+		RadioGroup
 	}
 
 	/// <summary>

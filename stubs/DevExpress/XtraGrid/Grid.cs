@@ -1,5 +1,5 @@
 // Stand-in for the DevExpress XtraGrid (which can't be had): a GridControl showing its GridView as a
-// DataGridView over a DataTable or DataView. Called members only.
+// DataGridView over a DataTable or DataView, or over a list of objects. Called members only.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -9,11 +9,14 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
+using DevExpress.Utils.Drawing;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Filtering;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.FilterEditor;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
@@ -67,7 +70,8 @@ namespace DevExpress.XtraGrid
 		}
 
 		/// <summary>
-		/// A DataTable or DataView.
+		/// A DataTable or DataView, or a list of objects (an IBindingList's changes are shown as
+		/// they are made).
 		/// </summary>
 		public object DataSource
 		{
@@ -103,6 +107,17 @@ namespace DevExpress.XtraGrid
 	public class GridEmbeddedNavigator
 	{
 		public string Name { get; set; }
+		public Padding Margin { get; set; }
+	}
+
+	/// <summary>
+	/// What a column's filter compares: its values or their display text. This grid has no column
+	/// filters, so it is kept.
+	/// </summary>
+	public enum ColumnFilterMode
+	{
+		Value,
+		DisplayText
 	}
 
 	public enum ColumnSortMode
@@ -174,11 +189,39 @@ namespace DevExpress.XtraGrid.Views.Base
 	public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
 
 	/// <summary>
-	/// A cell about to be shown; a handler may change the text it shows.
+	/// Something of a view about to be painted in Bounds: a handler that paints it itself (on Cache
+	/// or Graphics, with Appearance) sets Handled.
 	/// </summary>
-	public class RowCellCustomDrawEventArgs : EventArgs
+	public class CustomDrawEventArgs : EventArgs
 	{
-		public RowCellCustomDrawEventArgs(int rowHandle, GridColumn column, object cellValue, string displayText)
+		public CustomDrawEventArgs(GraphicsCache cache, Rectangle bounds, AppearanceObject appearance)
+		{
+			Cache = cache;
+			Bounds = bounds;
+			Appearance = appearance;
+		}
+
+		public GraphicsCache Cache { get; private set; }
+		public Rectangle Bounds { get; private set; }
+		public AppearanceObject Appearance { get; private set; }
+		public bool Handled { get; set; }
+
+		public Graphics Graphics
+		{
+			get { return Cache.Graphics; }
+		}
+	}
+
+	public delegate void CustomDrawEventHandler(object sender, CustomDrawEventArgs e);
+
+	/// <summary>
+	/// A cell about to be painted; a handler may paint it itself (and set Handled), or change the
+	/// text it shows.
+	/// </summary>
+	public class RowCellCustomDrawEventArgs : CustomDrawEventArgs
+	{
+		public RowCellCustomDrawEventArgs(GraphicsCache cache, Rectangle bounds, AppearanceObject appearance, int rowHandle, GridColumn column, object cellValue, string displayText)
+			: base(cache, bounds, appearance)
 		{
 			RowHandle = rowHandle;
 			Column = column;
@@ -242,7 +285,12 @@ namespace DevExpress.XtraGrid.Views.Base
 		/// <summary>
 		/// What is at the point, in the grid control's coordinates.
 		/// </summary>
-		public abstract BaseHitInfo CalcHitInfo(Point point);
+		public BaseHitInfo CalcHitInfo(Point point)
+		{
+			return CalcHitInfoCore(point);
+		}
+
+		internal abstract BaseHitInfo CalcHitInfoCore(Point point);
 
 		public virtual void BeginInit()
 		{
@@ -275,20 +323,58 @@ namespace DevExpress.XtraGrid.Columns
 	/// <summary>
 	/// A column of a GridView, showing the data field FieldName. The width stays within MinWidth and
 	/// MaxWidth (0: no maximum); VisibleIndex is the place among the shown columns, -1 when hidden.
+	/// A column the rows are grouped by is not shown while they are (its VisibleIndex is kept).
 	/// </summary>
 	public class GridColumn
 	{
 		private static readonly RepositoryItem textEdit = new RepositoryItem();
 		private readonly OptionsColumnFilter optionsFilter = new OptionsColumnFilter();
 		private readonly OptionsColumn optionsColumn = new OptionsColumn();
+		private readonly AppearanceObject appearanceCell = new AppearanceObject();
 		private string caption = string.Empty;
 		private int width = 75, minWidth = 20, maxWidth;
 		private int visibleIndex = -1;
 		private RepositoryItem columnEdit;
 
+		public GridColumn()
+		{
+			appearanceCell.Changed += (sender, e) => View?.UpdateColumn(this);
+		}
+
 		public string FieldName { get; set; }
 		public GridView View { get; internal set; }
 		internal DataGridViewColumn GridColumnCore { get; set; }
+
+		/// <summary>
+		/// The look of the cells: Font is the font they are shown in.
+		/// </summary>
+		public AppearanceObject AppearanceCell
+		{
+			get { return appearanceCell; }
+		}
+
+		/// <summary>
+		/// The place in the view's Columns.
+		/// </summary>
+		public int AbsoluteIndex
+		{
+			get { return View != null ? View.Columns.IndexOf(this) : -1; }
+		}
+
+		public ColumnFilterMode FilterMode { get; set; }
+
+		/// <summary>
+		/// Groups the rows by the column's values (after the columns they are grouped by already).
+		/// </summary>
+		public void Group()
+		{
+			View?.SetGrouped(this, true);
+		}
+
+		public void UnGroup()
+		{
+			View?.SetGrouped(this, false);
+		}
 
 		public string Caption
 		{
@@ -448,6 +534,11 @@ namespace DevExpress.XtraGrid.Columns
 			List.Add(column);
 		}
 
+		internal int IndexOf(GridColumn column)
+		{
+			return List.IndexOf(column);
+		}
+
 		protected override void OnInsertComplete(int index, object value)
 		{
 			view.OnColumnAdded((GridColumn)value);
@@ -468,6 +559,11 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 		public GridColumn Column { get; internal set; }
 		public int RowHandle { get; internal set; }
 		public bool InRowCell { get; internal set; }
+
+		/// <summary>
+		/// On a row (data or group row), its cells or its indicator.
+		/// </summary>
+		public bool InRow { get; internal set; }
 	}
 
 	/// <summary>
@@ -527,12 +623,35 @@ namespace DevExpress.XtraGrid.Views.Grid
 	{
 		public GridOptionsBehavior()
 		{
-			Editable = true;
+			Editable = CopyToClipboardWithColumnHeaders = true;
 		}
 
 		public DefaultBoolean AllowAddRows { get; set; }
 		public DefaultBoolean AllowDeleteRows { get; set; }
 		public bool Editable { get; set; }
+
+		/// <summary>
+		/// Kept: the grid always keeps the focused row when its rows are read anew.
+		/// </summary>
+		public bool KeepFocusedRowOnUpdate { get; set; }
+
+		/// <summary>
+		/// Whether Ctrl+C copies the column captions above the rows.
+		/// </summary>
+		public bool CopyToClipboardWithColumnHeaders { get; set; }
+	}
+
+	public class GridOptionsHint
+	{
+		public GridOptionsHint()
+		{
+			ShowCellHints = true;
+		}
+
+		/// <summary>
+		/// Whether a cell whose text is cut shows it whole in a tool tip.
+		/// </summary>
+		public bool ShowCellHints { get; set; }
 	}
 
 	public class GridOptionsCustomization
@@ -610,16 +729,25 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public bool ColumnAutoWidth { get; set; }
 		public bool ShowGroupPanel { get; set; }
 		public bool ShowIndicator { get; set; }
+
+		/// <summary>
+		/// Kept: cells show one line of text, so every row is as high as RowHeight.
+		/// </summary>
+		public bool RowAutoHeight { get; set; }
+
 		public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
 		public WaitAnimationOptions WaitAnimationOptions { get; set; }
 	}
 
 	/// <summary>
-	/// Shows the rows of a DataTable or DataView (the columns made from its fields) in a
-	/// DataGridView. A row handle is the row's place among the rows shown: those whose shown
-	/// columns' text contains FindFilterText, in the order of the column last clicked (if any).
-	/// Editable: a click or Space toggles a check-box cell, other cells edit in place;
-	/// ShowingEditor can refuse either.
+	/// Shows the rows of a DataTable or DataView (the columns made from its fields), or the items of
+	/// a list (the columns made from the item type's browsable properties), in a DataGridView. A
+	/// row handle is the row's place among the data rows shown: those whose shown columns' text
+	/// contains FindFilterText, in the order of the column last clicked (if any). Editable: a click
+	/// or Space toggles a check-box cell, other cells edit in place; ShowingEditor can refuse either.
+	/// Grouped by columns (GridColumn.Group), the data rows are ordered by the grouped columns'
+	/// values and each run of equal values follows a group row showing GroupFormat; group rows have
+	/// the handles -1, -2, ... in the order shown, and are always expanded.
 	/// </summary>
 	public class GridView : BaseView
 	{
@@ -634,9 +762,16 @@ namespace DevExpress.XtraGrid.Views.Grid
 		private readonly GridOptionsNavigation optionsNavigation = new GridOptionsNavigation();
 		private readonly GridOptionsSelection optionsSelection = new GridOptionsSelection();
 		private readonly GridOptionsView optionsView = new GridOptionsView();
+		private readonly GridOptionsHint optionsHint = new GridOptionsHint();
+		private readonly List<GridColumn> groupedColumns = new List<GridColumn>();
 		private DataView source;
-		private List<DataRow> rows = new List<DataRow>();
-		private HashSet<DataRow> shownRows = new HashSet<DataRow>();
+		private IList list;
+		private PropertyDescriptorCollection itemProperties;
+		private List<object> rows = new List<object>();
+		private HashSet<object> shownRows = new HashSet<object>();
+		private List<GroupRow> groupRows = new List<GroupRow>();
+		private List<int> shownHandles;
+		private int[] dataRowIndexes;
 		private bool dirty;
 		private int lockCount;
 		private string findFilterText = string.Empty;
@@ -660,12 +795,28 @@ namespace DevExpress.XtraGrid.Views.Grid
 			grid.ColumnWidthChanged += Grid_ColumnWidthChanged;
 			grid.KeyDown += Grid_KeyDown;
 			grid.CurrentCellChanged += Grid_CurrentCellChanged;
+			grid.RowPostPaint += Grid_RowPostPaint;
+			grid.MouseUp += (sender, e) => MouseUp?.Invoke(this, e);
+			grid.DoubleClick += (sender, e) => DoubleClick?.Invoke(this, e);
 			optionsView.Changed = ApplyOptions;
+			GroupFormat = "{0}: [#image]{1} {2}";
 		}
 
 		public event CellValueChangedEventHandler CellValueChanged;
 		public event FocusedRowChangedEventHandler FocusedRowChanged;
 		public event RowCellCustomDrawEventHandler CustomDrawCell;
+
+		/// <summary>
+		/// Raised when the grid shows no rows, to paint its empty area.
+		/// </summary>
+		public event CustomDrawEventHandler CustomDrawEmptyForeground;
+
+		/// <summary>
+		/// The mouse events of the grid, in the grid control's coordinates.
+		/// </summary>
+		public event MouseEventHandler MouseUp;
+
+		public event EventHandler DoubleClick;
 
 		public ViewFilter ActiveFilter
 		{
@@ -673,16 +824,32 @@ namespace DevExpress.XtraGrid.Views.Grid
 		}
 
 		/// <summary>
-		/// This grid does not group rows.
+		/// How many columns the rows are grouped by.
 		/// </summary>
 		public int GroupCount
 		{
-			get { return 0; }
+			get { return groupedColumns.Count; }
 		}
+
+		/// <summary>
+		/// The text of a group row: {0} the column's caption, {1} the value's text, {2} the number of
+		/// its rows in brackets; "[#image]" (no image here) is left out.
+		/// </summary>
+		public string GroupFormat { get; set; }
 
 		public bool IsGroupRow(int rowHandle)
 		{
-			return false;
+			EnsureRows();
+			return rowHandle < 0 && rowHandle != GridControl.InvalidRowHandle && -rowHandle - 1 < groupRows.Count;
+		}
+
+		/// <summary>
+		/// Whether the handle is of a data row or a group row shown.
+		/// </summary>
+		public bool IsValidRowHandle(int rowHandle)
+		{
+			EnsureRows();
+			return (rowHandle >= 0 && rowHandle < rows.Count) || IsGroupRow(rowHandle);
 		}
 
 		public int SelectedRowsCount
@@ -745,6 +912,11 @@ namespace DevExpress.XtraGrid.Views.Grid
 			get { return optionsView; }
 		}
 
+		public GridOptionsHint OptionsHint
+		{
+			get { return optionsHint; }
+		}
+
 		public DrawFocusRectStyle FocusRectStyle { get; set; }
 
 		public BorderStyles BorderStyle
@@ -787,12 +959,15 @@ namespace DevExpress.XtraGrid.Views.Grid
 			}
 		}
 
+		/// <summary>
+		/// The number of rows shown: data rows and group rows.
+		/// </summary>
 		public int RowCount
 		{
 			get
 			{
 				EnsureRows();
-				return rows.Count;
+				return ShownCount;
 			}
 		}
 
@@ -801,23 +976,31 @@ namespace DevExpress.XtraGrid.Views.Grid
 			get
 			{
 				EnsureRows();
-				int row = grid.CurrentCellAddress.Y;
-				return row >= 0 && row < rows.Count ? row : GridControl.InvalidRowHandle;
+				return HandleOfIndex(grid.CurrentCellAddress.Y);
 			}
 			set
 			{
 				EnsureRows();
-				if (value < 0 || value >= rows.Count || value >= grid.RowCount)
+				int index = IndexOfHandle(value);
+				if (index < 0 || index >= grid.RowCount)
 					return;
-				int column = grid.CurrentCellAddress.X >= 0 ? grid.CurrentCellAddress.X : visibleColumns.Count > 0 ? visibleColumns[0].GridColumnCore.Index : -1;
+				int column = grid.CurrentCellAddress.X >= 0 && grid.Columns[grid.CurrentCellAddress.X].Visible ? grid.CurrentCellAddress.X : FirstShownColumnIndex();
 				if (column >= 0)
-					grid.MoveTo(column, value);
+					grid.MoveTo(column, index);
 			}
 		}
 
 		public GridColumn FocusedColumn
 		{
 			get { return grid.CurrentCellAddress.X >= 0 ? ColumnOf(grid.CurrentCellAddress.X) : null; }
+		}
+
+		/// <summary>
+		/// The value of the focused cell; null when none is focused.
+		/// </summary>
+		public object FocusedValue
+		{
+			get { return FocusedColumn == null ? null : GetRowCellValue(FocusedRowHandle, FocusedColumn); }
 		}
 
 		public GridViewInfo ViewInfo
@@ -839,19 +1022,44 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 		internal override int ListSourceRowCount
 		{
-			get { return source == null ? 0 : source.Count; }
+			get { return list == null ? 0 : list.Count; }
+		}
+
+		private static DataView AsDataView(object dataSource)
+		{
+			return dataSource as DataView ?? (dataSource as DataTable)?.DefaultView;
+		}
+
+		private static IList AsList(object dataSource)
+		{
+			IListSource listSource = dataSource as IListSource;
+			return AsDataView(dataSource) ?? (listSource != null ? listSource.GetList() : dataSource as IList);
+		}
+
+		/// <summary>
+		/// The properties of a list's items that are shown as columns: the browsable ones.
+		/// </summary>
+		private static PropertyDescriptorCollection GetItemProperties(IList items)
+		{
+			PropertyDescriptor[] properties = ListBindingHelper.GetListItemProperties(items).Cast<PropertyDescriptor>().Where(property => property.IsBrowsable).ToArray();
+			return new PropertyDescriptorCollection(properties, true);
 		}
 
 		internal override void SetDataSource(object dataSource)
 		{
-			if (source != null)
-				source.ListChanged -= Source_ListChanged;
-			source = dataSource as DataView ?? (dataSource as DataTable)?.DefaultView;
-			if (source != null)
+			IBindingList bindingList = list as IBindingList;
+			if (bindingList != null)
+				bindingList.ListChanged -= Source_ListChanged;
+			source = AsDataView(dataSource);
+			list = AsList(dataSource);
+			itemProperties = list == null || source != null ? null : GetItemProperties(list);
+			bindingList = list as IBindingList;
+			if (bindingList != null)
+				bindingList.ListChanged += Source_ListChanged;
+			if (list != null)
 			{
-				source.ListChanged += Source_ListChanged;
 				if (columns.Count == 0)
-					AddColumns();
+					AddColumns(list);
 				foreach (GridColumn column in columns)
 					UpdateColumn(column);
 			}
@@ -859,16 +1067,36 @@ namespace DevExpress.XtraGrid.Views.Grid
 			RefreshData();
 		}
 
-		private void AddColumns()
+		/// <summary>
+		/// Makes the columns of the fields of a table, or of the browsable properties of a list's items
+		/// (captioned with their display names).
+		/// </summary>
+		private void AddColumns(IList items)
 		{
-			foreach (DataColumn field in source.Table.Columns)
-				columns.Add(new GridColumn { FieldName = field.ColumnName, Caption = field.Caption, VisibleIndex = int.MaxValue });
+			DataView view = items as DataView;
+			if (view != null)
+			{
+				foreach (DataColumn field in view.Table.Columns)
+					columns.Add(new GridColumn { FieldName = field.ColumnName, Caption = field.Caption, VisibleIndex = int.MaxValue });
+				return;
+			}
+			foreach (PropertyDescriptor property in GetItemProperties(items))
+				columns.Add(new GridColumn { FieldName = property.Name, Caption = property.DisplayName, VisibleIndex = int.MaxValue });
 		}
 
 		/// <summary>
 		/// Makes the columns anew from the data source's fields.
 		/// </summary>
 		public void PopulateColumns()
+		{
+			PopulateColumns(list);
+		}
+
+		/// <summary>
+		/// Makes the columns anew from the fields of the data source given (a table or a list), which
+		/// the grid shows, or is about to.
+		/// </summary>
+		public void PopulateColumns(object dataSource)
 		{
 			// Mono's DataGridView keeps the current cell and the selection of the rows that clearing the
 			// columns removes.
@@ -878,16 +1106,25 @@ namespace DevExpress.XtraGrid.Views.Grid
 				column.View = null;
 			columns.Clear();
 			visibleColumns.Clear();
+			groupedColumns.Clear();
 			grid.Columns.Clear();
 			sortColumn = null;
-			if (source != null)
-				AddColumns();
+			IList items = AsList(dataSource);
+			if (items != null)
+			{
+				if (items != list && !(items is DataView))
+					itemProperties = GetItemProperties(items);
+				AddColumns(items);
+			}
 			RefreshData();
 		}
 
 		internal Type GetColumnType(GridColumn column)
 		{
-			return source != null && source.Table.Columns.Contains(column.FieldName) ? source.Table.Columns[column.FieldName].DataType : typeof(object);
+			if (source != null)
+				return source.Table.Columns.Contains(column.FieldName) ? source.Table.Columns[column.FieldName].DataType : typeof(object);
+			PropertyDescriptor property = itemProperties?.Find(column.FieldName, false);
+			return property != null ? property.PropertyType : typeof(object);
 		}
 		public override void EndInit()
 		{
@@ -901,6 +1138,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 			grid.ReadOnly = !optionsBehavior.Editable;
 			grid.StandardTab = !optionsNavigation.UseTabKey;
 			grid.ColumnHeadersVisible = optionsView.ShowColumnHeaders;
+			grid.ShowCellToolTips = optionsHint.ShowCellHints;
+			grid.ClipboardCopyMode = optionsBehavior.CopyToClipboardWithColumnHeaders ? DataGridViewClipboardCopyMode.EnableAlwaysIncludeHeaderText : DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
 		}
 
 		#region Columns
@@ -934,32 +1173,65 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 		/// <summary>
 		/// Puts the DataGridView's columns in the order shown (the hidden ones last), by their places
-		/// in its collection: Mono doesn't keep DisplayIndex orders.
+		/// in its collection: Mono doesn't keep DisplayIndex orders. The columns the rows are grouped
+		/// by are hidden.
 		/// </summary>
 		private void ArrangeColumns()
 		{
 			DataGridViewColumn[] order = visibleColumns.Concat(columns.Except(visibleColumns)).Select(column => column.GridColumnCore).Where(core => core != null).ToArray();
 			if (order.Where((core, i) => core.Index != i || core.DisplayIndex != i).Any())
 			{
-				DataRow focused = ShownCurrentRow();
+				object focused = ShownCurrentRow();
 				grid.Columns.Clear();
 				grid.Columns.AddRange(order);
 				if (lockCount == 0 && order.Length > 0)
 				{
-					grid.RowCount = rows.Count;
+					grid.RowCount = ShownCount;
 					if (focused != null && rows.Contains(focused))
 						FocusedRowHandle = rows.IndexOf(focused);
 				}
 			}
 			for (int i = 0; i < order.Length; i++)
-				order[i].Visible = i < visibleColumns.Count;
+			{
+				bool visible = i < visibleColumns.Count && !groupedColumns.Contains((GridColumn)order[i].Tag);
+				if (order[i].Visible == visible)
+					continue;
+				// Mono's DataGridView fails to hide the column of the current cell.
+				int focused = FocusedRowHandle;
+				if (!visible && grid.CurrentCellAddress.X == order[i].Index)
+					grid.CurrentCell = null;
+				order[i].Visible = visible;
+				if (focused != GridControl.InvalidRowHandle && grid.CurrentCell == null)
+					FocusedRowHandle = focused;
+			}
+		}
+
+		private int FirstShownColumnIndex()
+		{
+			DataGridViewColumn first = grid.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
+			return first == null ? -1 : first.Index;
 		}
 
 		protected virtual bool IsCheckColumn(GridColumn column)
 		{
 			if (column.ColumnEdit != null)
 				return column.ColumnEdit is RepositoryItemCheckEdit;
-			return source != null && source.Table.Columns.Contains(column.FieldName) && source.Table.Columns[column.FieldName].DataType == typeof(bool);
+			return GetColumnType(column) == typeof(bool);
+		}
+
+		/// <summary>
+		/// Groups the rows by the column (after those they are grouped by already), or no more by it.
+		/// </summary>
+		internal void SetGrouped(GridColumn column, bool grouped)
+		{
+			if (groupedColumns.Contains(column) == grouped)
+				return;
+			if (grouped)
+				groupedColumns.Add(column);
+			else
+				groupedColumns.Remove(column);
+			RefreshData();
+			ArrangeColumns();
 		}
 
 		/// <summary>
@@ -992,6 +1264,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 			core.Width = column.Width;
 			core.MinimumWidth = Math.Max(2, column.MinWidth);
 			core.Resizable = column.MaxWidth > 0 && column.MaxWidth <= column.MinWidth ? DataGridViewTriState.False : DataGridViewTriState.True;
+			core.DefaultCellStyle.Font = column.AppearanceCell.Options.UseFont ? column.AppearanceCell.Font : null;
+			column.AppearanceCell.DefaultFont = grid.DefaultCellStyle.Font ?? grid.Font;
 			grid.Invalidate();
 		}
 
@@ -1014,6 +1288,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 			int best = TextRenderer.MeasureText(column.Caption, grid.ColumnHeadersDefaultCellStyle.Font ?? grid.Font).Width + 24;
 			int count = BestFitMaxRowCount > 0 ? Math.Min(BestFitMaxRowCount, rows.Count) : rows.Count;
 			bool check = IsCheckColumn(column);
+			if (column.AppearanceCell.Options.UseFont)
+				cellFont = column.AppearanceCell.Font;
 			for (int handle = 0; handle < count; handle++)
 			{
 				object value = GetRowCellValue(handle, column);
@@ -1047,12 +1323,24 @@ namespace DevExpress.XtraGrid.Views.Grid
 		#endregion
 
 		#region Rows
-		private string GetDisplayText(DataRow row, GridColumn column)
+		/// <summary>
+		/// The row's value of the field: a table row's field, a list item's property.
+		/// </summary>
+		private object GetValue(object row, string fieldName)
 		{
-			return column.RealColumnEdit.GetDisplayText(row.Table.Columns.Contains(column.FieldName) ? row[column.FieldName] : null);
+			DataRow dataRow = row as DataRow;
+			if (dataRow != null)
+				return dataRow.Table.Columns.Contains(fieldName) ? dataRow[fieldName] : null;
+			PropertyDescriptor property = row == null ? null : itemProperties?.Find(fieldName, false);
+			return property != null ? property.GetValue(row) : null;
 		}
 
-		private bool Matches(DataRow row)
+		private string GetDisplayText(object row, GridColumn column)
+		{
+			return column.RealColumnEdit.GetDisplayText(GetValue(row, column.FieldName));
+		}
+
+		private bool Matches(object row)
 		{
 			if (findFilterText.Length == 0)
 				return true;
@@ -1062,24 +1350,74 @@ namespace DevExpress.XtraGrid.Views.Grid
 			return false;
 		}
 
-		private int Compare(DataRow x, DataRow y)
+		private int Compare(object x, object y, GridColumn column)
 		{
-			object a = x[sortColumn.FieldName], b = y[sortColumn.FieldName];
+			object a = GetValue(x, column.FieldName), b = GetValue(y, column.FieldName);
 			bool noA = a == null || a is DBNull, noB = b == null || b is DBNull;
 			if (noA || noB)
 				return noA == noB ? 0 : noA ? -1 : 1;
 			if (a.GetType() == b.GetType() && a is IComparable)
 				return ((IComparable)a).CompareTo(b);
-			return string.Compare(GetDisplayText(x, sortColumn), GetDisplayText(y, sortColumn), StringComparison.CurrentCultureIgnoreCase);
+			return string.Compare(GetDisplayText(x, column), GetDisplayText(y, column), StringComparison.CurrentCultureIgnoreCase);
+		}
+
+		private int CompareGroups(object x, object y)
+		{
+			foreach (GridColumn column in groupedColumns)
+			{
+				int result = Compare(x, y, column);
+				if (result != 0)
+					return result;
+			}
+			return 0;
 		}
 
 		/// <summary>
-		/// The row of the current cell, among the rows the DataGridView shows (not read anew).
+		/// The table row or list item at the place in the data source.
 		/// </summary>
-		private DataRow ShownCurrentRow()
+		private object RowAt(int index)
+		{
+			object item = list[index];
+			return item is DataRowView ? ((DataRowView)item).Row : item;
+		}
+
+		private int ShownCount
+		{
+			get { return shownHandles != null ? shownHandles.Count : rows.Count; }
+		}
+
+		/// <summary>
+		/// The handle of the row shown at the place in the DataGridView.
+		/// </summary>
+		private int HandleOfIndex(int index)
+		{
+			if (index < 0 || index >= ShownCount)
+				return GridControl.InvalidRowHandle;
+			return shownHandles != null ? shownHandles[index] : index;
+		}
+
+		/// <summary>
+		/// The place in the DataGridView of the row with the handle; -1 when it isn't shown.
+		/// </summary>
+		private int IndexOfHandle(int rowHandle)
+		{
+			EnsureRows();
+			if (rowHandle >= 0 && rowHandle < rows.Count)
+				return shownHandles != null ? dataRowIndexes[rowHandle] : rowHandle;
+			return IsGroupRow(rowHandle) ? groupRows[-rowHandle - 1].Index : -1;
+		}
+
+		/// <summary>
+		/// The row of the current cell, among the rows the DataGridView shows (not read anew); null
+		/// on a group row.
+		/// </summary>
+		private object ShownCurrentRow()
 		{
 			int index = grid.CurrentCellAddress.Y;
-			return index >= 0 && index < rows.Count && index < grid.RowCount ? rows[index] : null;
+			if (index < 0 || index >= grid.RowCount)
+				return null;
+			int handle = HandleOfIndex(index);
+			return handle >= 0 ? rows[handle] : null;
 		}
 
 		private void EnsureRows()
@@ -1087,18 +1425,78 @@ namespace DevExpress.XtraGrid.Views.Grid
 			if (!dirty)
 				return;
 			dirty = false;
-			List<DataRow> shown = new List<DataRow>();
-			if (source != null)
-				foreach (DataRowView view in source)
-					if (Matches(view.Row))
-						shown.Add(view.Row);
-			if (sortColumn != null && source != null && source.Table.Columns.Contains(sortColumn.FieldName))
+			List<object> shown = new List<object>();
+			if (list != null)
+				for (int index = 0; index < list.Count; index++)
+				{
+					object row = RowAt(index);
+					if (Matches(row))
+						shown.Add(row);
+				}
+			if (sortColumn != null && (source != null ? source.Table.Columns.Contains(sortColumn.FieldName) : itemProperties?.Find(sortColumn.FieldName, false) != null))
 			{
-				Comparison<DataRow> compare = sortDescending ? (Comparison<DataRow>)((x, y) => Compare(y, x)) : Compare;
-				shown = shown.Select((row, index) => new { row, index }).OrderBy(item => item.row, Comparer<DataRow>.Create(compare)).ThenBy(item => item.index).Select(item => item.row).ToList();
+				Comparison<object> compare = sortDescending ? (Comparison<object>)((x, y) => Compare(y, x, sortColumn)) : (x, y) => Compare(x, y, sortColumn);
+				shown = shown.Select((row, index) => new { row, index }).OrderBy(item => item.row, Comparer<object>.Create(compare)).ThenBy(item => item.index).Select(item => item.row).ToList();
 			}
+			if (groupedColumns.Count > 0)
+				shown = shown.Select((row, index) => new { row, index }).OrderBy(item => item.row, Comparer<object>.Create(CompareGroups)).ThenBy(item => item.index).Select(item => item.row).ToList();
 			rows = shown;
-			shownRows = new HashSet<DataRow>(shown);
+			shownRows = new HashSet<object>(shown);
+			MakeGroupRows();
+		}
+
+		/// <summary>
+		/// Lays the group rows out before the runs of data rows with equal grouped values, one level a
+		/// grouped column.
+		/// </summary>
+		private void MakeGroupRows()
+		{
+			groupRows = new List<GroupRow>();
+			if (groupedColumns.Count == 0)
+			{
+				shownHandles = null;
+				dataRowIndexes = null;
+				return;
+			}
+			shownHandles = new List<int>();
+			dataRowIndexes = new int[rows.Count];
+			GroupRow[] open = new GroupRow[groupedColumns.Count];
+			for (int handle = 0; handle < rows.Count; handle++)
+			{
+				int level = 0;
+				if (handle > 0)
+					while (level < groupedColumns.Count && Compare(rows[handle - 1], rows[handle], groupedColumns[level]) == 0)
+						level++;
+				for (; level < groupedColumns.Count; level++)
+				{
+					GridColumn column = groupedColumns[level];
+					open[level] = new GroupRow(column, GetValue(rows[handle], column.FieldName), level, shownHandles.Count);
+					groupRows.Add(open[level]);
+					shownHandles.Add(-groupRows.Count);
+				}
+				foreach (GroupRow group in open)
+					group.Count++;
+				dataRowIndexes[handle] = shownHandles.Count;
+				shownHandles.Add(handle);
+			}
+		}
+
+		/// <summary>
+		/// The text the group row shows, by GroupFormat.
+		/// </summary>
+		private string GetGroupRowText(GroupRow group)
+		{
+			string format = (GroupFormat ?? string.Empty).Replace("[#image]", string.Empty);
+			string text;
+			try
+			{
+				text = string.Format(format, group.Column.Caption, group.Column.RealColumnEdit.GetDisplayText(group.Value), "(" + group.Count + ")");
+			}
+			catch (FormatException)
+			{
+				text = format;
+			}
+			return string.Join(" ", text.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
 		}
 
 		/// <summary>
@@ -1109,30 +1507,41 @@ namespace DevExpress.XtraGrid.Views.Grid
 			dirty = true;
 			if (lockCount > 0)
 				return;
-			DataRow focused = ShownCurrentRow();
+			if (grid.InvokeRequired)
+			{
+				if (grid.IsHandleCreated)
+					grid.BeginInvoke(new MethodInvoker(RefreshData));
+				return;
+			}
+			object focused = ShownCurrentRow();
 			EnsureRows();
 			// Mono's DataGridView fails to move the current cell off rows it removes.
-			if (grid.CurrentCellAddress.Y >= rows.Count)
+			if (grid.CurrentCellAddress.Y >= ShownCount)
 				grid.CurrentCell = null;
 			if (grid.Columns.Count > 0)
-				grid.RowCount = rows.Count;
+				grid.RowCount = ShownCount;
 			int handle = focused == null ? -1 : rows.IndexOf(focused);
 			if (handle >= 0)
 				FocusedRowHandle = handle;
 			grid.Invalidate();
 		}
 
+		/// <summary>
+		/// Shows a change of the data source: a changed row, or one added at the end, without reading
+		/// the rows anew where the order and grouping allow. A change made on another thread is shown
+		/// on the grid's.
+		/// </summary>
 		private void Source_ListChanged(object sender, ListChangedEventArgs e)
 		{
-			if (!dirty && e.NewIndex >= 0 && e.NewIndex < source.Count)
+			if (!dirty && e.NewIndex >= 0 && e.NewIndex < list.Count && !grid.InvokeRequired)
 			{
-				DataRow row = source[e.NewIndex].Row;
-				if (e.ListChangedType == ListChangedType.ItemChanged && sortColumn == null && shownRows.Contains(row) == Matches(row))
+				object row = RowAt(e.NewIndex);
+				if (e.ListChangedType == ListChangedType.ItemChanged && sortColumn == null && groupedColumns.Count == 0 && shownRows.Contains(row) == Matches(row))
 				{
 					grid.Invalidate();
 					return;
 				}
-				if (e.ListChangedType == ListChangedType.ItemAdded && sortColumn == null && e.NewIndex == source.Count - 1)
+				if (e.ListChangedType == ListChangedType.ItemAdded && sortColumn == null && groupedColumns.Count == 0 && e.NewIndex == list.Count - 1)
 				{
 					if (Matches(row))
 					{
@@ -1172,18 +1581,35 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public int GetRowHandle(int dataSourceIndex)
 		{
 			EnsureRows();
-			if (source == null || dataSourceIndex < 0 || dataSourceIndex >= source.Count)
+			if (list == null || dataSourceIndex < 0 || dataSourceIndex >= list.Count)
 				return GridControl.InvalidRowHandle;
-			int handle = rows.IndexOf(source[dataSourceIndex].Row);
+			int handle = rows.IndexOf(RowAt(dataSourceIndex));
 			return handle >= 0 ? handle : GridControl.InvalidRowHandle;
 		}
 
 		public DataRow GetDataRow(int rowHandle)
 		{
 			EnsureRows();
-			return rowHandle >= 0 && rowHandle < rows.Count ? rows[rowHandle] : null;
+			return rowHandle >= 0 && rowHandle < rows.Count ? rows[rowHandle] as DataRow : null;
 		}
 
+		/// <summary>
+		/// The data source's row of the handle: a table's DataRowView or a list's item; null for a
+		/// group row.
+		/// </summary>
+		public object GetRow(int rowHandle)
+		{
+			EnsureRows();
+			if (rowHandle < 0 || rowHandle >= rows.Count)
+				return null;
+			object row = rows[rowHandle];
+			return source != null ? source.Cast<DataRowView>().FirstOrDefault(view => view.Row == row) : row;
+		}
+
+		/// <summary>
+		/// The cell's value; of a group row, its value of the column it groups by (null for the
+		/// other columns).
+		/// </summary>
 		public object GetRowCellValue(int rowHandle, GridColumn column)
 		{
 			return column == null ? null : GetRowCellValue(rowHandle, column.FieldName);
@@ -1191,16 +1617,38 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 		public object GetRowCellValue(int rowHandle, string fieldName)
 		{
-			DataRow row = GetDataRow(rowHandle);
-			return row != null && row.Table.Columns.Contains(fieldName) ? row[fieldName] : null;
+			EnsureRows();
+			if (IsGroupRow(rowHandle))
+			{
+				GroupRow group = groupRows[-rowHandle - 1];
+				return group.Column.FieldName == fieldName ? group.Value : null;
+			}
+			return rowHandle >= 0 && rowHandle < rows.Count ? GetValue(rows[rowHandle], fieldName) : null;
+		}
+
+		/// <summary>
+		/// The text the cell shows.
+		/// </summary>
+		public string GetRowCellDisplayText(int rowHandle, GridColumn column)
+		{
+			return column == null ? string.Empty : column.RealColumnEdit.GetDisplayText(GetRowCellValue(rowHandle, column));
 		}
 
 		private void SetRowCellValue(int rowHandle, GridColumn column, object value)
 		{
-			DataRow row = GetDataRow(rowHandle);
-			if (row == null || column == null)
+			EnsureRows();
+			if (rowHandle < 0 || rowHandle >= rows.Count || column == null)
 				return;
-			row[column.FieldName] = value ?? DBNull.Value;
+			DataRow row = rows[rowHandle] as DataRow;
+			if (row != null)
+				row[column.FieldName] = value ?? DBNull.Value;
+			else
+			{
+				PropertyDescriptor property = itemProperties?.Find(column.FieldName, false);
+				if (property == null || property.IsReadOnly)
+					return;
+				property.SetValue(rows[rowHandle], value);
+			}
 			OnCellValueChanged(new CellValueChangedEventArgs(column));
 		}
 
@@ -1211,8 +1659,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 		public void SelectRow(int rowHandle)
 		{
-			if (rowHandle >= 0 && rowHandle < grid.RowCount)
-				grid.Rows[rowHandle].Selected = true;
+			int index = IndexOfHandle(rowHandle);
+			if (index >= 0 && index < grid.RowCount)
+				grid.Rows[index].Selected = true;
 		}
 
 		public void ClearSelection()
@@ -1222,12 +1671,22 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 		public bool IsRowSelected(int rowHandle)
 		{
-			return rowHandle >= 0 && rowHandle < grid.RowCount && (grid.Rows.GetRowState(rowHandle) & DataGridViewElementStates.Selected) != 0;
+			int index = IndexOfHandle(rowHandle);
+			return index >= 0 && index < grid.RowCount && IsIndexSelected(index);
 		}
 
+		private bool IsIndexSelected(int index)
+		{
+			return (grid.Rows.GetRowState(index) & DataGridViewElementStates.Selected) != 0;
+		}
+
+		/// <summary>
+		/// The handles of the selected rows (group rows included), in the order shown.
+		/// </summary>
 		public int[] GetSelectedRows()
 		{
-			return Enumerable.Range(0, grid.RowCount).Where(IsRowSelected).ToArray();
+			EnsureRows();
+			return Enumerable.Range(0, Math.Min(grid.RowCount, ShownCount)).Where(IsIndexSelected).Select(HandleOfIndex).ToArray();
 		}
 		#endregion
 
@@ -1239,10 +1698,11 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 		private bool CanEdit(int rowHandle, GridColumn column)
 		{
-			if (!optionsBehavior.Editable || column == null || rowHandle < 0 || rowHandle >= grid.RowCount)
+			int index = rowHandle >= 0 ? IndexOfHandle(rowHandle) : -1;
+			if (!optionsBehavior.Editable || column == null || index < 0 || index >= grid.RowCount)
 				return false;
-			if (grid.CurrentCellAddress != new Point(column.GridColumnCore.Index, rowHandle))
-				grid.CurrentCell = grid[column.GridColumnCore.Index, rowHandle];
+			if (grid.CurrentCellAddress != new Point(column.GridColumnCore.Index, index))
+				grid.CurrentCell = grid[column.GridColumnCore.Index, index];
 			CancelEventArgs e = new CancelEventArgs();
 			ShowingEditor?.Invoke(this, e);
 			return !e.Cancel;
@@ -1262,25 +1722,32 @@ namespace DevExpress.XtraGrid.Views.Grid
 			int[] selection = selectionAtMouseDown;
 			selectionAtMouseDown = null;
 			GridColumn column = ColumnOf(e.ColumnIndex);
-			if (e.Button != MouseButtons.Left || e.RowIndex < 0 || column == null || !IsCheckColumn(column) || !CanEdit(e.RowIndex, column))
+			int rowHandle = HandleOfIndex(e.RowIndex);
+			if (e.Button != MouseButtons.Left || rowHandle < 0 || column == null || !IsCheckColumn(column) || !CanEdit(rowHandle, column))
 				return;
-			if (selection != null && selection.Contains(e.RowIndex))
+			if (selection != null && selection.Contains(rowHandle))
 				foreach (int handle in selection)
 					SelectRow(handle);
-			ToggleCheckCell(e.RowIndex, column);
+			ToggleCheckCell(rowHandle, column);
 		}
 
 		private void Grid_KeyDown(object sender, KeyEventArgs e)
 		{
 			GridColumn column = FocusedColumn;
-			if (e.KeyCode != Keys.Space || e.Modifiers != Keys.None || column == null || !IsCheckColumn(column) || !CanEdit(grid.CurrentCellAddress.Y, column))
+			int rowHandle = FocusedRowHandle;
+			if (e.KeyCode != Keys.Space || e.Modifiers != Keys.None || column == null || !IsCheckColumn(column) || rowHandle < 0 || !CanEdit(rowHandle, column))
 				return;
-			ToggleCheckCell(grid.CurrentCellAddress.Y, column);
+			ToggleCheckCell(rowHandle, column);
 			e.Handled = true;
 		}
 
 		private void Grid_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
 		{
+			if (HandleOfIndex(e.RowIndex) < 0)
+			{
+				e.Cancel = true;
+				return;
+			}
 			CancelEventArgs args = new CancelEventArgs();
 			ShowingEditor?.Invoke(this, args);
 			e.Cancel = args.Cancel;
@@ -1289,7 +1756,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		private void Grid_CellValuePushed(object sender, DataGridViewCellValueEventArgs e)
 		{
 			GridColumn column = ColumnOf(e.ColumnIndex);
-			SetRowCellValue(e.RowIndex, column, e.Value);
+			SetRowCellValue(HandleOfIndex(e.RowIndex), column, e.Value);
 			column?.ColumnEdit?.RaiseEditValueChanged(this);
 		}
 		#endregion
@@ -1298,19 +1765,16 @@ namespace DevExpress.XtraGrid.Views.Grid
 		private void Grid_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
 		{
 			GridColumn column = ColumnOf(e.ColumnIndex);
-			DataRow row = GetDataRow(e.RowIndex);
-			if (column == null || row == null)
+			EnsureRows();
+			int rowHandle = HandleOfIndex(e.RowIndex);
+			if (column == null || rowHandle == GridControl.InvalidRowHandle)
 				return;
-			if (IsCheckColumn(column))
-				e.Value = true.Equals(GetRowCellValue(e.RowIndex, column));
-			else if (CustomDrawCell != null)
-			{
-				RowCellCustomDrawEventArgs args = new RowCellCustomDrawEventArgs(e.RowIndex, column, GetRowCellValue(e.RowIndex, column), GetDisplayText(row, column));
-				CustomDrawCell(this, args);
-				e.Value = args.DisplayText;
-			}
+			if (rowHandle < 0)
+				e.Value = IsCheckColumn(column) ? (object)false : string.Empty;
+			else if (IsCheckColumn(column))
+				e.Value = true.Equals(GetRowCellValue(rowHandle, column));
 			else
-				e.Value = GetDisplayText(row, column);
+				e.Value = GetDisplayText(rows[rowHandle], column);
 		}
 
 		private void Grid_CurrentCellChanged(object sender, EventArgs e)
@@ -1321,15 +1785,92 @@ namespace DevExpress.XtraGrid.Views.Grid
 				FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(previous, focusedRowHandle));
 		}
 
+		/// <summary>
+		/// Paints a cell: a header as OnCustomDrawColumnHeader says; a group row's cells only as its
+		/// background (its text goes over the whole row afterwards); a data cell as CustomDrawCell
+		/// (raised with the cell's background painted) says, else as its ColumnEdit paints it, else
+		/// as the DataGridView does.
+		/// </summary>
 		private void Grid_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
 		{
 			GridColumn column = ColumnOf(e.ColumnIndex);
 			if (column == null)
 				return;
 			if (e.RowIndex < 0)
+			{
 				OnCustomDrawColumnHeader(column, e);
-			else if (column.ColumnEdit != null && !IsCheckColumn(column) && e.RowIndex < RowCount)
-				column.ColumnEdit.PaintCell(e, GetRowCellValue(e.RowIndex, column), new BaseEditViewInfo(new GridCellInfo(column, e.RowIndex)));
+				return;
+			}
+			int rowHandle = HandleOfIndex(e.RowIndex);
+			if (rowHandle == GridControl.InvalidRowHandle)
+				return;
+			if (rowHandle < 0)
+			{
+				bool selected = (e.State & DataGridViewElementStates.Selected) != 0;
+				using (Brush brush = new SolidBrush(selected ? e.CellStyle.SelectionBackColor : SystemColors.Control))
+					e.Graphics.FillRectangle(brush, e.CellBounds);
+				e.Handled = true;
+				return;
+			}
+			if (IsCheckColumn(column))
+				return;
+			if (CustomDrawCell != null && PaintCustomCell(e, rowHandle, column))
+				return;
+			if (column.ColumnEdit != null)
+				column.ColumnEdit.PaintCell(e, GetRowCellValue(rowHandle, column), new BaseEditViewInfo(new GridCellInfo(column, rowHandle)));
+		}
+
+		/// <summary>
+		/// Raises CustomDrawCell for a data cell; true when the cell is painted (by the handler, or
+		/// with the text the handler gave).
+		/// </summary>
+		private bool PaintCustomCell(DataGridViewCellPaintingEventArgs e, int rowHandle, GridColumn column)
+		{
+			bool selected = (e.State & DataGridViewElementStates.Selected) != 0;
+			string text = GetDisplayText(rows[rowHandle], column);
+			AppearanceObject appearance = new AppearanceObject { DefaultFont = e.CellStyle.Font ?? grid.Font, ForeColor = selected ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor };
+			Rectangle bounds = new Rectangle(e.CellBounds.X + 2, e.CellBounds.Y + 1, Math.Max(0, e.CellBounds.Width - 5), Math.Max(0, e.CellBounds.Height - 3));
+			e.Paint(e.CellBounds, DataGridViewPaintParts.All & ~DataGridViewPaintParts.ContentForeground);
+			RowCellCustomDrawEventArgs args = new RowCellCustomDrawEventArgs(new GraphicsCache(e.Graphics), bounds, appearance, rowHandle, column, GetRowCellValue(rowHandle, column), text);
+			CustomDrawCell(this, args);
+			if (!args.Handled && args.DisplayText == text)
+				return false;
+			if (!args.Handled)
+				appearance.DrawString(args.Cache, args.DisplayText, bounds);
+			e.Handled = true;
+			return true;
+		}
+
+		/// <summary>
+		/// Writes a group row's text over the whole row, indented by its level.
+		/// </summary>
+		private void Grid_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
+		{
+			int rowHandle = HandleOfIndex(e.RowIndex);
+			if (!IsGroupRow(rowHandle))
+				return;
+			GroupRow group = groupRows[-rowHandle - 1];
+			int left = e.RowBounds.Left + (grid.RowHeadersVisible ? grid.RowHeadersWidth : 0) - grid.HorizontalScrollingOffset + 4 + group.Level * 16;
+			Rectangle bounds = new Rectangle(left, e.RowBounds.Top, Math.Max(0, e.RowBounds.Right - left), e.RowBounds.Height - 1);
+			bool selected = (e.State & DataGridViewElementStates.Selected) != 0;
+			using (Font font = new Font(grid.DefaultCellStyle.Font ?? grid.Font, FontStyle.Bold))
+				TextRenderer.DrawText(e.Graphics, GetGroupRowText(group), font, bounds, selected ? grid.DefaultCellStyle.SelectionForeColor : SystemColors.ControlText,
+					TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine);
+			using (Pen pen = new Pen(SystemColors.ControlDark))
+				e.Graphics.DrawLine(pen, e.RowBounds.Left, e.RowBounds.Bottom - 1, e.RowBounds.Right, e.RowBounds.Bottom - 1);
+		}
+
+		/// <summary>
+		/// Raises CustomDrawEmptyForeground over the grid's empty area while it shows no rows.
+		/// </summary>
+		private void PaintEmptyForeground(Graphics graphics)
+		{
+			if (CustomDrawEmptyForeground == null || RowCount > 0)
+				return;
+			int top = grid.ColumnHeadersVisible ? grid.ColumnHeadersHeight : 0;
+			Rectangle bounds = new Rectangle(0, top, grid.ClientSize.Width, Math.Max(0, grid.ClientSize.Height - top));
+			AppearanceObject appearance = new AppearanceObject { DefaultFont = grid.Font, ForeColor = SystemColors.GrayText };
+			CustomDrawEmptyForeground(this, new CustomDrawEventArgs(new GraphicsCache(graphics), bounds, appearance));
 		}
 
 		private void Grid_ColumnWidthChanged(object sender, DataGridViewColumnEventArgs e)
@@ -1347,30 +1888,73 @@ namespace DevExpress.XtraGrid.Views.Grid
 				ColumnWidthChanged?.Invoke(this, new ColumnEventArgs());
 		}
 
-		public override BaseHitInfo CalcHitInfo(Point point)
+		/// <summary>
+		/// What is at the point, in the grid control's coordinates: InRow on any row, InRowCell on a
+		/// data row's cell.
+		/// </summary>
+		public new GridHitInfo CalcHitInfo(Point point)
 		{
 			point.Offset(-grid.Left, -grid.Top);
 			DataGridView.HitTestInfo hit = grid.HitTest(point.X, point.Y);
+			bool inRow = hit.Type == DataGridViewHitTestType.Cell || hit.Type == DataGridViewHitTestType.RowHeader;
+			int rowHandle = inRow ? HandleOfIndex(hit.RowIndex) : GridControl.InvalidRowHandle;
 			return new GridHitInfo
 			{
 				View = this,
 				IsValid = grid.ClientRectangle.Contains(point),
 				Column = ColumnOf(hit.ColumnIndex),
-				RowHandle = hit.Type == DataGridViewHitTestType.Cell || hit.Type == DataGridViewHitTestType.RowHeader ? hit.RowIndex : GridControl.InvalidRowHandle,
-				InRowCell = hit.Type == DataGridViewHitTestType.Cell
+				RowHandle = rowHandle,
+				InRow = inRow && rowHandle != GridControl.InvalidRowHandle,
+				InRowCell = hit.Type == DataGridViewHitTestType.Cell && rowHandle >= 0
 			};
 		}
+
+		internal override BaseHitInfo CalcHitInfoCore(Point point)
+		{
+			return CalcHitInfo(point);
+		}
 		#endregion
+
+		/// <summary>
+		/// The filter columns a filter editor offers for the view's columns. This grid has no filter
+		/// editor, so nothing here asks for them.
+		/// </summary>
+		protected virtual FilterColumnCollection CreateFilterColumnCollection()
+		{
+			return new ViewFilterColumnCollection(this);
+		}
 
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing)
 			{
-				if (source != null)
-					source.ListChanged -= Source_ListChanged;
+				IBindingList bindingList = list as IBindingList;
+				if (bindingList != null)
+					bindingList.ListChanged -= Source_ListChanged;
 				grid.Dispose();
 			}
 			base.Dispose(disposing);
+		}
+
+		/// <summary>
+		/// A group row: the grouped column's value shared by its Count data rows, at Index in the
+		/// DataGridView.
+		/// </summary>
+		private sealed class GroupRow
+		{
+			public GroupRow(GridColumn column, object value, int level, int index)
+			{
+				Column = column;
+				Value = value;
+				Level = level;
+				Index = index;
+			}
+
+			public GridColumn Column { get; private set; }
+			public object Value { get; private set; }
+			public int Level { get; private set; }
+			public int Index { get; private set; }
+			public int Count { get; set; }
 		}
 
 		private sealed class GridSurface : DataGridView
@@ -1419,8 +2003,27 @@ namespace DevExpress.XtraGrid.Views.Grid
 				// selection can be checked at once.
 				HitTestInfo hit = HitTest(e.X, e.Y);
 				GridColumn column = view.ColumnOf(hit.ColumnIndex);
-				view.selectionAtMouseDown = hit.Type == DataGridViewHitTestType.Cell && column != null && view.IsCheckColumn(column) && view.IsRowSelected(hit.RowIndex) ? view.GetSelectedRows() : null;
+				view.selectionAtMouseDown = hit.Type == DataGridViewHitTestType.Cell && column != null && view.IsCheckColumn(column) && view.IsIndexSelected(hit.RowIndex) ? view.GetSelectedRows() : null;
 				base.OnMouseDown(e);
+				// A right click focuses the row under the mouse (keeping the selection when the row is
+				// in it), so a menu shown then acts on that row.
+				if (e.Button == MouseButtons.Right && (hit.Type == DataGridViewHitTestType.Cell || hit.Type == DataGridViewHitTestType.RowHeader) && hit.RowIndex < RowCount && CurrentCellAddress.Y != hit.RowIndex)
+				{
+					bool keepSelection = view.IsIndexSelected(hit.RowIndex);
+					int[] selection = keepSelection ? SelectedRows.Cast<DataGridViewRow>().Select(row => row.Index).ToArray() : null;
+					int columnIndex = hit.ColumnIndex >= 0 && Columns[hit.ColumnIndex].Visible ? hit.ColumnIndex : view.FirstShownColumnIndex();
+					if (columnIndex >= 0)
+						MoveTo(columnIndex, hit.RowIndex);
+					if (selection != null)
+						foreach (int index in selection)
+							Rows[index].Selected = true;
+				}
+			}
+
+			protected override void OnPaint(PaintEventArgs e)
+			{
+				base.OnPaint(e);
+				view.PaintEmptyForeground(e.Graphics);
 			}
 		}
 	}

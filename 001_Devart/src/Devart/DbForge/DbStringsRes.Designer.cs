@@ -141,6 +141,12 @@ namespace Devart.DbForge {
 			}
 		}
 		
+		internal static string EnterSearchTextTooltip {
+			get {
+				return ResourceManager.GetString("EnterSearchTextTooltip", resourceCulture);
+			}
+		}
+
 		internal static string ConfirmDeleteObjects {
 			get {
 				return ResourceManager.GetString("ConfirmDeleteObjects", resourceCulture);
@@ -747,6 +753,12 @@ namespace Devart.DbForge {
 			}
 		}
 		
+		internal static string FindInObjectExplorerCmdTooltip {
+			get {
+				return ResourceManager.GetString("FindInObjectExplorerCmdTooltip", resourceCulture);
+			}
+		}
+
 		internal static string FindInDbExplorerCmdTooltip {
 			get {
 				return ResourceManager.GetString("FindInDbExplorerCmdTooltip", resourceCulture);
@@ -1377,6 +1389,18 @@ namespace Devart.DbForge {
 			}
 		}
 		
+		internal static string StartSearchTooltip {
+			get {
+				return ResourceManager.GetString("StartSearchTooltip", resourceCulture);
+			}
+		}
+
+		internal static string StopSearchTooltip {
+			get {
+				return ResourceManager.GetString("StopSearchTooltip", resourceCulture);
+			}
+		}
+
 		internal static string TableAltered {
 			get {
 				return ResourceManager.GetString("TableAltered", resourceCulture);

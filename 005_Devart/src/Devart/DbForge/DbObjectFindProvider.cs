@@ -1205,7 +1205,7 @@ namespace Devart.DbForge
     {
       Tracer.WriteException(e.Exception);
       // Exceptions after a cancel request are only traced, not shown to the user.
-      if (!((AsyncOperation)sender).CancelRequested)
+      if (!((Devart.Shell.Common.AsyncOperation.AsyncOperation)sender).CancelRequested)
         ServiceManager.HandleException(sender, e.Exception);
     }
     #endregion

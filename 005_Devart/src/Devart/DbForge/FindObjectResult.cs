@@ -356,7 +356,7 @@ namespace Devart.DbForge
     {
       // Without the object editors feature, source is shown in the summary window, and objects
       // that have no summary are only located in the explorer.
-      if (!ServiceManager.Container.IsRegistered<IFeature>("ObjectEditors"))
+      if (!ServiceManager.Container.IsRegistered<IFeature>("DbObjectEditors"))
       {
         IDbObject obj = this.GetDbObject();
         ISummaryObject summaryObject = obj as ISummaryObject;
@@ -441,7 +441,7 @@ namespace Devart.DbForge
                 bool useWildCards = findProvider.FindOptions.UseWildCards;
                 // The pattern is rebuilt from the current find settings, so the highlights follow
                 // the search options as they are now.
-                string pattern = Shell.Common.Utils.MiscUtils.GetRegexpPattern(findProvider.FindWhat, useWildCards, findProvider.FindOptions.MatchWholeWord, false);
+                string pattern = Devart.Shell.Common.Utils.MiscUtils.GetRegexpPattern(findProvider.FindWhat, useWildCards, findProvider.FindOptions.MatchWholeWord, false);
 
                 if (this._ddlMatches != null && this._ddlMatches.Count() > 0)
                 {

@@ -11,7 +11,7 @@ namespace Devart.DbForge.DbObjects.Oracle
 	/// <summary>
 	/// An object whose text the server keeps in ALL_SOURCE: routine, package, trigger, type.
 	/// </summary>
-	public abstract class OracleSourceObject : OracleDbObject
+	public abstract class OracleSourceObject : DbSourceObject
 	{
 		private static readonly Regex head = new Regex(@"^\s*(PROCEDURE|FUNCTION|PACKAGE\s+BODY|PACKAGE|TRIGGER|TYPE\s+BODY|TYPE)\s+(""[^""]+""|[\w$#]+)(\s*\.\s*(""[^""]+""|[\w$#]+))?", RegexOptions.IgnoreCase);
 

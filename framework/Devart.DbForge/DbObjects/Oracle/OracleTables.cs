@@ -22,6 +22,7 @@ namespace Devart.DbForge.DbObjects.Oracle
 
 	}
 
+
 	/// <summary>
 	/// The data type of a column: NUMBER(7,2), VARCHAR2(14), DATE, ...
 	/// </summary>
@@ -57,11 +58,37 @@ namespace Devart.DbForge.DbObjects.Oracle
 		}
 
 		/// <summary>
-		/// A character or raw type with its length, e.g. VARCHAR2(10).
+		/// The name of a type: the name given, or without one the type of the provider's type number
+		/// (OracleDbType); empty for a number it doesn't know.
 		/// </summary>
-		public static string GetTypeName(string name, int length)
+		public static string GetTypeName(string name, int providerType)
 		{
-			return string.Format("{0}({1})", name, length);
+			if (!string.IsNullOrEmpty(name))
+				return name;
+			switch ((Devart.Data.Oracle.OracleDbType)providerType)
+			{
+				case Devart.Data.Oracle.OracleDbType.BFile: return "BFILE";
+				case Devart.Data.Oracle.OracleDbType.Blob: return "BLOB";
+				case Devart.Data.Oracle.OracleDbType.Char: return "CHAR";
+				case Devart.Data.Oracle.OracleDbType.Clob: return "CLOB";
+				case Devart.Data.Oracle.OracleDbType.Date: return "DATE";
+				case Devart.Data.Oracle.OracleDbType.Double: return "BINARY_DOUBLE";
+				case Devart.Data.Oracle.OracleDbType.Float: return "BINARY_FLOAT";
+				case Devart.Data.Oracle.OracleDbType.Integer: return "INTEGER";
+				case Devart.Data.Oracle.OracleDbType.Long: return "LONG";
+				case Devart.Data.Oracle.OracleDbType.LongRaw: return "LONG RAW";
+				case Devart.Data.Oracle.OracleDbType.NChar: return "NCHAR";
+				case Devart.Data.Oracle.OracleDbType.NClob: return "NCLOB";
+				case Devart.Data.Oracle.OracleDbType.Number: return "NUMBER";
+				case Devart.Data.Oracle.OracleDbType.NVarChar: return "NVARCHAR2";
+				case Devart.Data.Oracle.OracleDbType.Raw: return "RAW";
+				case Devart.Data.Oracle.OracleDbType.Ref: return "REF";
+				case Devart.Data.Oracle.OracleDbType.RowId: return "ROWID";
+				case Devart.Data.Oracle.OracleDbType.TimeStamp: return "TIMESTAMP";
+				case Devart.Data.Oracle.OracleDbType.VarChar: return "VARCHAR2";
+				case Devart.Data.Oracle.OracleDbType.Xml: return "XMLTYPE";
+				default: return string.Empty;
+			}
 		}
 
 		public static explicit operator string(OracleColumnType type)
@@ -236,10 +263,11 @@ namespace Devart.DbForge.DbObjects.Oracle
 	/// <summary>
 	/// A table: its columns (ALL_TAB_COLUMNS) and constraints (ALL_CONSTRAINTS, ALL_CONS_COLUMNS).
 	/// </summary>
-	public class OracleTable : OracleDbObject
+	public class OracleTable : OracleDbObject, IDbTable
 	{
 		private List<OracleColumn> columns = new List<OracleColumn>();
 		private List<IOracleConstraint> constraints = new List<IOracleConstraint>();
+		private List<OracleTrigger> triggers = new List<OracleTrigger>();
 
 		public OracleTable(IDataConnectionSupport connectionSupport, string owner, string name)
 			: base(connectionSupport, owner, name, "Table", "TABLE")
@@ -257,6 +285,14 @@ namespace Devart.DbForge.DbObjects.Oracle
 		}
 
 		public string Tablespace { get; private set; }
+
+		/// <summary>
+		/// The triggers on the table (ALL_TRIGGERS), not described.
+		/// </summary>
+		public System.Collections.IEnumerable Triggers
+		{
+			get { return triggers; }
+		}
 
 		protected override void DoDescribe()
 		{
@@ -297,6 +333,10 @@ WHERE c.OWNER = :p0 AND c.TABLE_NAME = :p1 ORDER BY DECODE(c.CONSTRAINT_TYPE, 'P
 					constraint.Columns.Add(ReadText(reader, "COLUMN_NAME"));
 			}, Owner, Name);
 			constraints = byName.Values.Cast<IOracleConstraint>().ToList();
+			List<OracleTrigger> tableTriggers = new List<OracleTrigger>();
+			Query("SELECT OWNER, TRIGGER_NAME FROM ALL_TRIGGERS WHERE TABLE_OWNER = :p0 AND TABLE_NAME = :p1 ORDER BY TRIGGER_NAME",
+				reader => tableTriggers.Add(new OracleTrigger(ConnectionSupport, ReadText(reader, "OWNER"), ReadText(reader, "TRIGGER_NAME"))), Owner, Name);
+			triggers = tableTriggers;
 		}
 
 		internal static List<OracleColumn> ReadColumns(DbObject owner)
@@ -401,6 +441,20 @@ FROM ALL_TAB_COLUMNS WHERE OWNER = :p0 AND TABLE_NAME = :p1 ORDER BY COLUMN_ID",
 		protected override string BuildDdl()
 		{
 			return "CREATE MATERIALIZED VIEW " + FullName + "\nBUILD " + BuildMode + "\nREFRESH " + RefreshMethod + " ON " + RefreshMode + "\nAS\n" + (QueryText ?? string.Empty).TrimEnd() + ";\n";
+		}
+	}
+}
+
+namespace Devart.DbForge.DbObjects
+{
+	/// <summary>
+	/// An object whose DDL is the source text the server keeps, as it was written.
+	/// </summary>
+	public abstract class DbSourceObject : Oracle.OracleDbObject
+	{
+		protected DbSourceObject(IDataConnectionSupport connectionSupport, string owner, string name, string objectType, string serverObjectType)
+			: base(connectionSupport, owner, name, objectType, serverObjectType)
+		{
 		}
 	}
 }

@@ -9,7 +9,7 @@ namespace Devart.Shell.Common.Document
 	/// <summary>
 	/// One view of a document (code, design, ...), shown by the document window.
 	/// </summary>
-	public class DocumentView
+	public class DocumentView : IDocumentView
 	{
 		public DocumentView(string name, string caption, string toolTip, string uiContext, int imageIndex)
 		{

@@ -2483,6 +2483,12 @@ namespace Devart.DbForge.Oracle
 			}
 		}
 
+		internal static string Schemas {
+			get {
+				return ResourceManager.GetString("Schemas", resourceCulture);
+			}
+		}
+
 		internal static string SchemaName {
 			get {
 				return ResourceManager.GetString("SchemaName", resourceCulture);

@@ -46,7 +46,7 @@ namespace Devart.DbForge.SqlSearch.Interfaces
     /// </summary>
     internal interface ISearchResultItem
     {
-        d8jQtfStkOGPFrue6b.ObjectName Name
+        ObjectName Name
         {
             get;
         }

@@ -87,7 +87,7 @@ namespace Devart.DbForge.SqlSearch.View
                 }
             }
 
-            if (ServiceManager.Container.IsRegistered<IFeature>("ObjectEditors") &&
+            if (ServiceManager.Container.IsRegistered<IFeature>("DbObjectEditors") &&
                 (viewModel.ObjectSearchMode == ObjectSearchMode.DatabaseObjectDeepSearch || viewModel.ObjectSearchMode == ObjectSearchMode.DatabaseObjectSearch))
             {
                 btnEditObject.Hint = DbStringsRes.ButtonEdit_Hint;

@@ -240,7 +240,7 @@ namespace Devart.DbForge.SqlSearch.View
 			if (e.CellValue is ObjectName)
 			{
 				ObjectName cell = e.CellValue as ObjectName;
-				Image image = Shell.ServiceManager.Images.GetImage(cell.GetImageKey());
+				Image image = Devart.Shell.ServiceManager.Images.GetImage(cell.GetImageKey());
 				int imageWidth = 0;
 				if (image != null)
 				{

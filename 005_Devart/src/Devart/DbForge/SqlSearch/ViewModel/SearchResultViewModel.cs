@@ -27,7 +27,7 @@ namespace Devart.DbForge.SqlSearch.ViewModel
     /// <summary>
     /// Инициализирует экземпляр класса <see cref="SearchResultViewModel"/>
     /// </summary>
-    public SearchResultViewModel(YioSMW3L6YPiR4MaC4.SearchModel searchModel, SearchResultView view)
+    public SearchResultViewModel(global::SearchModel searchModel, SearchResultView view)
     {
       // The view gets a back-reference before any state is set, so it must not read Items or
       // SelectedItem during that assignment.
@@ -297,7 +297,7 @@ namespace Devart.DbForge.SqlSearch.ViewModel
     bool useGroups;
     SearchResultView searchResultView;
     ISearchResultItem selectedItem;
-    YioSMW3L6YPiR4MaC4.SearchModel searchModel;
+    global::SearchModel searchModel;
     SearchResultPopupProvider popupProvider;
     IDataConnectionSupport connectionSupport;
     bool useObjectExplorer = false;

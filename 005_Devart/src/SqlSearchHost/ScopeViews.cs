@@ -1,0 +1,141 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DatabaseSearch.ObjectTypes;
+using DatabaseSearch.Selection;
+using ur6o2BBMG0beq2OUUw;
+
+namespace DatabaseSearch.DatabaseViews
+{
+	/// <summary>
+	/// The schemas searched: a button showing the selection that drops down their checked list.
+	/// </summary>
+	internal class DatabaseListView : UserControl
+	{
+		private readonly Button button = new Button { Name = "databases", Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleLeft, AutoEllipsis = true };
+		private readonly CheckedListBox list = new CheckedListBox { Name = "databaseList", CheckOnClick = true, Height = 160, Width = 220 };
+		private readonly ToolStripDropDown dropDown = new ToolStripDropDown();
+		private DatabaseSelector selector;
+		private bool updating;
+
+		public DatabaseListView()
+		{
+			Controls.Add(button);
+			dropDown.Items.Add(new ToolStripControlHost(list) { AutoSize = false, Size = list.Size });
+			button.Click += (sender, e) => dropDown.Show(button, new Point(0, button.Height));
+			list.ItemCheck += (sender, e) =>
+			{
+				if (!updating)
+					BeginInvoke((Action)ApplyChecks);
+			};
+		}
+
+		public void Bind(DatabaseSelector databaseSelector)
+		{
+			selector = databaseSelector;
+			selector.SelectionChanged += (sender, e) => ShowSelection();
+		}
+
+		private void ApplyChecks()
+		{
+			selector.SetSelectedDatabases(list.CheckedItems.Cast<string>().ToList());
+		}
+
+		private void ShowSelection()
+		{
+			updating = true;
+			try
+			{
+				list.Items.Clear();
+				foreach (string database in selector.GetAllDatabases() ?? new string[0])
+					list.Items.Add(database, selector.GetSelectedDatabases().Contains(database));
+			}
+			finally
+			{
+				updating = false;
+			}
+			button.Text = selector.GetSelectionText();
+		}
+	}
+}
+
+namespace DatabaseSearch.TypeViews
+{
+	/// <summary>
+	/// The object types searched: a button showing the selection that drops down the tree of types by group.
+	/// </summary>
+	internal class ObjectTypesView : UserControl
+	{
+		private readonly Button button = new Button { Name = "types", Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleLeft, AutoEllipsis = true };
+		private readonly TreeView tree = new TreeView { Name = "typeTree", CheckBoxes = true, Height = 240, Width = 220 };
+		private readonly ToolStripDropDown dropDown = new ToolStripDropDown();
+		private ObjectTypeFilter filter;
+		private bool updating;
+
+		public ObjectTypesView()
+		{
+			Controls.Add(button);
+			dropDown.Items.Add(new ToolStripControlHost(tree) { AutoSize = false, Size = tree.Size });
+			button.Click += (sender, e) => dropDown.Show(button, new Point(0, button.Height));
+			tree.AfterCheck += Tree_AfterCheck;
+		}
+
+		public void Bind(ObjectTypeFilter typeFilter)
+		{
+			filter = typeFilter;
+			filter.PropertyChanged += (sender, e) => button.Text = filter.GetSelectedTypesText();
+		}
+
+		/// <summary>
+		/// Shows the filter's groups and types as they are now.
+		/// </summary>
+		public void ShowGroups()
+		{
+			updating = true;
+			try
+			{
+				tree.Nodes.Clear();
+				foreach (DbElement group in filter.GetGroups())
+				{
+					TreeNode groupNode = tree.Nodes.Add(group.GetKey(), group.GetCaption());
+					groupNode.Tag = group;
+					groupNode.Checked = group.GetCheckState() != CheckState.Unchecked;
+					foreach (DbElement type in group.GetChildren())
+						groupNode.Nodes.Add(new TreeNode(type.GetCaption()) { Name = type.GetKey(), Tag = type, Checked = type.GetCheckState() == CheckState.Checked });
+				}
+				tree.ExpandAll();
+			}
+			finally
+			{
+				updating = false;
+			}
+			button.Text = filter.GetSelectedTypesText();
+		}
+
+		/// <summary>
+		/// A group checks or unchecks its types; the filter takes the checked types.
+		/// </summary>
+		private void Tree_AfterCheck(object sender, TreeViewEventArgs e)
+		{
+			if (updating)
+				return;
+			updating = true;
+			try
+			{
+				((DbElement)e.Node.Tag).SetCheckState(e.Node.Checked ? CheckState.Checked : CheckState.Unchecked);
+				foreach (TreeNode child in e.Node.Nodes)
+				{
+					child.Checked = e.Node.Checked;
+					((DbElement)child.Tag).SetCheckState(e.Node.Checked ? CheckState.Checked : CheckState.Unchecked);
+				}
+			}
+			finally
+			{
+				updating = false;
+			}
+			filter.UpdateTreeState();
+			button.Text = filter.GetSelectedTypesText();
+		}
+	}
+}
