@@ -7,61 +7,25 @@ namespace Devart.DbForge.Oracle
 	/// The Oracle provider's module: the base of the studio's provider module, which adds the New
 	/// Object commands.
 	/// </summary>
-	public abstract class OracleProviderModule : IModule, ICommandTarget
+	public abstract class OracleProviderModule : CommandTargetModule
 	{
-		private readonly CommandTargetHelper handlers = new CommandTargetHelper();
-
 		protected IProductInfo productInfo;
 
-		public virtual void Attach()
+		public override void Attach()
 		{
 			RegisterCommandHandlers();
-		}
-
-		public virtual void Detach()
-		{
 		}
 
 		/// <summary>
 		/// Adds the New Object menu that the object commands go into.
 		/// </summary>
-		public virtual void SetupUI()
+		public override void SetupUI()
 		{
 			ServiceManager.CommandBars.AddCommandBar(CommandBarType.PopupMenu, "PopupNewObject", "New &Object", "CRDatabaseMenu", 200, true);
 		}
 
-		public virtual IToolWindowControl CreateToolWindowControl(Guid windowId)
-		{
-			return null;
-		}
-
-		public virtual object GetService(Guid serviceId)
-		{
-			return null;
-		}
-
 		protected virtual void RegisterCommandHandlers()
 		{
-		}
-
-		public void RegisterCommandHandlers(string name, string category, CommandHandler handler, CommandHandler updateHandler)
-		{
-			handlers.RegisterCommandHandlers(name, category, handler, updateHandler);
-		}
-
-		public string ShortcutContext
-		{
-			get { return string.Empty; }
-		}
-
-		public CommandStatus UpdateCommand(ICommand command, object parameter)
-		{
-			return handlers.UpdateCommand(command, parameter);
-		}
-
-		public CommandStatus InvokeCommand(ICommand command, object parameter)
-		{
-			return handlers.InvokeCommand(command, parameter);
 		}
 
 		/// <summary>

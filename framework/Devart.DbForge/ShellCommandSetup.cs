@@ -22,7 +22,19 @@ namespace df
 			((ShellApplicationBase)ServiceManager.Shell).CommandTarget.RegisterCommandHandlers("SessionManager", "SessionManager", (ICommand c, ref CommandStatus s, object p) => ServiceManager.Windows.ShowToolWindow(Constants.OracleSessionManagerToolWindowId), null);
 		}
 
-		public static void RegisterSchemaExportImportCommands() { }
+		/// <summary>
+		/// The Schema Export module's commands (when it is there): in Database › Export/Import, and in
+		/// the context menu of the Database Explorer's connections and schemas.
+		/// </summary>
+		public static void RegisterSchemaExportImportCommands()
+		{
+			ICommandBarService bars = ServiceManager.CommandBars;
+			bars.AddBarControl(CommandBarControlType.Button, "SchemaExportMenu", "SchemaExport", "ExportImportMenu", 100);
+			bars.AddBarControl(CommandBarControlType.Button, "SchemaImportMenu", "SchemaExport", "ExportImportMenu", 200);
+			bars.AddBarControl(CommandBarControlType.Button, "SchemaExport", "SchemaExport", DatabaseExplorerControl.PopupBar, 100);
+			bars.AddBarControl(CommandBarControlType.Button, "SchemaImport", "SchemaExport", DatabaseExplorerControl.PopupBar, 200);
+		}
+
 		/// <summary>
 		/// Database › Find Invalid Objects: the Invalid Object Manager, for the connection, schema or
 		/// folder selected in the Database Explorer, else for the current connection.

@@ -49,7 +49,8 @@ namespace Devart.Shell
 
 	/// <summary>
 	/// The commands of a context menu, by their positions, with the handlers that run them and update
-	/// them; both get the objects the menu was shown for as their parameter.
+	/// them (the command's targets, for a command it has no handlers of); both get the objects the
+	/// menu was shown for as their parameter.
 	/// </summary>
 	public abstract class PopupProvider
 	{
@@ -93,7 +94,8 @@ namespace Devart.Shell
 			{
 				ICommand command = entry.Value;
 				command.Enabled = command.Visible = true;
-				handlers.UpdateCommand(command, instance);
+				if (handlers.UpdateCommand(command, instance) == CommandStatus.NotImplemented)
+					((ICommandTarget)ServiceManager.Commands).UpdateCommand(command, instance);
 				System.Windows.Forms.ToolStripMenuItem item = new System.Windows.Forms.ToolStripMenuItem(command.Text, ServiceManager.Images.GetImage(command.ImageIndex))
 				{
 					Name = command.Name,
@@ -101,10 +103,33 @@ namespace Devart.Shell
 					Enabled = command.Enabled,
 					Visible = command.Visible
 				};
-				item.Click += (sender, e) => handlers.InvokeCommand(command, instance);
+				item.Click += (sender, e) =>
+				{
+					if (handlers.InvokeCommand(command, instance) == CommandStatus.NotImplemented)
+						ServiceManager.Commands.InvokeCommand(command, instance);
+				};
 				menu.Items.Add(item);
 			}
 			return menu;
+		}
+	}
+
+	/// <summary>
+	/// The context menu of the commands placed on a popup command bar.
+	/// </summary>
+	public sealed class CommandBarPopupProvider : PopupProvider
+	{
+		private readonly string bar;
+
+		public CommandBarPopupProvider(string bar)
+		{
+			this.bar = bar;
+		}
+
+		protected override void Initialize(string commandGroup, string commandPrefix)
+		{
+			foreach (BarControlInfo control in ServiceManager.CommandBars.Controls.Where(c => c.Bar == bar))
+				RegisterCommandInfo(control.Command, control.Category, control.Position, CommandBarControlType.Button);
 		}
 	}
 

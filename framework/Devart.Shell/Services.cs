@@ -74,6 +74,57 @@ namespace Devart.Shell
 	}
 
 	/// <summary>
+	/// A module that runs its commands with the handlers it registers; it has no tool windows or
+	/// services unless it says so.
+	/// </summary>
+	public abstract class CommandTargetModule : IModule, ICommandTarget
+	{
+		private readonly CommandTargetHelper handlers = new CommandTargetHelper();
+
+		public virtual void Attach()
+		{
+		}
+
+		public virtual void Detach()
+		{
+		}
+
+		public virtual void SetupUI()
+		{
+		}
+
+		public virtual IToolWindowControl CreateToolWindowControl(Guid windowId)
+		{
+			return null;
+		}
+
+		public virtual object GetService(Guid serviceId)
+		{
+			return null;
+		}
+
+		public string ShortcutContext
+		{
+			get { return string.Empty; }
+		}
+
+		public void RegisterCommandHandlers(string name, string category, CommandHandler handler, CommandHandler updateHandler)
+		{
+			handlers.RegisterCommandHandlers(name, category, handler, updateHandler);
+		}
+
+		public CommandStatus UpdateCommand(ICommand command, object parameter)
+		{
+			return handlers.UpdateCommand(command, parameter);
+		}
+
+		public CommandStatus InvokeCommand(ICommand command, object parameter)
+		{
+			return handlers.InvokeCommand(command, parameter);
+		}
+	}
+
+	/// <summary>
 	/// A module whose id its class gives (a tool's module base), which the shell registers it under
 	/// instead of its class's GUID.
 	/// </summary>
@@ -203,6 +254,12 @@ namespace Devart.Shell
 
 	internal sealed class MessageService : IMessageService
 	{
+		/// <summary>
+		/// Whether the messages are written to the console, as when no window is shown; a question is
+		/// then answered no.
+		/// </summary>
+		internal bool ToConsole { get; set; }
+
 		private static string Caption
 		{
 			get
@@ -219,17 +276,26 @@ namespace Devart.Shell
 
 		public void ShowMessage(IWin32Window owner, string text)
 		{
-			MessageBox.Show(Owner(owner), text, Caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+			if (ToConsole)
+				(Console.Out).WriteLine(text);
+			else
+				MessageBox.Show(Owner(owner), text, Caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
 		}
 
 		public void ShowWarning(IWin32Window owner, string text)
 		{
-			MessageBox.Show(Owner(owner), text, Caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			if (ToConsole)
+				(Console.Error).WriteLine(text);
+			else
+				MessageBox.Show(Owner(owner), text, Caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 		}
 
 		public void ShowError(IWin32Window owner, string text)
 		{
-			MessageBox.Show(Owner(owner), text, Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			if (ToConsole)
+				(Console.Error).WriteLine(text);
+			else
+				MessageBox.Show(Owner(owner), text, Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
 		}
 
 		public bool AskQuestion(IWin32Window owner, string text)
@@ -239,7 +305,7 @@ namespace Devart.Shell
 
 		public bool AskQuestion(IWin32Window owner, string text, string caption)
 		{
-			return MessageBox.Show(Owner(owner), text, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+			return !ToConsole && MessageBox.Show(Owner(owner), text, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
 		}
 	}
 
@@ -356,6 +422,15 @@ namespace Devart.Shell
 		{
 			get { return VisualStyle.Standard; }
 		}
+	}
+
+	/// <summary>
+	/// A tool of a module that runs from the command line, without the main window; a wrong command
+	/// line throws CommandLineUsageException.
+	/// </summary>
+	public interface ICommandLineProvider
+	{
+		void Execute(CommandLine commandLine);
 	}
 }
 

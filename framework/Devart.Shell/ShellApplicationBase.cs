@@ -68,6 +68,11 @@ namespace Devart.Shell
 		/// </summary>
 		public void Run()
 		{
+			if (parameters.Arguments.Length > 0)
+			{
+				RunCommandLine();
+				return;
+			}
 			Initialize();
 			// What an event handler throws reaches the user as a message; a cancelled operation is quiet.
 			ThreadExceptionEventHandler report = (sender, e) =>
@@ -87,9 +92,61 @@ namespace Devart.Shell
 		}
 
 		/// <summary>
+		/// Runs, without the main window, the command-line tool the first option names (as in
+		/// "/schemaexport /connection:Sales"), with the whole command line. Its messages go to the
+		/// console; an unknown tool or a usage error is printed, and the exit code is 1.
+		/// </summary>
+		private void RunCommandLine()
+		{
+			CommandLine commandLine = new CommandLine('/', ':');
+			commandLine.Parse(CommandLine.AddQuotes(Application.ExecutablePath) + " " + string.Join(" ", parameters.Arguments.Select(CommandLine.AddQuotes)));
+			InitializeServices();
+			((MessageService)ServiceManager.Messages).ToConsole = true;
+			try
+			{
+				string tool = commandLine.Options.Count > 0 ? commandLine.Options[0].Name : string.Empty;
+				ICommandLineProvider provider = tool.Length > 0 ? GetCommandLineProvider(tool) : null;
+				if (provider == null)
+					throw new CommandLineUsageException(string.Format("Unknown command-line tool: '{0}'.", string.Join(" ", parameters.Arguments)));
+				provider.Execute(commandLine);
+			}
+			catch (Exception ex)
+			{
+				Console.Error.WriteLine(ex.Message);
+				Environment.ExitCode = 1;
+			}
+			finally
+			{
+				options.Save();
+				foreach (IModule module in ServiceManager.Modules.Modules)
+					Try(module.GetType(), module.Detach);
+				ServiceManager.Reset();
+			}
+		}
+
+		/// <summary>
+		/// The command-line tool of that name (the option that starts the command line); none in the
+		/// shell.
+		/// </summary>
+		protected virtual ICommandLineProvider GetCommandLineProvider(string argument)
+		{
+			return null;
+		}
+
+		/// <summary>
 		/// Starts everything and shows the main window.
 		/// </summary>
 		private void Initialize()
+		{
+			InitializeServices();
+			RegisterCommands(new CommandsIntegration());
+			CreateMainWindow();
+		}
+
+		/// <summary>
+		/// The services, the option groups and the modules.
+		/// </summary>
+		private void InitializeServices()
 		{
 			ServiceManager.Reset();
 			ServiceManager.AddService<IShell>(this);
@@ -119,8 +176,10 @@ namespace Devart.Shell
 					module.Attach();
 				});
 			}
+		}
 
-			RegisterCommands(new CommandsIntegration());
+		private void CreateMainWindow()
+		{
 			RegisterCommandHandlers();
 
 			mainWindow = new MainWindow(this);

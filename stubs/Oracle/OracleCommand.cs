@@ -1,8 +1,8 @@
 // Stand-in for the Oracle server and its ADO.NET provider (Devart.Data.Oracle), which can't be had here.
 // A command rewrites the few Oracle forms SQLite does not know and runs the SQL on the connection's SQLite
 // file; the statements SQLite can't run that the tools send are recorded in EXECUTED_STATEMENTS (ALTER ...
-// COMPILE and DROP of a schema object also change the object's row in DBA_OBJECTS; PL/SQL blocks and ALTER
-// SYSTEM are only recorded).
+// COMPILE and DROP of a schema object also change the object's row in DBA_OBJECTS; PL/SQL blocks, the other
+// ALTER statements and CREATE of objects other than tables are only recorded).
 using System;
 using System.Linq;
 using System.Collections.Generic;
@@ -242,12 +242,13 @@ LAST_DDL_TIME = :d WHERE OWNER = :o AND OBJECT_NAME = :n AND OBJECT_TYPE = :t",
 		}
 
 		/// <summary>
-		/// A PL/SQL block or ALTER SYSTEM (such as KILL SESSION), which is only recorded. False for other
-		/// statements.
+		/// A PL/SQL block, an ALTER statement (such as ALTER SYSTEM KILL SESSION) or the CREATE of an
+		/// object other than a table, which is only recorded. False for other statements.
 		/// </summary>
 		bool RecordOnly(List<SqlToken> words)
 		{
-			if (words.Count < 2 || !(words[0].IsWord("BEGIN") || words[0].IsWord("DECLARE") || words[0].IsWord("ALTER") && words[1].IsWord("SYSTEM")))
+			if (words.Count < 2 || !(words[0].IsWord("BEGIN") || words[0].IsWord("DECLARE") || words[0].IsWord("ALTER")
+				|| words[0].IsWord("CREATE") && !words.Take(4).Any(w => w.IsWord("TABLE"))))
 				return false;
 			Record();
 			return true;
@@ -387,12 +388,13 @@ LAST_DDL_TIME = :d WHERE OWNER = :o AND OBJECT_NAME = :n AND OBJECT_TYPE = :t",
 
 		/// <summary>
 		/// The SQL that SQLite runs: names with $ or # quoted, a user's object "OWNER.NAME" as one quoted name
-		/// (the tables of the users' data are named so), SYS's without its owner, and a ROWNUM limit of a
-		/// SELECT turned into LIMIT.
+		/// (the tables of the users' data are named so), SYS's without its owner, a CREATE TABLE without
+		/// its Oracle clauses, and a ROWNUM limit of a SELECT turned into LIMIT.
 		/// </summary>
 		public static string Rewrite(List<SqlToken> tokens, ICollection<string> users)
 		{
 			QualifiedNames(tokens, users);
+			TableClauses(tokens);
 			foreach (SqlToken token in tokens)
 				if (token.Kind == SqlTokenKind.Word && (token.Text.IndexOf('$') >= 0 || token.Text.IndexOf('#') >= 0))
 					token.Text = "\"" + token.Text + "\"";
@@ -435,6 +437,21 @@ LAST_DDL_TIME = :d WHERE OWNER = :o AND OBJECT_NAME = :n AND OBJECT_TYPE = :t",
 				tokens.Add(new SqlToken { Kind = SqlTokenKind.Word, Text = " LIMIT " + limit });
 				return;
 			}
+		}
+
+		/// <summary>
+		/// In a CREATE TABLE, the TABLESPACE clause and the ENABLE or DISABLE of a constraint go.
+		/// </summary>
+		static void TableClauses(List<SqlToken> tokens)
+		{
+			int first = Next(tokens, -1);
+			if (first >= tokens.Count || !tokens[first].IsWord("CREATE") || !IsText(tokens, Next(tokens, first), "TABLE"))
+				return;
+			for (int i = first; i < tokens.Count; i++)
+				if (tokens[i].Depth == 0 && tokens[i].IsWord("TABLESPACE"))
+					Blank(tokens, i, Next(tokens, i));
+				else if (tokens[i].Depth == 1 && (tokens[i].IsWord("ENABLE") || tokens[i].IsWord("DISABLE")))
+					Blank(tokens, i, i);
 		}
 
 		static void QualifiedNames(List<SqlToken> tokens, ICollection<string> users)

@@ -21,6 +21,7 @@ namespace Devart.Data.Oracle
 			SqliteFunction.RegisterFunction(typeof(DecodeFunction));
 			SqliteFunction.RegisterFunction(typeof(ConcatFunction));
 			SqliteFunction.RegisterFunction(typeof(BitAndFunction));
+			SqliteFunction.RegisterFunction(typeof(ToDateFunction));
 		}
 
 		public OracleConnection(string connectionString)
@@ -278,6 +279,22 @@ namespace Devart.Data.Oracle
 			if (args[0] is DBNull || args[1] is DBNull)
 				return DBNull.Value;
 			return Convert.ToInt64(args[0], CultureInfo.InvariantCulture) & Convert.ToInt64(args[1], CultureInfo.InvariantCulture);
+		}
+	}
+
+	/// <summary>
+	/// TO_DATE(text, format): the date as this server keeps dates, 'YYYY-MM-DD HH24:MI:SS'; the format
+	/// may use YYYY, MM, DD, HH24, MI and SS.
+	/// </summary>
+	[SqliteFunction(Name = "TO_DATE", Arguments = 2, FuncType = FunctionType.Scalar)]
+	sealed class ToDateFunction : SqliteFunction
+	{
+		public override object Invoke(object[] args)
+		{
+			if (args[0] is DBNull)
+				return DBNull.Value;
+			string format = Convert.ToString(args[1], CultureInfo.InvariantCulture).Replace("YYYY", "yyyy").Replace("DD", "dd").Replace("HH24", "HH").Replace("MI", "mm").Replace("SS", "ss");
+			return DateTime.ParseExact(Convert.ToString(args[0], CultureInfo.InvariantCulture), format, CultureInfo.InvariantCulture).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
 		}
 	}
 }

@@ -376,10 +376,33 @@ namespace Devart.Data.Oracle
 	}
 
 	/// <summary>
-	/// The provider's DATE value; this reader gives DATE columns as DateTime, so no value is of this type.
+	/// The provider's DATE, TIMESTAMP and INTERVAL values; this reader gives DATE columns as DateTime and
+	/// the server has no other of these types, so no value is of these types.
 	/// </summary>
 	public struct OracleDate
 	{
+	}
+
+	public struct OracleTimeStamp
+	{
+	}
+
+	public struct OracleIntervalYM
+	{
+	}
+
+	public struct OracleIntervalDS
+	{
+	}
+
+	/// <summary>
+	/// A BFILE value: a file of a directory object on the server. The server has no BFILE columns, so
+	/// no value is of this type.
+	/// </summary>
+	public class OracleBFile
+	{
+		public string DirectoryName { get; set; }
+		public string FileName { get; set; }
 	}
 
 	/// <summary>

@@ -45,55 +45,28 @@ namespace Devart.DbForge
 	/// Connection.
 	/// </summary>
 	[Guid("6E1B2C3D-4F5A-4B6C-8D7E-9F0A1B2C3D83")]
-	internal sealed class ObjectExplorerModule : IModule, ICommandTarget
+	internal sealed class ObjectExplorerModule : CommandTargetModule
 	{
-		private readonly CommandTargetHelper handlers = new CommandTargetHelper();
-
-		public void Attach()
+		public override void Attach()
 		{
-			handlers.RegisterCommandHandlers("ShowExplorer", "ObjectExplorer", (ICommand c, ref CommandStatus s, object p) => ServiceManager.Windows.ShowToolWindow(CommonModules.ObjectExplorerGuid), null);
-			handlers.RegisterCommandHandlers("NewConnectionNew", "DbForge", (ICommand c, ref CommandStatus s, object p) => NewConnectionForm.AddConnection(), null);
+			RegisterCommandHandlers("ShowExplorer", "ObjectExplorer", (ICommand c, ref CommandStatus s, object p) => ServiceManager.Windows.ShowToolWindow(CommonModules.ObjectExplorerGuid), null);
+			RegisterCommandHandlers("NewConnectionNew", "DbForge", (ICommand c, ref CommandStatus s, object p) => NewConnectionForm.AddConnection(), null);
 		}
 
-		public void Detach()
+		public override void Detach()
 		{
 			((DataConnectionService)ServiceManager.GetService<IDataConnectionService>()).CloseAll();
 		}
 
-		public void SetupUI()
+		public override void SetupUI()
 		{
 			ServiceManager.Commands.AddCommand("ShowExplorer", "ObjectExplorer", null, "Database &Explorer", "Shows the Database Explorer", 2000, CommandBehaviour.None);
 			ServiceManager.Commands.AddCommand("NewConnectionNew", "DbForge", null, "&New Connection...", "Adds a connection to a database server", 2001, CommandBehaviour.None);
 		}
 
-		public IToolWindowControl CreateToolWindowControl(Guid windowId)
+		public override IToolWindowControl CreateToolWindowControl(Guid windowId)
 		{
 			return windowId == CommonModules.ObjectExplorerGuid ? new DatabaseExplorerControl() : null;
-		}
-
-		public object GetService(Guid serviceId)
-		{
-			return null;
-		}
-
-		public string ShortcutContext
-		{
-			get { return string.Empty; }
-		}
-
-		public void RegisterCommandHandlers(string name, string category, CommandHandler handler, CommandHandler updateHandler)
-		{
-			handlers.RegisterCommandHandlers(name, category, handler, updateHandler);
-		}
-
-		public CommandStatus UpdateCommand(ICommand command, object parameter)
-		{
-			return handlers.UpdateCommand(command, parameter);
-		}
-
-		public CommandStatus InvokeCommand(ICommand command, object parameter)
-		{
-			return handlers.InvokeCommand(command, parameter);
 		}
 	}
 
@@ -119,6 +92,14 @@ namespace Devart.DbForge
 				Explorer.CurrentConnection = ConnectionOf(e.Node);
 			};
 			tree.NodeMouseDoubleClick += (s, e) => Open(e.Node);
+			tree.NodeMouseClick += (s, e) =>
+			{
+				object instance = PopupInstance((INode)e.Node.Tag);
+				if (e.Button != MouseButtons.Right || instance == null)
+					return;
+				tree.SelectedNode = e.Node;
+				ServiceManager.CommandBars.ShowPopup(Cursor.Position, instance, new CommandBarPopupProvider(PopupBar));
+			};
 			tree.KeyDown += (s, e) =>
 			{
 				if (e.KeyCode == Keys.Enter && tree.SelectedNode != null)
@@ -129,6 +110,20 @@ namespace Devart.DbForge
 			service.NodeRemoved += (s, e) => Reload();
 			service.NodeChanged += (s, e) => Refresh((Node)e.Node);
 			Reload();
+		}
+
+		/// <summary>
+		/// The command bar of the context menu of connections and schemas.
+		/// </summary>
+		internal const string PopupBar = "DatabaseExplorerPopup";
+
+		/// <summary>
+		/// What a node's context menu acts on: a connection's session, or a schema; other nodes have none.
+		/// </summary>
+		internal static object PopupInstance(INode node)
+		{
+			IDataConnection connection = node.NodeObject as IDataConnection;
+			return connection != null ? connection.ConnectionSupport : node.NodeObject as IDatabase;
 		}
 
 		private static ExplorerService Explorer

@@ -44,6 +44,7 @@ namespace Devart.DbForge
 
 	internal sealed class SqlExecutor : ISqlExecutor
 	{
+		private static readonly Regex plsql = new Regex(@"^(\s*--[^\n]*\n)*\s*(DECLARE|BEGIN|CREATE\s+(OR\s+REPLACE\s+)?(PROCEDURE|FUNCTION|PACKAGE|TYPE|TRIGGER))\b", RegexOptions.IgnoreCase);
 		private static readonly Regex compile = new Regex(@"^\s*ALTER\s+(PACKAGE|TYPE|PROCEDURE|FUNCTION|TRIGGER)\s+(.+?)\s+COMPILE\b(.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 
 		public string Name { get; set; }
@@ -123,28 +124,50 @@ namespace Devart.DbForge
 		}
 
 		/// <summary>
-		/// The statements of a script, separated by ';' outside quotes.
+		/// The statements of a script: separated by ';' outside quotes and comments, or by a line
+		/// that holds only '/'; a PL/SQL block or unit (DECLARE, BEGIN, CREATE PROCEDURE, FUNCTION,
+		/// PACKAGE, TYPE or TRIGGER) ends only at such a line.
 		/// </summary>
 		private static IEnumerable<string> Split(string sql)
 		{
 			List<string> statements = new List<string>();
 			StringBuilder text = new StringBuilder();
-			char quote = '\0';
-			foreach (char c in sql + ";")
+			Action add = () =>
 			{
-				if (quote == '\0' && c == ';')
+				if (text.ToString().Trim().Length > 0)
+					statements.Add(text.ToString().Trim());
+				text.Clear();
+			};
+			char quote = '\0';
+			foreach (string line in sql.Replace("\r\n", "\n").Split('\n'))
+			{
+				if (quote == '\0' && line.Trim() == "/")
 				{
-					if (text.ToString().Trim().Length > 0)
-						statements.Add(text.ToString().Trim());
-					text.Clear();
+					add();
 					continue;
 				}
-				if (c == quote)
-					quote = '\0';
-				else if (quote == '\0' && (c == '\'' || c == '"'))
-					quote = c;
-				text.Append(c);
+				for (int i = 0; i < line.Length; i++)
+				{
+					char c = line[i];
+					if (quote == '\0' && c == '-' && i + 1 < line.Length && line[i + 1] == '-')
+					{
+						text.Append(line.Substring(i));
+						break;
+					}
+					if (quote == '\0' && c == ';' && !plsql.IsMatch(text.ToString()))
+					{
+						add();
+						continue;
+					}
+					if (c == quote)
+						quote = '\0';
+					else if (quote == '\0' && (c == '\'' || c == '"'))
+						quote = c;
+					text.Append(c);
+				}
+				text.Append('\n');
 			}
+			add();
 			return statements;
 		}
 	}

@@ -54,5 +54,41 @@ namespace Devart.DbForge
 		{
 			get { return ResourceManager.GetString("FindObjectForm_SearchStated"); }
 		}
+	
+
+		public static string SchemaExportWizardCaption
+		{
+			get { return ResourceManager.GetString("SchemaExportWizardCaption"); }
+		}
+
+		public static string DdlOption_IncludeColumnNames
+		{
+			get { return ResourceManager.GetString("DdlOption_IncludeColumnNames"); }
+		}
+
+		public static string DdlOptionDescription_IncludeColumnNames
+		{
+			get { return ResourceManager.GetString("DdlOptionDescription_IncludeColumnNames"); }
+		}
+
+		public static string DdlOption_UseSchemaNamePrefix
+		{
+			get { return ResourceManager.GetString("DdlOption_UseSchemaNamePrefix"); }
+		}
+
+		public static string DdlOption_DisableConstraints
+		{
+			get { return ResourceManager.GetString("DdlOption_DisableConstraints"); }
+		}
+
+		public static string DdlOption_FormatDdlText
+		{
+			get { return ResourceManager.GetString("DdlOption_FormatDdlText"); }
+		}
+
+		public static string DdlOption_IncludeUseDatabase
+		{
+			get { return ResourceManager.GetString("DdlOption_IncludeUseDatabase"); }
+		}
 	}
 }

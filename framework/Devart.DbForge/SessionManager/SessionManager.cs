@@ -16,7 +16,7 @@ namespace Devart.DbForge.SessionManager
 	/// <summary>
 	/// The module of a provider's Session Manager: it makes the tool window of its id.
 	/// </summary>
-	public abstract class SessionManagerModule : IModule, IModuleIdentity
+	public abstract class SessionManagerModule : CommandTargetModule, IModuleIdentity
 	{
 		protected virtual string ContextPrefix
 		{
@@ -29,28 +29,6 @@ namespace Devart.DbForge.SessionManager
 		Guid IModuleIdentity.ModuleId
 		{
 			get { return ModuleId; }
-		}
-
-		public virtual void Attach()
-		{
-		}
-
-		public virtual void Detach()
-		{
-		}
-
-		public virtual void SetupUI()
-		{
-		}
-
-		public virtual IToolWindowControl CreateToolWindowControl(Guid windowId)
-		{
-			return null;
-		}
-
-		public virtual object GetService(Guid serviceId)
-		{
-			return null;
 		}
 	}
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Devart.DbForge.Core.Trial;
 using Devart.Shell;
 using Devart.Shell.Integration.Interfaces;
@@ -40,6 +41,14 @@ namespace Devart.DbForge.Shell
 			IIocContainerBuilder shell = (IIocContainerBuilder)ServiceManager.Container;
 			shell.RegisterInstance<IExplorerService>(new ExplorerService());
 			shell.RegisterInstance<IOpenSqlDocumentProvider>(new OpenSqlDocumentProvider());
+		}
+
+		/// <summary>
+		/// The command-line tool that a Schema Export module gives for the name.
+		/// </summary>
+		protected override ICommandLineProvider GetCommandLineProvider(string argument)
+		{
+			return ServiceManager.Modules.Modules.OfType<SchemaExport.SchemaExportModule>().Select(m => m.GetCommandLineProvider(argument)).FirstOrDefault(p => p != null);
 		}
 
 		/// <summary>

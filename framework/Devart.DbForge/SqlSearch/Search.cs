@@ -335,6 +335,37 @@ namespace Devart.DbForge
 		/// The table's triggers.
 		/// </summary>
 		IEnumerable Triggers { get; }
+		IEnumerable<IDbColumn> Columns { get; }
+
+		/// <summary>
+		/// A copy of the described table whose constraints can be changed without changing this one.
+		/// </summary>
+		object CloneTo(object target);
+
+		/// <summary>
+		/// The statements that make the other table like this one; empty when they are alike.
+		/// </summary>
+		string GetAlterText(IDbTable target, IOptionGroup options);
+	}
+
+	public interface IDbColumn
+	{
+		string Name { get; }
+		IDbDataType DataType { get; }
+	}
+
+	/// <summary>
+	/// The kind of a column's type: numeric, character (String: VARCHAR2 and the like; Text: CLOB,
+	/// LONG), binary (RAW) or a large binary object (BLOB, BFILE).
+	/// </summary>
+	public interface IDbDataType
+	{
+		string Name { get; }
+		bool IsNumeric { get; }
+		bool IsString { get; }
+		bool IsText { get; }
+		bool IsBinary { get; }
+		bool IsBlob { get; }
 	}
 
 	/// <summary>

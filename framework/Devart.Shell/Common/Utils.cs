@@ -40,9 +40,9 @@ namespace Devart
 namespace Devart.Shell
 {
 	/// <summary>
-	/// Gives a property a caption: a string of a resource class.
+	/// Gives a property or an option a caption: a string of a resource class.
 	/// </summary>
-	[AttributeUsage(AttributeTargets.Property)]
+	[AttributeUsage(AttributeTargets.Property | AttributeTargets.Field)]
 	public sealed class StringResourceAttribute : Attribute
 	{
 		private readonly Type resource;

@@ -12,9 +12,15 @@ namespace Devart.Shell.Studio
 		public StudioInitParameters(IProductInfo productInfo, string[] arguments)
 		{
 			ProductInfo = productInfo;
+			Arguments = arguments ?? new string[0];
 		}
 
 		public IProductInfo ProductInfo { get; private set; }
+
+		/// <summary>
+		/// The command line's arguments, the program's name left out.
+		/// </summary>
+		public string[] Arguments { get; private set; }
 	}
 
 	/// <summary>

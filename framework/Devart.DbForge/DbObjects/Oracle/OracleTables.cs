@@ -26,7 +26,7 @@ namespace Devart.DbForge.DbObjects.Oracle
 	/// <summary>
 	/// The data type of a column: NUMBER(7,2), VARCHAR2(14), DATE, ...
 	/// </summary>
-	public sealed class OracleColumnType
+	public sealed class OracleColumnType : IDbDataType
 	{
 		private static readonly string[] knownTypes =
 		{
@@ -37,17 +37,45 @@ namespace Devart.DbForge.DbObjects.Oracle
 		public OracleColumnType(string name, int? length, int? precision, int? scale, bool charSemantics)
 		{
 			Name = name;
-			Length = length;
+			Length = length ?? 0;
 			Precision = precision;
 			Scale = scale;
 			CharSemantics = charSemantics;
 		}
 
 		public string Name { get; private set; }
-		public int? Length { get; private set; }
+		/// <summary>
+		/// The length of a character or RAW type; 0 for other types.
+		/// </summary>
+		public int Length { get; private set; }
 		public int? Precision { get; private set; }
 		public int? Scale { get; private set; }
 		public bool CharSemantics { get; private set; }
+
+		public bool IsNumeric
+		{
+			get { return new[] { "NUMBER", "FLOAT", "INTEGER", "BINARY_FLOAT", "BINARY_DOUBLE" }.Contains(Name); }
+		}
+
+		public bool IsString
+		{
+			get { return new[] { "VARCHAR2", "NVARCHAR2", "CHAR", "NCHAR" }.Contains(Name); }
+		}
+
+		public bool IsText
+		{
+			get { return new[] { "CLOB", "NCLOB", "LONG" }.Contains(Name); }
+		}
+
+		public bool IsBinary
+		{
+			get { return Name == "RAW" || Name == "LONG RAW"; }
+		}
+
+		public bool IsBlob
+		{
+			get { return Name == "BLOB" || Name == "BFILE"; }
+		}
 
 		/// <summary>
 		/// Whether the type is one of Oracle's own, not a user type.
@@ -106,7 +134,7 @@ namespace Devart.DbForge.DbObjects.Oracle
 				case "CHAR":
 				case "NCHAR":
 				case "RAW":
-					return type.Length == null ? type.Name : string.Format("{0}({1}{2})", type.Name, type.Length, type.CharSemantics ? " CHAR" : string.Empty);
+					return type.Length == 0 ? type.Name : string.Format("{0}({1}{2})", type.Name, type.Length, type.CharSemantics ? " CHAR" : string.Empty);
 				default:
 					return type.Name;
 			}
@@ -118,7 +146,7 @@ namespace Devart.DbForge.DbObjects.Oracle
 		}
 	}
 
-	public sealed class OracleColumn
+	public sealed class OracleColumn : IDbColumn
 	{
 		public OracleColumn(string name, OracleColumnType dataType, bool nullable, string defaultValue)
 		{
@@ -130,6 +158,12 @@ namespace Devart.DbForge.DbObjects.Oracle
 
 		public string Name { get; private set; }
 		public OracleColumnType DataType { get; private set; }
+
+		IDbDataType IDbColumn.DataType
+		{
+			get { return DataType; }
+		}
+
 		public bool Nullable { get; private set; }
 		public string DefaultValue { get; private set; }
 	}
@@ -279,6 +313,11 @@ namespace Devart.DbForge.DbObjects.Oracle
 			get { return columns; }
 		}
 
+		IEnumerable<IDbColumn> IDbTable.Columns
+		{
+			get { return columns; }
+		}
+
 		public IEnumerable<IOracleConstraint> Constraints
 		{
 			get { return constraints; }
@@ -358,12 +397,30 @@ FROM ALL_TAB_COLUMNS WHERE OWNER = :p0 AND TABLE_NAME = :p1 ORDER BY COLUMN_ID",
 		/// <summary>
 		/// A copy of the described table, whose constraints can be changed without changing this one.
 		/// </summary>
-		public OracleTable CloneTo(object target)
+		public object CloneTo(object target)
 		{
 			OracleTable copy = (OracleTable)MemberwiseClone();
 			copy.columns = new List<OracleColumn>(columns);
 			copy.constraints = constraints.Select(c => (IOracleConstraint)((OracleConstraint)c).Clone()).ToList();
 			return copy;
+		}
+
+		/// <summary>
+		/// The statements that enable or disable the other table's constraints as this one's are
+		/// (no other difference is scripted); the table is named with its schema when the options'
+		/// UseSchemaNamePrefix says so.
+		/// </summary>
+		public string GetAlterText(IDbTable target, Devart.Shell.IOptionGroup options)
+		{
+			string name = options.GetValue<bool>("UseSchemaNamePrefix") ? FullName : QuoteName(Name);
+			StringBuilder text = new StringBuilder();
+			foreach (IOracleConstraint constraint in constraints)
+			{
+				IOracleConstraint other = ((OracleTable)target).Constraints.FirstOrDefault(c => c.Name == constraint.Name);
+				if (other != null && other.Enabled != constraint.Enabled)
+					text.Append("ALTER TABLE ").Append(name).Append(constraint.Enabled ? " ENABLE" : " DISABLE").Append(" CONSTRAINT ").Append(QuoteName(constraint.Name)).Append(";\n");
+			}
+			return text.ToString();
 		}
 
 		protected override string BuildDdl()
