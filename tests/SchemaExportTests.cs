@@ -148,11 +148,12 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// The last line a program wrote (Mono may write its own warnings first).
+		/// The exit code and the line of the output that starts as the text given (Mono may add
+		/// warnings of its own).
 		/// </summary>
-		private static string LastLine(string output)
+		private static (int, string) Result((int ExitCode, string Output) run, string start)
 		{
-			return output.Trim().Split('\n').Last();
+			return (run.ExitCode, run.Output.Split('\n').FirstOrDefault(line => line.StartsWith(start, StringComparison.Ordinal)));
 		}
 
 		[Fact]
@@ -163,14 +164,13 @@ namespace Tests
 			Studio.WithConnections(server, "Sales/scott/tiger").Dispose();
 			File.Copy(Path.Combine(Programs.Folder, "ConsoleLauncher.exe"), Path.Combine(Programs.Folder, "dbforgeoracle.com"), true);
 			var run = Programs.Run(info => info.EnvironmentVariables["XDG_CONFIG_HOME"] = Studio.NewConfigHome(), "dbforgeoracle.com", "/schemaexport", "/connection:Sales", "/schema:scott", "/outputfile:" + file);
-			Assert.Equal((0, "The schema SCOTT is exported to " + file + "."), (run.ExitCode, LastLine(run.Output)));
+			Assert.Equal((0, "The schema SCOTT is exported to " + file + "."), Result(run, "The schema"));
 			Assert.Contains("INSERT INTO SCOTT.DEPT VALUES (10, 'ACCOUNTING', 'NEW YORK');", File.ReadAllText(file));
 
 			run = Programs.Run("dbforgeoracle.exe", "/schemaexport", "/connection:Sales", "/outputfile:" + file);
-			Assert.Equal((1, "The option /schema is missing. Usage: /schemaexport /connection:<name> /schema:<schema> /outputfile:<file>"), (run.ExitCode, LastLine(run.Output)));
+			Assert.Equal((1, "The option /schema is missing. Usage: /schemaexport /connection:<name> /schema:<schema> /outputfile:<file>"), Result(run, "The option"));
 			run = Programs.Run("dbforgeoracle.exe", "/schemaexport", "/connection:Sales", "/schema:scott", "/outputfile:" + file, "/format");
-			Assert.Equal(1, run.ExitCode);
-			Assert.StartsWith("Unknown option 'format'.", LastLine(run.Output));
+			Assert.Equal((1, "Unknown option 'format'. Usage: /schemaexport /connection:<name> /schema:<schema> /outputfile:<file>"), Result(run, "Unknown"));
 		}
 	}
 }
