@@ -36,6 +36,12 @@ namespace Devart.DbForge
 		/// The Database Explorer's nodes of this connection: its schemas and their objects.
 		/// </summary>
 		IHierarchy Hierarchy { get; }
+
+		/// <summary>
+		/// SecurityObject: what the server's users, roles and profiles draw on (an OracleSecurity);
+		/// null for a name it does not know.
+		/// </summary>
+		object GetProperty(string name);
 		void Open();
 		void Close();
 		Data.IDbCommandExtension CreateCommand(string sql);

@@ -6,6 +6,7 @@ namespace Devart.DbForge
 	{
 		public static readonly Guid OracleProviderId = new Guid("8A30A1B4-4A4D-4A37-8E3E-3C5F8B6E2D01");
 		public static readonly Guid OracleSecurityManagerModuleId = new Guid("C2F3E1D4-5B6A-4F7E-9D8C-1A2B3C4D5E61");
+		public static readonly Guid OracleSecurityManagerToolWindowId = new Guid("4B7D2E91-6A3C-4F58-B0E2-7C9A1D3F5E84");
 		public static readonly Guid OracleSessionManagerModuleId = new Guid("D3E4F5A6-7B8C-4D9E-8F01-2A3B4C5D6E72");
 		public static readonly Guid OracleSessionManagerToolWindowId = new Guid("9E2F4A6C-1B3D-4E5F-8A7B-6C5D4E3F2A10");
 		public static readonly Guid OracleDebugger = new Guid("5B0C8E2A-93D4-4F61-A7E5-0C2D4B6F8A19");

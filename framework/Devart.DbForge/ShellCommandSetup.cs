@@ -11,7 +11,17 @@ namespace df
 	/// </summary>
 	public static class ShellCommandSetup
 	{
-		public static void RegisterSecurityManagerCommands() { }
+		/// <summary>
+		/// Database › Security Manager: the users, roles and profiles of the Database Explorer's
+		/// current connection.
+		/// </summary>
+		public static void RegisterSecurityManagerCommands()
+		{
+			ServiceManager.Commands.AddCommand("SecurityManager", "SecurityManager", null, "Securit&y Manager", "Shows the users, roles and profiles of the server and edits them", 1600, CommandBehaviour.None);
+			ServiceManager.CommandBars.AddBarControl(CommandBarControlType.MenuItem, "SecurityManager", "SecurityManager", "CRDatabaseMenu", 410);
+			((ShellApplicationBase)ServiceManager.Shell).CommandTarget.RegisterCommandHandlers("SecurityManager", "SecurityManager", (ICommand c, ref CommandStatus s, object p) => ServiceManager.Windows.ShowToolWindow(Constants.OracleSecurityManagerToolWindowId), null);
+		}
+
 		/// <summary>
 		/// Database › Session Manager: the sessions of the Database Explorer's current connection.
 		/// </summary>

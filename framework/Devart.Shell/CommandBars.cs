@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Devart.Shell.Common;
 using Devart.Shell.Core.Interfaces.Services.Command;
 
 namespace Devart.Shell

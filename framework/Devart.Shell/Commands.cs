@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Devart.Shell.Common;
 using Devart.Shell.Core.Interfaces.Services.Command;
 
 namespace Devart.Shell
@@ -93,52 +94,6 @@ namespace Devart.Shell
 	}
 
 	/// <summary>
-	/// Keeps execute and update handlers by command name and category.
-	/// </summary>
-	public class CommandTargetHelper : ICommandTarget
-	{
-		private readonly Dictionary<string, CommandHandler[]> handlers = new Dictionary<string, CommandHandler[]>();
-
-		internal static string Key(string name, string category)
-		{
-			return category + "\n" + name;
-		}
-
-		public virtual string ShortcutContext
-		{
-			get { return string.Empty; }
-		}
-
-		public void RegisterCommandHandlers(string name, string category, CommandHandler handler, CommandHandler updateHandler)
-		{
-			handlers[Key(name, category)] = new CommandHandler[] { handler, updateHandler };
-		}
-
-		public CommandStatus UpdateCommand(ICommand command, object parameter)
-		{
-			CommandHandler[] pair;
-			if (!handlers.TryGetValue(Key(command.Name, command.Category), out pair))
-				return CommandStatus.NotImplemented;
-			CommandStatus status = CommandStatus.Handled;
-			command.Visible = true;
-			command.Enabled = pair[0] != null;
-			if (pair[1] != null)
-				pair[1](command, ref status, parameter);
-			return status;
-		}
-
-		public CommandStatus InvokeCommand(ICommand command, object parameter)
-		{
-			CommandHandler[] pair;
-			if (!handlers.TryGetValue(Key(command.Name, command.Category), out pair) || pair[0] == null)
-				return CommandStatus.NotImplemented;
-			CommandStatus status = CommandStatus.Handled;
-			pair[0](command, ref status, parameter);
-			return status;
-		}
-	}
-
-	/// <summary>
 	/// The command table. Commands are routed to the active document, the modules and the shell,
 	/// in that order; the first target that knows a command answers it.
 	/// </summary>
@@ -209,6 +164,55 @@ namespace Devart.Shell
 					return status;
 			}
 			return CommandStatus.NotImplemented;
+		}
+	}
+}
+
+namespace Devart.Shell.Common
+{
+	/// <summary>
+	/// Keeps execute and update handlers by command name and category.
+	/// </summary>
+	public class CommandTargetHelper : ICommandTarget
+	{
+		private readonly Dictionary<string, CommandHandler[]> handlers = new Dictionary<string, CommandHandler[]>();
+
+		internal static string Key(string name, string category)
+		{
+			return category + "\n" + name;
+		}
+
+		public virtual string ShortcutContext
+		{
+			get { return string.Empty; }
+		}
+
+		public void RegisterCommandHandlers(string name, string category, CommandHandler handler, CommandHandler updateHandler)
+		{
+			handlers[Key(name, category)] = new CommandHandler[] { handler, updateHandler };
+		}
+
+		public CommandStatus UpdateCommand(ICommand command, object parameter)
+		{
+			CommandHandler[] pair;
+			if (!handlers.TryGetValue(Key(command.Name, command.Category), out pair))
+				return CommandStatus.NotImplemented;
+			CommandStatus status = CommandStatus.Handled;
+			command.Visible = true;
+			command.Enabled = pair[0] != null;
+			if (pair[1] != null)
+				pair[1](command, ref status, parameter);
+			return status;
+		}
+
+		public CommandStatus InvokeCommand(ICommand command, object parameter)
+		{
+			CommandHandler[] pair;
+			if (!handlers.TryGetValue(Key(command.Name, command.Category), out pair) || pair[0] == null)
+				return CommandStatus.NotImplemented;
+			CommandStatus status = CommandStatus.Handled;
+			pair[0](command, ref status, parameter);
+			return status;
 		}
 	}
 }

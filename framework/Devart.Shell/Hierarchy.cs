@@ -43,6 +43,12 @@ namespace Devart.Shell
 		INode Parent { get; }
 		IHierarchy ParentHierarchy { get; }
 		int ImageIndex { get; }
+
+		/// <summary>
+		/// Takes the node out of its parent, its object being deleted; the hierarchy shows it at once
+		/// with refresh, else when the parent is refreshed.
+		/// </summary>
+		void OnDelete(bool refresh);
 	}
 
 	/// <summary>
@@ -131,6 +137,15 @@ namespace Devart.Shell
 			}
 		}
 
+		public void OnDelete(bool refresh)
+		{
+			if (ParentNode == null)
+				return;
+			ParentNode.Children.Remove(this);
+			if (refresh)
+				ParentHierarchy.StartRefresh(ParentNode);
+		}
+
 		/// <summary>
 		/// Forgets the children, so they are loaded again.
 		/// </summary>
@@ -198,6 +213,11 @@ namespace Devart.Shell
 		public static string TypeBodies { get { return ResourceManager.GetString("TypeBodies"); } }
 		public static string CsvFileFilter { get { return ResourceManager.GetString("CsvFileFilter"); } }
 		public static string Status { get { return ResourceManager.GetString("Status"); } }
+		public static string Roles { get { return ResourceManager.GetString("Roles"); } }
+		public static string Profiles { get { return ResourceManager.GetString("Profiles"); } }
+		public static string UnitsBytes { get { return ResourceManager.GetString("UnitsBytes"); } }
+		public static string UnitsKBytes { get { return ResourceManager.GetString("UnitsKBytes"); } }
+		public static string UnitsMBytes { get { return ResourceManager.GetString("UnitsMBytes"); } }
 		public static string Program { get { return ResourceManager.GetString("Program"); } }
 		public static string Value { get { return ResourceManager.GetString("Value"); } }
 		public static string Query { get { return ResourceManager.GetString("Query"); } }

@@ -344,11 +344,13 @@ namespace Devart.Shell
 
 		/// <summary>
 		/// Creates the tool window the first time (the control comes from the application) and shows
-		/// it; windows docked at the left are explorers, the others go to the bottom.
+		/// it; windows docked at the left are explorers, the others go to the bottom, which is made as
+		/// high as the control's FloatingSize asks.
 		/// </summary>
 		public IToolWindow ShowToolWindow(Guid id, bool activate)
 		{
 			ToolWindow window;
+			int height = 0;
 			if (!toolWindows.TryGetValue(id, out window))
 			{
 				IToolWindowControl control = application.CreateToolWindowControlForShell(id);
@@ -358,11 +360,14 @@ namespace Devart.Shell
 				bool left = attribute != null && attribute.Dock == DockStyle.Left;
 				window = new ToolWindow(this, control, ShellApplicationBase.GetCaption(attribute), left ? leftTabs : bottomTabs);
 				toolWindows[id] = window;
+				height = left ? 0 : control.FloatingSize.Height;
 			}
 			if (activate)
 				window.Activate();
 			else
 				window.ShowNoActivate();
+			if (height > horizontal.Panel2.Height)
+				horizontal.SplitterDistance = Math.Max(horizontal.Panel1MinSize, horizontal.Height - height - horizontal.SplitterWidth);
 			return window;
 		}
 

@@ -18,6 +18,7 @@ namespace Devart.Shell
 		private static readonly Dictionary<Guid, IIocContainer> containers = new Dictionary<Guid, IIocContainer>();
 		private static readonly Dictionary<string, object> globals = new Dictionary<string, object>();
 		private static IocContainer container = new IocContainer(null);
+		private static EventAggregator events = new EventAggregator();
 
 		public static T GetService<T>() where T : class
 		{
@@ -124,6 +125,7 @@ namespace Devart.Shell
 		public static ISynchronizeInvoke SyncInvoke { get { return GetService<ISynchronizeInvoke>(); } }
 
 		public static IDictionary<string, object> Globals { get { return globals; } }
+		public static EventAggregator Events { get { return events; } }
 
 		public static IIocContainer Container { get { return container; } }
 
@@ -188,12 +190,33 @@ namespace Devart.Shell
 				containers.Clear();
 			globals.Clear();
 			container = new IocContainer(null);
+			events = new EventAggregator();
 		}
 	}
 }
 
 namespace Devart.Shell
 {
+	/// <summary>
+	/// The events that parts of the program publish to each other: one object of each event type,
+	/// which publishers and subscribers share.
+	/// </summary>
+	public sealed class EventAggregator
+	{
+		private readonly Dictionary<Type, object> events = new Dictionary<Type, object>();
+
+		public T GetEvent<T>() where T : class, new()
+		{
+			lock (events)
+			{
+				object found;
+				if (!events.TryGetValue(typeof(T), out found))
+					events[typeof(T)] = found = new T();
+				return (T)found;
+			}
+		}
+	}
+
 	public static class Tracer
 	{
 		public static void WriteException(Exception exception)

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
+using Devart.Shell.Common;
 
 namespace Devart.Shell
 {
@@ -121,6 +122,26 @@ namespace Devart.Shell
 		public CommandStatus InvokeCommand(ICommand command, object parameter)
 		{
 			return handlers.InvokeCommand(command, parameter);
+		}
+	}
+
+	/// <summary>
+	/// The module of a tool window (such as a provider's Session or Security Manager): registered under
+	/// its ModuleId, it makes the tool window of its ToolWindowId.
+	/// </summary>
+	public abstract class ToolWindowModule : CommandTargetModule, IModuleIdentity
+	{
+		protected virtual string ContextPrefix
+		{
+			get { return string.Empty; }
+		}
+
+		protected abstract Guid ModuleId { get; }
+		protected abstract Guid ToolWindowId { get; }
+
+		Guid IModuleIdentity.ModuleId
+		{
+			get { return ModuleId; }
 		}
 	}
 

@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Resources;
 using System.Threading;
 using System.Windows.Forms;
+using Devart.Shell.Common;
 using Devart.Shell.Controls;
 using Devart.Shell.Integration;
 using Devart.Shell.Integration.Interfaces;

@@ -2,7 +2,8 @@
 // A command rewrites the few Oracle forms SQLite does not know and runs the SQL on the connection's SQLite
 // file; the statements SQLite can't run that the tools send are recorded in EXECUTED_STATEMENTS (ALTER ...
 // COMPILE and DROP of a schema object also change the object's row in DBA_OBJECTS; PL/SQL blocks, the other
-// ALTER statements and CREATE of objects other than tables are only recorded).
+// ALTER statements, GRANT, REVOKE, CREATE of objects other than tables and DROP of users, roles and profiles
+// are only recorded).
 using System;
 using System.Linq;
 using System.Collections.Generic;
@@ -242,13 +243,15 @@ LAST_DDL_TIME = :d WHERE OWNER = :o AND OBJECT_NAME = :n AND OBJECT_TYPE = :t",
 		}
 
 		/// <summary>
-		/// A PL/SQL block, an ALTER statement (such as ALTER SYSTEM KILL SESSION) or the CREATE of an
-		/// object other than a table, which is only recorded. False for other statements.
+		/// A PL/SQL block, an ALTER statement (such as ALTER SYSTEM KILL SESSION), a GRANT or REVOKE, the
+		/// CREATE of an object other than a table or the DROP of a user, role or profile, which is only
+		/// recorded. False for other statements.
 		/// </summary>
 		bool RecordOnly(List<SqlToken> words)
 		{
-			if (words.Count < 2 || !(words[0].IsWord("BEGIN") || words[0].IsWord("DECLARE") || words[0].IsWord("ALTER")
-				|| words[0].IsWord("CREATE") && !words.Take(4).Any(w => w.IsWord("TABLE"))))
+			if (words.Count < 2 || !(words[0].IsWord("BEGIN") || words[0].IsWord("DECLARE") || words[0].IsWord("ALTER") || words[0].IsWord("GRANT") || words[0].IsWord("REVOKE")
+				|| words[0].IsWord("CREATE") && !words.Take(4).Any(w => w.IsWord("TABLE"))
+				|| words[0].IsWord("DROP") && (words[1].IsWord("USER") || words[1].IsWord("ROLE") || words[1].IsWord("PROFILE"))))
 				return false;
 			Record();
 			return true;

@@ -13,7 +13,7 @@ namespace OracleProfileEditors2 {
 	/// in LocalObject.
 	/// </summary>
 	internal class OracleProfilePasswordPage : SecurityEditorPage {
-		public override string Id => "General";
+		public override string Id => "PageOptions";
 
 		private ComboBoxEdit cbLifeTime;
 

@@ -11,6 +11,8 @@ using Devart.DbForge.Security;
 using Devart.DbForge.Security.Oracle;
 using OracleQuotaEditors;
 using OracleUserEditors2;
+using RolePrivilegeEditors;
+using SystemPrivilegeEditors;
 
 namespace OracleUserEditors
 {

@@ -1,3 +1,4 @@
+using Devart.DbForge;
 using Devart.DbForge.DbObjects;
 using Devart.DbForge.DbObjects.Oracle;
 using Devart.DbForge.Oracle;
@@ -35,7 +36,7 @@ namespace RolePrivilegeEditors
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-				return "PageRolePrivileges";
+				return "Roles";
 			}
 		}
 
@@ -234,7 +235,7 @@ namespace RolePrivilegeEditors
 			// colDefault
 			// 
 			this.colDefault.ColumnName = "Default Option";
-			this.colDefault.DataType = typeof (Devart.Shell.Controls.ICheckable);
+			this.colDefault.DataType = typeof (bool);
 			// 
 			// PrivilegeEditorPage
 			// 

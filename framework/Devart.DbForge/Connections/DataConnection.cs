@@ -75,7 +75,7 @@ namespace Devart.DbForge
 		/// </summary>
 		public OracleSchemaCollection Schemas { get; private set; }
 
-		public IList CreateChildren(IList list, object filter, bool ignoreFilter, SchemaType schemaType, Devart.Shell.Common.AsyncOperation.IAsyncOperation operation)
+		public IList CreateChildren(IList list, object filter, bool ignoreFilter, SchemaType schemaType, IAsyncOperation operation)
 		{
 			return Schemas.CreateChildren(list, filter, ignoreFilter, schemaType, operation);
 		}
@@ -316,7 +316,7 @@ namespace Devart.DbForge
 		/// </summary>
 		public bool Filled { get; private set; }
 
-		public IList CreateChildren(IList list, object filter, bool ignoreFilter, SchemaType schemaType, Devart.Shell.Common.AsyncOperation.IAsyncOperation operation)
+		public IList CreateChildren(IList list, object filter, bool ignoreFilter, SchemaType schemaType, IAsyncOperation operation)
 		{
 			foreach (string schema in OracleDataConnectionSupport.ReadSchemas(connection))
 				list.Add(new OracleSchema(connection, schema));

@@ -15,6 +15,7 @@ namespace Devart.DbForge
 		private readonly DbObjectManager dbObjectManager = new DbObjectManager();
 		private readonly DbObjectNodeFactory nodeFactory = new DbObjectNodeFactory();
 		private readonly DbObjectFactory factory = new DbObjectFactory();
+		private DbObjects.Oracle.OracleSecurity security;
 
 		public abstract bool IsOpen { get; }
 		public abstract Guid Provider { get; }
@@ -65,6 +66,11 @@ namespace Devart.DbForge
 		public IHierarchy Hierarchy
 		{
 			get { return this; }
+		}
+
+		public object GetProperty(string name)
+		{
+			return name == "SecurityObject" ? security ?? (security = new DbObjects.Oracle.OracleSecurity(this)) : null;
 		}
 
 		public object DbObjectManager

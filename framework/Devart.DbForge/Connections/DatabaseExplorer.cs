@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Runtime.InteropServices;
@@ -71,21 +72,168 @@ namespace Devart.DbForge
 	}
 
 	/// <summary>
+	/// A tree of a hierarchy's nodes, each filled when it is opened; it follows the hierarchy's
+	/// changes.
+	/// </summary>
+	public class HierarchyTreeView : TreeView
+	{
+		private IHierarchy hierarchy;
+
+		public HierarchyTreeView()
+		{
+			HideSelection = false;
+			ImageList = ServiceManager.Images.ImageList;
+			BeforeExpand += (s, e) => Fill(e.Node);
+		}
+
+		public IHierarchy Hierarchy
+		{
+			get { return hierarchy; }
+			set
+			{
+				if (hierarchy != null)
+				{
+					hierarchy.NodeAdded -= OnNodeAdded;
+					hierarchy.NodeChanged -= OnNodeChanged;
+					hierarchy.NodeRemoved -= OnNodeRemoved;
+				}
+				hierarchy = value;
+				if (hierarchy != null)
+				{
+					hierarchy.NodeAdded += OnNodeAdded;
+					hierarchy.NodeChanged += OnNodeChanged;
+					hierarchy.NodeRemoved += OnNodeRemoved;
+				}
+				Reload();
+			}
+		}
+
+		private void Reload()
+		{
+			BeginUpdate();
+			Nodes.Clear();
+			if (hierarchy != null)
+				Nodes.AddRange(hierarchy.GetChildren(null).Select(CreateTreeNode).ToArray());
+			EndUpdate();
+		}
+
+		public IList<INode> SelectedNodes
+		{
+			get { return SelectedNode != null ? new[] { (INode)SelectedNode.Tag } : new INode[0]; }
+		}
+
+		private static TreeNode CreateTreeNode(INode node)
+		{
+			int image = ServiceManager.Images.GetImageIndex(node.ImageIndex);
+			TreeNode treeNode = new TreeNode(node.Text, image, image) { Tag = node };
+			if (node is Node && ((Node)node).HasChildren)
+				treeNode.Nodes.Add(new TreeNode());
+			return treeNode;
+		}
+
+		/// <summary>
+		/// Fills a tree node with its node's children; an error of the server is shown, and the node
+		/// stays closed.
+		/// </summary>
+		private void Fill(TreeNode treeNode)
+		{
+			if (treeNode.Nodes.Count != 1 || treeNode.Nodes[0].Tag != null)
+				return;
+			INode[] children;
+			try
+			{
+				children = hierarchy.GetChildren((INode)treeNode.Tag).ToArray();
+			}
+			catch (Exception ex)
+			{
+				(treeNode.Tag as Node)?.Unload();
+				ServiceManager.HandleException(this, ex);
+				return;
+			}
+			treeNode.Nodes.Clear();
+			treeNode.Nodes.AddRange(children.Select(CreateTreeNode).ToArray());
+		}
+
+		/// <summary>
+		/// The tree node of the node, its parents filled; null for none.
+		/// </summary>
+		public TreeNode Find(INode node)
+		{
+			if (node == null)
+				return null;
+			TreeNode parent = Find(node.Parent);
+			if (parent != null)
+				Fill(parent);
+			return (parent != null ? parent.Nodes : Nodes).Cast<TreeNode>().FirstOrDefault(n => n.Tag == node);
+		}
+
+		/// <summary>
+		/// Selects the node, its parents opened.
+		/// </summary>
+		public void Select(INode node)
+		{
+			TreeNode treeNode = Find(node);
+			if (treeNode == null)
+				return;
+			for (TreeNode parent = treeNode.Parent; parent != null; parent = parent.Parent)
+				parent.Expand();
+			SelectedNode = treeNode;
+		}
+
+		private void OnNodeAdded(object sender, NodeAddedEventArgs e)
+		{
+			if (e.Parent == null)
+			{
+				Reload();
+				return;
+			}
+			TreeNode parent = Find((INode)e.Parent);
+			if (parent != null && (parent.Nodes.Count != 1 || parent.Nodes[0].Tag != null))
+				parent.Nodes.Add(CreateTreeNode((INode)e.Node));
+		}
+
+		private void OnNodeRemoved(object sender, NodeEventArgs e)
+		{
+			Find((INode)e.Node)?.Remove();
+		}
+
+		/// <summary>
+		/// Shows the node's children anew; a node taken out of its parent goes.
+		/// </summary>
+		private void OnNodeChanged(object sender, NodeEventArgs e)
+		{
+			Node node = (Node)e.Node;
+			TreeNode treeNode = Find(node);
+			if (treeNode == null)
+				return;
+			if (node.ParentNode != null && !node.ParentNode.Children.Contains(node))
+			{
+				treeNode.Remove();
+				return;
+			}
+			bool expanded = treeNode.IsExpanded;
+			treeNode.Nodes.Clear();
+			treeNode.Nodes.Add(new TreeNode());
+			treeNode.Collapse();
+			if (expanded)
+				treeNode.Expand();
+		}
+	}
+
+	/// <summary>
 	/// The explorer's tree: connections, their schemas, the object folders of a schema and the
 	/// objects, read from the server when a node is first expanded.
 	/// </summary>
 	[ToolWindow(Id = "6E1B2C3D-4F5A-4B6C-8D7E-9F0A1B2C3D83", Name = "Database Explorer", Dock = DockStyle.Left)]
 	internal sealed class DatabaseExplorerControl : ToolWindowControl, IHierarchyWindow
 	{
-		private readonly TreeView tree = new TreeView { Dock = DockStyle.Fill, HideSelection = false };
+		private readonly HierarchyTreeView tree = new HierarchyTreeView { Dock = DockStyle.Fill };
 		private readonly DataConnectionService service;
 
 		public DatabaseExplorerControl()
 		{
 			service = (DataConnectionService)ServiceManager.GetService<IDataConnectionService>();
 			service.HierarchyWindow = this;
-			tree.ImageList = ServiceManager.Images.ImageList;
-			tree.BeforeExpand += (s, e) => LoadChildren(e.Node);
 			tree.AfterSelect += (s, e) =>
 			{
 				Explorer.SelectedNode = (INode)e.Node.Tag;
@@ -106,10 +254,7 @@ namespace Devart.DbForge
 					Open(tree.SelectedNode);
 			};
 			Controls.Add(tree);
-			service.NodeAdded += (s, e) => Reload();
-			service.NodeRemoved += (s, e) => Reload();
-			service.NodeChanged += (s, e) => Refresh((Node)e.Node);
-			Reload();
+			tree.Hierarchy = service;
 		}
 
 		/// <summary>
@@ -156,109 +301,16 @@ namespace Devart.DbForge
 			return treeNode != null ? (IDataConnection)treeNode.Tag : null;
 		}
 
-		private static TreeNode CreateTreeNode(Node node)
-		{
-			int image = ServiceManager.Images.GetImageIndex(node.ImageIndex);
-			TreeNode treeNode = new TreeNode(node.Text, image, image) { Tag = node };
-			if (node.HasChildren)
-				treeNode.Nodes.Add(new TreeNode());
-			return treeNode;
-		}
-
-		private void Reload()
-		{
-			tree.BeginUpdate();
-			tree.Nodes.Clear();
-			for (int i = 0; i < service.Count; i++)
-				tree.Nodes.Add(CreateTreeNode((Node)service[i]));
-			tree.EndUpdate();
-		}
-
-		/// <summary>
-		/// Fills a tree node with its node's children; an error of the server is shown, and the node
-		/// stays closed.
-		/// </summary>
-		private void LoadChildren(TreeNode treeNode)
-		{
-			Node node = (Node)treeNode.Tag;
-			if (treeNode.Nodes.Count == 1 && treeNode.Nodes[0].Tag == null)
-			{
-				Node[] children;
-				try
-				{
-					children = node.Children.ToArray();
-				}
-				catch (Exception ex)
-				{
-					node.Unload();
-					ServiceManager.HandleException(this, ex);
-					return;
-				}
-				treeNode.Nodes.Clear();
-				treeNode.Nodes.AddRange(children.Select(CreateTreeNode).ToArray());
-			}
-		}
-
-		private void Refresh(Node node)
-		{
-			TreeNode treeNode = FindTreeNode(tree.Nodes, node);
-			if (treeNode == null)
-				return;
-			bool expanded = treeNode.IsExpanded;
-			treeNode.Nodes.Clear();
-			treeNode.Nodes.Add(new TreeNode());
-			treeNode.Collapse();
-			if (expanded)
-				treeNode.Expand();
-		}
-
-		private TreeNode FindTreeNode(TreeNodeCollection nodes, INode node)
-		{
-			foreach (TreeNode treeNode in nodes)
-			{
-				if (treeNode.Tag == node)
-					return treeNode;
-				TreeNode found = FindTreeNode(treeNode.Nodes, node);
-				if (found != null)
-					return found;
-			}
-			return null;
-		}
-
-		/// <summary>
-		/// Opens the tree nodes down to the node.
-		/// </summary>
-		private TreeNode Reveal(INode node)
-		{
-			if (node == null)
-				return null;
-			if (node.Parent == null)
-				return FindTreeNode(tree.Nodes, node);
-			TreeNode parent = Reveal(node.Parent);
-			if (parent == null)
-				return null;
-			LoadChildren(parent);
-			parent.Expand();
-			return parent.Nodes.Cast<TreeNode>().FirstOrDefault(n => n.Tag == node);
-		}
-
 		public void SelectNode(INode node, bool activate)
 		{
-			TreeNode treeNode = Reveal(node);
-			if (treeNode != null)
-				tree.SelectedNode = treeNode;
+			tree.Select(node);
 			if (activate && Window != null)
 				Window.Activate();
 		}
 
 		public void ExpandNode(INode node)
 		{
-			TreeNode treeNode = Reveal(node);
-			if (treeNode != null)
-			{
-				LoadChildren(treeNode);
-				treeNode.Expand();
-			}
+			tree.Find(node)?.Expand();
 		}
 	}
 

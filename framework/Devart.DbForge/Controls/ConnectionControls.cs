@@ -14,6 +14,11 @@ namespace Devart.DbForge.Controls
 	/// </summary>
 	public class ConnectionComboBox : ComboBoxEdit
 	{
+		public ConnectionComboBox()
+		{
+			Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
+		}
+
 		public bool CanBeEmpty { get; set; }
 
 		/// <summary>

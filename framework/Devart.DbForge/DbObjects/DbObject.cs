@@ -65,7 +65,8 @@ namespace Devart.DbForge
 	/// </summary>
 	public enum SchemaType
 	{
-		All
+		All,
+		Default
 	}
 
 	/// <summary>
@@ -92,8 +93,18 @@ namespace Devart.DbForge.DbObjects
 			ServerObjectType = serverObjectType;
 		}
 
-		public string Name { get; private set; }
+		public string Name { get; set; }
 		public string Owner { get; private set; }
+
+		/// <summary>
+		/// Whether the object is new: made in an editor, not on the server yet.
+		/// </summary>
+		public bool IsNotCreated { get; set; }
+
+		public IServerInformation ServerInformation
+		{
+			get { return ConnectionSupport.ServerInformation; }
+		}
 		public string ObjectType { get; private set; }
 
 		/// <summary>
@@ -129,7 +140,7 @@ namespace Devart.DbForge.DbObjects
 
 		public void Describe(bool refresh, IOptionGroup options)
 		{
-			if (described && !refresh)
+			if (described && !refresh || IsNotCreated)
 				return;
 			DoDescribe();
 			described = true;
@@ -143,6 +154,23 @@ namespace Devart.DbForge.DbObjects
 		{
 			Describe(false, options);
 			return BuildDdl();
+		}
+
+		/// <summary>
+		/// The statements that turn the target (the object as the server has it) into this one; the
+		/// objects that are edited say.
+		/// </summary>
+		public virtual string GetAlterText(IDbObject target)
+		{
+			return string.Empty;
+		}
+
+		/// <summary>
+		/// A copy to edit.
+		/// </summary>
+		public virtual DbObject Clone()
+		{
+			return (DbObject)MemberwiseClone();
 		}
 
 		public object GetObjectId()

@@ -26,7 +26,21 @@ namespace Devart.DbForge
 		/// <summary>
 		/// In Compare: letter case counts.
 		/// </summary>
-		CompareWordRegister = 32
+		CompareWordRegister = 32,
+
+		/// <summary>
+		/// In Validate: an unquoted name all in lower case is taken in upper case, as the server reads it.
+		/// </summary>
+		FirstCapitalSymbolAtLowCase = 64,
+		Quote = WithQuoting,
+		QuoteAtLowCaseSymbol = WithQuoting,
+
+		/// <summary>
+		/// Case rules of servers that fold names otherwise; Oracle's names keep their case.
+		/// </summary>
+		ForceParse = None,
+		ForceToLower = None,
+		FirstCapitalSymbolAtDb = None
 	}
 
 	/// <summary>
@@ -39,6 +53,7 @@ namespace Devart.DbForge
 		string[] Split(string fullName);
 		int Compare(string name1, string name2, ValidateOptions options);
 		string ClearQuotes(string name);
+		bool IsQuoted(string name);
 
 		/// <summary>
 		/// The text doubled where it holds quotes, for a string literal: O'Neil gives O''Neil.
@@ -76,8 +91,10 @@ namespace Devart.DbForge
 		{
 			if (string.IsNullOrEmpty(name))
 				return name;
-			if (name.Length > 1 && name[0] == '"' && name[name.Length - 1] == '"')
+			if (IsQuoted(name))
 				return name;
+			if ((options & ValidateOptions.FirstCapitalSymbolAtLowCase) != 0 && name == name.ToLowerInvariant())
+				name = name.ToUpperInvariant();
 			if ((options & ValidateOptions.QuoteAlways) != 0 || (options & ValidateOptions.WithQuoting) != 0 && !IsPlain(name))
 				return "\"" + name.Replace("\"", "\"\"") + "\"";
 			return name;
@@ -135,9 +152,14 @@ namespace Devart.DbForge
 			return string.Compare(ClearQuotes(name1), ClearQuotes(name2), (options & ValidateOptions.CompareWordRegister) != 0 ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase);
 		}
 
+		public bool IsQuoted(string name)
+		{
+			return name != null && name.Length > 1 && name[0] == '"' && name[name.Length - 1] == '"';
+		}
+
 		public string ClearQuotes(string name)
 		{
-			if (name != null && name.Length > 1 && name[0] == '"' && name[name.Length - 1] == '"')
+			if (IsQuoted(name))
 				return name.Substring(1, name.Length - 2).Replace("\"\"", "\"");
 			return name;
 		}

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Devart.DbForge.LanguageService;
+using Devart.Shell.Common;
 using Devart.Shell;
 using Devart.Shell.Common.Utils;
 

@@ -24,5 +24,10 @@ namespace Devart.DbForge
 		{
 			get { return ResourceManager.GetString("CannotNavigateToDbObject"); }
 		}
+
+		public static string ErrorNoUserPassword
+		{
+			get { return ResourceManager.GetString("ErrorNoUserPassword"); }
+		}
 	}
 }

@@ -1,4 +1,4 @@
-namespace Devart.DbForge
+namespace Devart.Shell
 {
 	/// <summary>
 	/// The error messages of the studio.
@@ -15,6 +15,11 @@ namespace Devart.DbForge
 		public static string FeatureNotSupported
 		{
 			get { return ResourceManager.GetString("FeatureNotSupported"); }
+		}
+
+		public static string InvalidValue
+		{
+			get { return ResourceManager.GetString("InvalidValue"); }
 		}
 	}
 }

@@ -90,5 +90,25 @@ namespace Devart.DbForge
 		{
 			get { return ResourceManager.GetString("DdlOption_IncludeUseDatabase"); }
 		}
+
+		public static string CreateNewUser
+		{
+			get { return ResourceManager.GetString("CreateNewUser"); }
+		}
+
+		public static string CreateNewRole
+		{
+			get { return ResourceManager.GetString("CreateNewRole"); }
+		}
+
+		public static string CreateNewProfile
+		{
+			get { return ResourceManager.GetString("CreateNewProfile"); }
+		}
+
+		public static string SecurityManager
+		{
+			get { return ResourceManager.GetString("SecurityManager"); }
+		}
 	}
 }

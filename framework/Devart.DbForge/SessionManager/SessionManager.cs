@@ -16,20 +16,8 @@ namespace Devart.DbForge.SessionManager
 	/// <summary>
 	/// The module of a provider's Session Manager: it makes the tool window of its id.
 	/// </summary>
-	public abstract class SessionManagerModule : CommandTargetModule, IModuleIdentity
+	public abstract class SessionManagerModule : ToolWindowModule
 	{
-		protected virtual string ContextPrefix
-		{
-			get { return string.Empty; }
-		}
-
-		protected abstract Guid ModuleId { get; }
-		protected abstract Guid ToolWindowId { get; }
-
-		Guid IModuleIdentity.ModuleId
-		{
-			get { return ModuleId; }
-		}
 	}
 
 	/// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Threading;
 
-namespace Devart.Shell.Common.AsyncOperation
+namespace Devart.Shell
 {
 	/// <summary>
 	/// A long operation the user may cancel.
@@ -11,7 +11,10 @@ namespace Devart.Shell.Common.AsyncOperation
 	{
 		bool CancelRequested { get; }
 	}
+}
 
+namespace Devart.Shell.Common.AsyncOperation
+{
 	public class AsyncExceptionEventArgs : EventArgs
 	{
 		public AsyncExceptionEventArgs(Exception exception)

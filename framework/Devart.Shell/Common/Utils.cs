@@ -106,6 +106,21 @@ namespace Devart.Shell
 
 namespace Devart.Shell.Common.Utils
 {
+	public static class WinUtils
+	{
+		/// <summary>
+		/// Whether the screen's fonts are set larger than the normal 96 dots an inch.
+		/// </summary>
+		public static bool SystemHasLargeFonts
+		{
+			get
+			{
+				using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromHwnd(IntPtr.Zero))
+					return graphics.DpiX > 96;
+			}
+		}
+	}
+
 	public static class MiscUtils
 	{
 		public static void SetDataToClipboard(string data, string format)

@@ -122,6 +122,15 @@ namespace Devart.Shell.Controls
 		}
 	}
 
+	/// <summary>
+	/// A value shown as a check box: its state, and whether it may be changed.
+	/// </summary>
+	public interface ICheckable
+	{
+		CheckState CheckState { get; set; }
+		bool Enabled { get; }
+	}
+
 	public class CheckChangedEventArgs : EventArgs
 	{
 	}
@@ -276,7 +285,11 @@ namespace Devart.Shell.Controls
 			CheckState state = GetHeaderCheckState(column);
 			CheckBoxState glyph = state == CheckState.Checked ? CheckBoxState.CheckedNormal : state == CheckState.Indeterminate ? CheckBoxState.MixedNormal : CheckBoxState.UncheckedNormal;
 			Size size = CheckBoxRenderer.GetGlyphSize(e.Graphics, glyph);
-			CheckBoxRenderer.DrawCheckBox(e.Graphics, new Point(e.CellBounds.X + (e.CellBounds.Width - size.Width) / 2, e.CellBounds.Y + (e.CellBounds.Height - size.Height) / 2), glyph);
+			string caption = column.OptionsColumn.ShowCaption ? column.Caption : string.Empty;
+			int left = string.IsNullOrEmpty(caption) ? e.CellBounds.X + (e.CellBounds.Width - size.Width) / 2 : e.CellBounds.X + 4;
+			CheckBoxRenderer.DrawCheckBox(e.Graphics, new Point(left, e.CellBounds.Y + (e.CellBounds.Height - size.Height) / 2), glyph);
+			Rectangle text = new Rectangle(left + size.Width + 4, e.CellBounds.Y, Math.Max(0, e.CellBounds.Right - left - size.Width - 4), e.CellBounds.Height);
+			TextRenderer.DrawText(e.Graphics, caption, e.CellStyle.Font, text, e.CellStyle.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
 			e.Handled = true;
 		}
 	}

@@ -16,10 +16,14 @@ namespace DevExpress.Utils
 		Default
 	}
 
+	/// <summary>
+	/// Near: at the left; Center: in the middle; Default: where the user of the setting puts it.
+	/// </summary>
 	public enum HorzAlignment
 	{
 		Default,
-		Center
+		Center,
+		Near
 	}
 
 	public enum VertAlignment
@@ -105,6 +109,32 @@ namespace DevExpress.Utils
 	/// </summary>
 	public class SerializableAppearanceObject : AppearanceObject
 	{
+	}
+
+	/// <summary>
+	/// How values are shown as text: by Format, which gives an ICustomFormatter that makes the text
+	/// of each value, or stands for a culture whose formats are used.
+	/// </summary>
+	public class FormatInfo
+	{
+		private IFormatProvider format;
+
+		internal event EventHandler Changed;
+
+		public IFormatProvider Format
+		{
+			get { return format; }
+			set
+			{
+				format = value;
+				Changed?.Invoke(this, EventArgs.Empty);
+			}
+		}
+
+		internal string GetDisplayText(object value)
+		{
+			return string.Format(format, "{0}", value);
+		}
 	}
 
 	/// <summary>

@@ -42,6 +42,10 @@ namespace DevExpress.XtraBars
 		CaptionGlyph
 	}
 
+	/// <summary>
+	/// A command that bars and menus show as a button or menu item (Caption, the image of the
+	/// manager's Images at ImageIndex, Hint as tool tip); a click on one raises ItemClick.
+	/// </summary>
 	public class BarItem : Component
 	{
 		private bool enabled = true;
@@ -123,12 +127,18 @@ namespace DevExpress.XtraBars
 			Changed?.Invoke(this, EventArgs.Empty);
 		}
 
-		internal virtual void PerformClick()
+		/// <summary>
+		/// Does what a click on one of the item's buttons does: raises ItemClick.
+		/// </summary>
+		public virtual void PerformClick()
 		{
 			ItemClick?.Invoke(this, new ItemClickEventArgs(this));
 		}
 	}
 
+	/// <summary>
+	/// A plain command item.
+	/// </summary>
 	public class BarButtonItem : BarItem
 	{
 	}
@@ -162,7 +172,7 @@ namespace DevExpress.XtraBars
 
 		public CheckBoxVisibility CheckBoxVisibility { get; set; }
 
-		internal override void PerformClick()
+		public override void PerformClick()
 		{
 			Checked = !Checked;
 			base.PerformClick();
@@ -281,6 +291,11 @@ namespace DevExpress.XtraBars
 		/// Raised for each link added, with its place.
 		/// </summary>
 		internal event Action<int, LinkPersistInfo> Inserted;
+
+		public int Add(LinkPersistInfo link)
+		{
+			return List.Add(link);
+		}
 
 		public void AddRange(LinkPersistInfo[] links)
 		{
@@ -506,6 +521,11 @@ namespace DevExpress.XtraBars
 
 	public class BarItems : CollectionBase
 	{
+		public int Add(BarItem item)
+		{
+			return List.Add(item);
+		}
+
 		public void AddRange(BarItem[] items)
 		{
 			foreach (BarItem item in items)
@@ -594,9 +614,14 @@ namespace DevExpress.XtraBars
 		private readonly Bars bars;
 		private Control form;
 
-		public BarManager(IContainer container)
+		public BarManager()
 		{
 			bars = new Bars(this);
+		}
+
+		public BarManager(IContainer container)
+			: this()
+		{
 			container.Add(this);
 		}
 
@@ -686,10 +711,15 @@ namespace DevExpress.XtraBars
 		private ContextMenuStrip menu;
 		private bool opened;
 
+		public PopupMenu()
+		{
+			linksPersistInfo.Inserted += (index, link) => itemLinks.Insert(index, link);
+		}
+
 		public PopupMenu(IContainer container)
+			: this()
 		{
 			container.Add(this);
-			linksPersistInfo.Inserted += (index, link) => itemLinks.Insert(index, link);
 		}
 
 		/// <summary>

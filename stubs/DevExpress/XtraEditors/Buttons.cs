@@ -19,7 +19,16 @@ namespace DevExpress.XtraEditors
 	{
 		Default,
 		Vertical,
-		Horizontal
+		Horizontal,
+		None
+	}
+
+	/// <summary>
+	/// Default: a drop-down button's arrow is a part of its own, at its right.
+	/// </summary>
+	public enum DropDownArrowStyle
+	{
+		Default
 	}
 
 	public enum WaitAnimationOptions
@@ -28,9 +37,14 @@ namespace DevExpress.XtraEditors
 		Indicator
 	}
 
+	/// <summary>
+	/// A button showing its text and the image (Image, else that of ImageList at ImageIndex) where
+	/// ImageLocation says; ImageIndex is kept while there is no ImageList.
+	/// </summary>
 	public class SimpleButton : Button
 	{
 		private ImageLocation imageLocation;
+		private int imageIndex = -1;
 
 		public string ToolTip
 		{
@@ -52,6 +66,32 @@ namespace DevExpress.XtraEditors
 			}
 		}
 
+		public new int ImageIndex
+		{
+			get { return imageIndex; }
+			set
+			{
+				imageIndex = value;
+				ApplyImageIndex();
+			}
+		}
+
+		public new ImageList ImageList
+		{
+			get { return base.ImageList; }
+			set
+			{
+				base.ImageList = value;
+				ApplyImageIndex();
+			}
+		}
+
+		private void ApplyImageIndex()
+		{
+			if (base.ImageList != null)
+				base.ImageIndex = imageIndex >= 0 && imageIndex < base.ImageList.Images.Count ? imageIndex : -1;
+		}
+
 		private Image ShownImage
 		{
 			get { return Image ?? ImageCollection.GetImageListImage(ImageList, ImageIndex); }
@@ -70,8 +110,8 @@ namespace DevExpress.XtraEditors
 	}
 
 	/// <summary>
-	/// A button with an arrow part at its right that opens DropDownControl; a click elsewhere is a
-	/// Click.
+	/// A button with an arrow part at its right that drops DropDownControl down below the button; a
+	/// click elsewhere (or PerformClick) is a Click.
 	/// </summary>
 	public class DropDownButton : SimpleButton
 	{
@@ -84,6 +124,7 @@ namespace DevExpress.XtraEditors
 		}
 
 		public PopupMenu DropDownControl { get; set; }
+		public DropDownArrowStyle DropDownArrowStyle { get; set; }
 
 		private bool OnArrow(Point point)
 		{
@@ -159,7 +200,7 @@ namespace DevExpress.XtraEditors
 
 		/// <summary>
 		/// Vertical: the height fits the text wrapped at the width; Horizontal: the size fits the text
-		/// in one line.
+		/// in one line; None (and Default): the size is as set.
 		/// </summary>
 		public LabelAutoSizeMode AutoSizeMode
 		{

@@ -177,15 +177,31 @@ namespace DevExpress.XtraEditors.Controls
 	}
 
 	/// <summary>
-	/// The items of a combo box; each change is made to the list that shows them (ShownItems) too.
+	/// The items of a combo box; each change is made to the list that shows them (ShownItems) too,
+	/// through ShownItemsChanger when the combo box gives one.
 	/// </summary>
 	public class ComboBoxItemCollection : CollectionBase
 	{
 		internal IList ShownItems { get; set; }
+		internal Action<Action> ShownItemsChanger { get; set; }
 
 		public int Add(object item)
 		{
 			return List.Add(item);
+		}
+
+		public void AddRange(object[] items)
+		{
+			foreach (object item in items)
+				List.Add(item);
+		}
+
+		/// <summary>
+		/// The place of the item; -1 when it is none of them.
+		/// </summary>
+		public int IndexOf(object item)
+		{
+			return List.IndexOf(item);
 		}
 
 		public object this[int index]
@@ -193,19 +209,29 @@ namespace DevExpress.XtraEditors.Controls
 			get { return List[index]; }
 		}
 
+		private void ChangeShown(Action change)
+		{
+			if (ShownItems == null)
+				return;
+			if (ShownItemsChanger != null)
+				ShownItemsChanger(change);
+			else
+				change();
+		}
+
 		protected override void OnInsertComplete(int index, object value)
 		{
-			ShownItems?.Insert(index, value);
+			ChangeShown(() => ShownItems.Insert(index, value));
 		}
 
 		protected override void OnRemoveComplete(int index, object value)
 		{
-			ShownItems?.RemoveAt(index);
+			ChangeShown(() => ShownItems.RemoveAt(index));
 		}
 
 		protected override void OnClearComplete()
 		{
-			ShownItems?.Clear();
+			ChangeShown(() => ShownItems.Clear());
 		}
 	}
 
@@ -284,6 +310,12 @@ namespace DevExpress.XtraEditors.Repository
 
 		public event EventHandler EditValueChanged;
 
+		/// <summary>
+		/// Raised when a setting that the grid columns showing their cells with the editor use
+		/// changes.
+		/// </summary>
+		internal event EventHandler PropertiesChanged;
+
 		public BorderStyles BorderStyle { get; set; }
 		public string Name { get; set; }
 
@@ -320,6 +352,11 @@ namespace DevExpress.XtraEditors.Repository
 		internal void RaiseEditValueChanged(object sender)
 		{
 			EditValueChanged?.Invoke(sender, EventArgs.Empty);
+		}
+
+		internal void RaisePropertiesChanged()
+		{
+			PropertiesChanged?.Invoke(this, EventArgs.Empty);
 		}
 
 		/// <summary>
@@ -383,6 +420,7 @@ namespace DevExpress.XtraEditors.Repository
 		private DefaultBoolean allowHtmlDraw = DefaultBoolean.Default;
 		private CheckStyles checkStyle;
 		private Image pictureUnchecked;
+		private HorzAlignment glyphAlignment;
 
 		public string Caption
 		{
@@ -445,18 +483,46 @@ namespace DevExpress.XtraEditors.Repository
 			}
 		}
 
+		/// <summary>
+		/// Where a grid cell shows the check box: Near at its left, else (Default, Center) in its
+		/// middle.
+		/// </summary>
+		public HorzAlignment GlyphAlignment
+		{
+			get { return glyphAlignment; }
+			set
+			{
+				glyphAlignment = value;
+				RaisePropertiesChanged();
+			}
+		}
+
 		protected internal override string GetDisplayText(object value)
 		{
 			return string.Empty;
 		}
 	}
 
+	/// <summary>
+	/// The settings of a combo box: its items, and whether a text can be typed (TextEditStyle
+	/// Standard, the default) or only an item chosen. The combo box draws its own drop-down button,
+	/// so the Buttons are only kept.
+	/// </summary>
 	public class RepositoryItemComboBox : RepositoryItem
 	{
 		private readonly EditorButtonCollection buttons = new EditorButtonCollection();
 		private readonly ComboBoxItemCollection items = new ComboBoxItemCollection();
+		private TextEditStyles textEditStyle;
 
-		public TextEditStyles TextEditStyle { get; set; }
+		public TextEditStyles TextEditStyle
+		{
+			get { return textEditStyle; }
+			set
+			{
+				textEditStyle = value;
+				(OwnerEdit as ComboBoxEdit)?.ApplyTextEditStyle();
+			}
+		}
 
 		public EditorButtonCollection Buttons
 		{
@@ -674,24 +740,38 @@ namespace DevExpress.XtraEditors
 		}
 	}
 
+	/// <summary>
+	/// A one-line text box.
+	/// </summary>
 	public class TextEdit : TextBox
 	{
 	}
 
 	/// <summary>
-	/// A drop-down list whose items are the Properties' items; EditValue is the selected item.
+	/// A combo box of the Properties' items. With TextEditStyle Standard (the default) any text can
+	/// be typed or set; with DisableTextEditor or HideTextEditor only an item can be chosen. A Text
+	/// set that is an item's text selects that item; one that is none clears the selection and stays
+	/// the Text (while the text editor is disabled it is not shown). A change of the items keeps the
+	/// Text. A SelectedIndex outside the items clears the selection. QueryPopUp is raised before the
+	/// list drops down: its handler may fill the items, or cancel. EditValue is the selected item.
 	/// </summary>
 	public class ComboBoxEdit : ComboBox, ISupportInitialize
 	{
 		private readonly RepositoryItemComboBox properties = new RepositoryItemComboBox();
+		private string keptText = string.Empty;
+		private string shownText;
+		private int changing;
 
 		public ComboBoxEdit()
 		{
-			DropDownStyle = ComboBoxStyle.DropDownList;
+			properties.OwnerEdit = this;
 			properties.Items.ShownItems = Items;
+			properties.Items.ShownItemsChanger = ChangeItems;
+			ApplyTextEditStyle();
 		}
 
 		public event EventHandler EditValueChanged;
+		public event CancelEventHandler QueryPopUp;
 
 		public RepositoryItemComboBox Properties
 		{
@@ -722,10 +802,161 @@ namespace DevExpress.XtraEditors
 			set { ToolTipController.Set(this, value); }
 		}
 
+		private bool TextEditorDisabled
+		{
+			get { return DropDownStyle == ComboBoxStyle.DropDownList; }
+		}
+
+		/// <summary>
+		/// The selected item's text, else the text typed or set. While the items or the selection
+		/// change, the text they are changed to.
+		/// </summary>
+		public override string Text
+		{
+			get
+			{
+				if (changing > 0)
+					return shownText;
+				return TextEditorDisabled && base.SelectedIndex < 0 ? keptText : base.Text;
+			}
+			set
+			{
+				string text = value ?? string.Empty;
+				int index = IndexOfText(text);
+				Change(text, () =>
+				{
+					if (index >= 0)
+					{
+						if (base.SelectedIndex != index)
+							base.SelectedIndex = index;
+						if (!TextEditorDisabled && base.Text != text)
+							base.Text = text;
+						return;
+					}
+					if (base.SelectedIndex != -1)
+						base.SelectedIndex = -1;
+					SetFreeText(text);
+				});
+			}
+		}
+
+		public override int SelectedIndex
+		{
+			get { return base.SelectedIndex; }
+			set
+			{
+				int index = value >= 0 && value < Items.Count ? value : -1;
+				if (changing > 0)
+				{
+					base.SelectedIndex = index;
+					return;
+				}
+				Change(index >= 0 ? GetItemText(Items[index]) : string.Empty, () =>
+				{
+					if (base.SelectedIndex != index)
+						base.SelectedIndex = index;
+					if (index < 0)
+						SetFreeText(string.Empty);
+				});
+			}
+		}
+
+		private int IndexOfText(string text)
+		{
+			for (int index = 0; index < Items.Count; index++)
+				if (GetItemText(Items[index]) == text)
+					return index;
+			return -1;
+		}
+
+		/// <summary>
+		/// Makes the text (of no item) the Text.
+		/// </summary>
+		private void SetFreeText(string text)
+		{
+			if (TextEditorDisabled)
+				keptText = text;
+			else if (base.Text != text)
+				base.Text = text;
+		}
+
+		/// <summary>
+		/// Makes a change of the items or the selection that ends with the text as the Text; while
+		/// it is made, the Text is that text and no TextChanged is raised, after it one is raised if
+		/// the Text is another than before.
+		/// </summary>
+		private void Change(string text, Action change)
+		{
+			string before = Text;
+			string outer = shownText;
+			changing++;
+			shownText = text;
+			try
+			{
+				change();
+			}
+			finally
+			{
+				changing--;
+				shownText = outer;
+			}
+			if (changing == 0 && Text != before)
+				OnTextChanged(EventArgs.Empty);
+		}
+
+		private void ChangeItems(Action change)
+		{
+			string text = Text;
+			Change(text, () =>
+			{
+				change();
+				if (base.SelectedIndex < 0)
+					SetFreeText(text);
+			});
+		}
+
+		internal void ApplyTextEditStyle()
+		{
+			ComboBoxStyle style = properties.TextEditStyle == TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
+			if (DropDownStyle == style)
+				return;
+			string text = Text;
+			int index = base.SelectedIndex;
+			Change(text, () =>
+			{
+				DropDownStyle = style;
+				if (base.SelectedIndex != index)
+					base.SelectedIndex = index;
+				if (index < 0)
+					SetFreeText(text);
+			});
+		}
+
+		protected override void OnTextChanged(EventArgs e)
+		{
+			if (changing == 0)
+				base.OnTextChanged(e);
+		}
+
 		protected override void OnSelectedIndexChanged(EventArgs e)
 		{
 			base.OnSelectedIndexChanged(e);
 			EditValueChanged?.Invoke(this, EventArgs.Empty);
+		}
+
+		/// <summary>
+		/// Raises QueryPopUp first; when its handler cancels, the list is closed again.
+		/// </summary>
+		protected override void OnDropDown(EventArgs e)
+		{
+			CancelEventArgs args = new CancelEventArgs();
+			QueryPopUp?.Invoke(this, args);
+			if (args.Cancel)
+			{
+				BeginInvoke(new MethodInvoker(() => DroppedDown = false));
+				return;
+			}
+			base.OnDropDown(e);
 		}
 
 		/// <summary>

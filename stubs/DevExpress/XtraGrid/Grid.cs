@@ -8,6 +8,7 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using System.Windows.Forms.VisualStyles;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraEditors;
@@ -89,6 +90,14 @@ namespace DevExpress.XtraGrid
 			get { return viewCollection; }
 		}
 
+		/// <summary>
+		/// Reads the data source's rows anew and shows them as they are now.
+		/// </summary>
+		public void RefreshDataSource()
+		{
+			mainView?.RefreshDataSourceCore();
+		}
+
 		public ToolTipController ToolTipController
 		{
 			get { return ToolTipController.Get(this); }
@@ -135,6 +144,12 @@ namespace DevExpress.XtraGrid
 		internal ViewRepositoryCollection(GridControl owner)
 		{
 			this.owner = owner;
+		}
+
+		public int Add(BaseView view)
+		{
+			view.GridControl = owner;
+			return List.Add(view);
 		}
 
 		public void AddRange(BaseView[] views)
@@ -269,6 +284,11 @@ namespace DevExpress.XtraGrid.Views.Base
 			dataController = new DataController(this);
 		}
 
+		/// <summary>
+		/// Raised when the view's grid gets the focus.
+		/// </summary>
+		public event EventHandler GotFocus;
+
 		public GridControl GridControl { get; set; }
 		public string Name { get; set; }
 
@@ -281,6 +301,13 @@ namespace DevExpress.XtraGrid.Views.Base
 		internal abstract int ListSourceRowCount { get; }
 
 		internal abstract void SetDataSource(object dataSource);
+
+		internal abstract void RefreshDataSourceCore();
+
+		internal void RaiseGotFocus()
+		{
+			GotFocus?.Invoke(this, EventArgs.Empty);
+		}
 
 		/// <summary>
 		/// What is at the point, in the grid control's coordinates.
@@ -304,10 +331,38 @@ namespace DevExpress.XtraGrid.Views.Base
 
 namespace DevExpress.XtraGrid.Columns
 {
+	/// <summary>
+	/// What may be done with a column: AllowEdit or AllowFocus false keeps its cells from being
+	/// edited (and its check boxes from being toggled); ShowCaption false leaves its header empty;
+	/// AllowSort says whether a click on its header sorts by it (Default: as the view's
+	/// OptionsCustomization says). The user can't drag columns here, so AllowMove and AllowGroup are
+	/// only kept.
+	/// </summary>
 	public class OptionsColumn
 	{
+		private bool showCaption = true;
+		internal Action Changed;
+
+		public OptionsColumn()
+		{
+			AllowEdit = AllowFocus = AllowMove = true;
+		}
+
 		public DefaultBoolean AllowSort { get; set; }
 		public DefaultBoolean AllowGroup { get; set; }
+		public bool AllowEdit { get; set; }
+		public bool AllowFocus { get; set; }
+		public bool AllowMove { get; set; }
+
+		public bool ShowCaption
+		{
+			get { return showCaption; }
+			set
+			{
+				showCaption = value;
+				Changed?.Invoke();
+			}
+		}
 	}
 
 	public class OptionsColumnFilter
@@ -331,14 +386,18 @@ namespace DevExpress.XtraGrid.Columns
 		private readonly OptionsColumnFilter optionsFilter = new OptionsColumnFilter();
 		private readonly OptionsColumn optionsColumn = new OptionsColumn();
 		private readonly AppearanceObject appearanceCell = new AppearanceObject();
+		private readonly FormatInfo displayFormat = new FormatInfo();
 		private string caption = string.Empty;
 		private int width = 75, minWidth = 20, maxWidth;
 		private int visibleIndex = -1;
 		private RepositoryItem columnEdit;
+		private RepositoryItemCheckEdit checkEdit;
 
 		public GridColumn()
 		{
 			appearanceCell.Changed += (sender, e) => View?.UpdateColumn(this);
+			optionsColumn.Changed = () => View?.UpdateColumn(this);
+			displayFormat.Changed += (sender, e) => View?.UpdateColumn(this);
 		}
 
 		public string FieldName { get; set; }
@@ -434,17 +493,65 @@ namespace DevExpress.XtraGrid.Columns
 			get { return columnEdit; }
 			set
 			{
+				if (columnEdit != null)
+					columnEdit.PropertiesChanged -= ColumnEdit_PropertiesChanged;
 				columnEdit = value;
+				if (columnEdit != null)
+					columnEdit.PropertiesChanged += ColumnEdit_PropertiesChanged;
 				View?.UpdateColumn(this);
 			}
 		}
 
 		/// <summary>
-		/// The editor that shows the cells: ColumnEdit, or without one an editor of plain text.
+		/// The editor that shows the cells: ColumnEdit; without one, a check box of the column's own
+		/// for a column of check boxes (such as one of bool values), else an editor of plain text.
 		/// </summary>
-		internal RepositoryItem RealColumnEdit
+		public RepositoryItem RealColumnEdit
 		{
-			get { return columnEdit ?? textEdit; }
+			get
+			{
+				if (columnEdit != null)
+					return columnEdit;
+				if (View == null || !View.IsCheck(this))
+					return textEdit;
+				if (checkEdit == null)
+				{
+					checkEdit = new RepositoryItemCheckEdit();
+					checkEdit.PropertiesChanged += ColumnEdit_PropertiesChanged;
+				}
+				return checkEdit;
+			}
+		}
+
+		/// <summary>
+		/// How the cells show their values as text. It is used by a column without a ColumnEdit that
+		/// doesn't show check boxes; for example, a Format whose ICustomFormatter makes the text of
+		/// each value.
+		/// </summary>
+		public FormatInfo DisplayFormat
+		{
+			get { return displayFormat; }
+		}
+
+		private void ColumnEdit_PropertiesChanged(object sender, EventArgs e)
+		{
+			View?.UpdateColumn(this);
+		}
+
+		/// <summary>
+		/// Whether the cells' text is made by DisplayFormat.
+		/// </summary>
+		internal bool UsesDisplayFormat
+		{
+			get { return columnEdit == null && displayFormat.Format != null && (View == null || !View.IsCheck(this)); }
+		}
+
+		/// <summary>
+		/// The text a cell shows, and is searched and sorted by, for the value.
+		/// </summary>
+		internal string GetDisplayText(object value)
+		{
+			return UsesDisplayFormat ? displayFormat.GetDisplayText(value) : RealColumnEdit.GetDisplayText(value);
 		}
 
 		public OptionsColumnFilter OptionsFilter
@@ -621,14 +728,29 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 	public class GridOptionsBehavior
 	{
+		private bool editable = true;
+		internal Action Changed;
+
 		public GridOptionsBehavior()
 		{
-			Editable = CopyToClipboardWithColumnHeaders = true;
+			CopyToClipboardWithColumnHeaders = true;
 		}
 
 		public DefaultBoolean AllowAddRows { get; set; }
 		public DefaultBoolean AllowDeleteRows { get; set; }
-		public bool Editable { get; set; }
+
+		/// <summary>
+		/// Whether the cells can be edited (and check boxes toggled).
+		/// </summary>
+		public bool Editable
+		{
+			get { return editable; }
+			set
+			{
+				editable = value;
+				Changed?.Invoke();
+			}
+		}
 
 		/// <summary>
 		/// Kept: the grid always keeps the focused row when its rows are read anew.
@@ -798,7 +920,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 			grid.RowPostPaint += Grid_RowPostPaint;
 			grid.MouseUp += (sender, e) => MouseUp?.Invoke(this, e);
 			grid.DoubleClick += (sender, e) => DoubleClick?.Invoke(this, e);
+			grid.GotFocus += (sender, e) => RaiseGotFocus();
 			optionsView.Changed = ApplyOptions;
+			optionsBehavior.Changed = ApplyOptions;
 			GroupFormat = "{0}: [#image]{1} {2}";
 		}
 
@@ -1045,6 +1169,11 @@ namespace DevExpress.XtraGrid.Views.Grid
 			return new PropertyDescriptorCollection(properties, true);
 		}
 
+		internal override void RefreshDataSourceCore()
+		{
+			RefreshData();
+		}
+
 		internal override void SetDataSource(object dataSource)
 		{
 			IBindingList bindingList = list as IBindingList;
@@ -1212,6 +1341,11 @@ namespace DevExpress.XtraGrid.Views.Grid
 			return first == null ? -1 : first.Index;
 		}
 
+		internal bool IsCheck(GridColumn column)
+		{
+			return IsCheckColumn(column);
+		}
+
 		protected virtual bool IsCheckColumn(GridColumn column)
 		{
 			if (column.ColumnEdit != null)
@@ -1257,7 +1391,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 				ArrangeColumns();
 			}
 			core.Name = column.FieldName;
-			core.HeaderText = column.Caption;
+			core.HeaderText = column.OptionsColumn.ShowCaption ? column.Caption : string.Empty;
+			if (check)
+				core.DefaultCellStyle.Alignment = (column.RealColumnEdit as RepositoryItemCheckEdit)?.GlyphAlignment == HorzAlignment.Near ? DataGridViewContentAlignment.MiddleLeft : DataGridViewContentAlignment.MiddleCenter;
 			core.ReadOnly = check;
 			core.SortMode = check ? DataGridViewColumnSortMode.NotSortable : DataGridViewColumnSortMode.Programmatic;
 			core.MinimumWidth = 2;
@@ -1293,7 +1429,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 			for (int handle = 0; handle < count; handle++)
 			{
 				object value = GetRowCellValue(handle, column);
-				int width = check ? 16 : column.RealColumnEdit.CalcCellWidth(value, cellFont, new BaseEditViewInfo(new GridCellInfo(column, handle)));
+				int width = check ? 16 : column.UsesDisplayFormat ? TextRenderer.MeasureText(column.GetDisplayText(value), cellFont).Width
+					: column.RealColumnEdit.CalcCellWidth(value, cellFont, new BaseEditViewInfo(new GridCellInfo(column, handle)));
 				best = Math.Max(best, width + 10);
 			}
 			return best;
@@ -1337,7 +1474,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 		private string GetDisplayText(object row, GridColumn column)
 		{
-			return column.RealColumnEdit.GetDisplayText(GetValue(row, column.FieldName));
+			return column.GetDisplayText(GetValue(row, column.FieldName));
 		}
 
 		private bool Matches(object row)
@@ -1490,7 +1627,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 			string text;
 			try
 			{
-				text = string.Format(format, group.Column.Caption, group.Column.RealColumnEdit.GetDisplayText(group.Value), "(" + group.Count + ")");
+				text = string.Format(format, group.Column.Caption, group.Column.GetDisplayText(group.Value), "(" + group.Count + ")");
 			}
 			catch (FormatException)
 			{
@@ -1631,7 +1768,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		/// </summary>
 		public string GetRowCellDisplayText(int rowHandle, GridColumn column)
 		{
-			return column == null ? string.Empty : column.RealColumnEdit.GetDisplayText(GetRowCellValue(rowHandle, column));
+			return column == null ? string.Empty : column.GetDisplayText(GetRowCellValue(rowHandle, column));
 		}
 
 		private void SetRowCellValue(int rowHandle, GridColumn column, object value)
@@ -1699,7 +1836,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		private bool CanEdit(int rowHandle, GridColumn column)
 		{
 			int index = rowHandle >= 0 ? IndexOfHandle(rowHandle) : -1;
-			if (!optionsBehavior.Editable || column == null || index < 0 || index >= grid.RowCount)
+			if (!CanEditColumn(column) || index < 0 || index >= grid.RowCount)
 				return false;
 			if (grid.CurrentCellAddress != new Point(column.GridColumnCore.Index, index))
 				grid.CurrentCell = grid[column.GridColumnCore.Index, index];
@@ -1741,9 +1878,14 @@ namespace DevExpress.XtraGrid.Views.Grid
 			e.Handled = true;
 		}
 
+		private bool CanEditColumn(GridColumn column)
+		{
+			return optionsBehavior.Editable && column != null && column.OptionsColumn.AllowEdit && column.OptionsColumn.AllowFocus;
+		}
+
 		private void Grid_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
 		{
-			if (HandleOfIndex(e.RowIndex) < 0)
+			if (HandleOfIndex(e.RowIndex) < 0 || !CanEditColumn(ColumnOf(e.ColumnIndex)))
 			{
 				e.Cancel = true;
 				return;
@@ -1813,11 +1955,28 @@ namespace DevExpress.XtraGrid.Views.Grid
 				return;
 			}
 			if (IsCheckColumn(column))
+			{
+				if ((column.RealColumnEdit as RepositoryItemCheckEdit)?.GlyphAlignment == HorzAlignment.Near)
+					PaintCheckAtLeft(e);
 				return;
+			}
 			if (CustomDrawCell != null && PaintCustomCell(e, rowHandle, column))
 				return;
 			if (column.ColumnEdit != null)
 				column.ColumnEdit.PaintCell(e, GetRowCellValue(rowHandle, column), new BaseEditViewInfo(new GridCellInfo(column, rowHandle)));
+		}
+
+		/// <summary>
+		/// Paints a check-box cell with the box at its left: Mono's DataGridView draws it in the
+		/// middle whatever the cell's alignment.
+		/// </summary>
+		private static void PaintCheckAtLeft(DataGridViewCellPaintingEventArgs e)
+		{
+			e.Paint(e.CellBounds, DataGridViewPaintParts.All & ~DataGridViewPaintParts.ContentForeground);
+			CheckBoxState state = true.Equals(e.Value) ? CheckBoxState.CheckedNormal : CheckBoxState.UncheckedNormal;
+			Size size = CheckBoxRenderer.GetGlyphSize(e.Graphics, state);
+			CheckBoxRenderer.DrawCheckBox(e.Graphics, new Point(e.CellBounds.X + 4, e.CellBounds.Y + (e.CellBounds.Height - size.Height) / 2), state);
+			e.Handled = true;
 		}
 
 		/// <summary>

@@ -2495,6 +2495,36 @@ namespace Devart.DbForge.Oracle
 			}
 		}
 
+		internal static string SecurityEditorObjectPrivilegesTitle {
+			get {
+				return ResourceManager.GetString("SecurityEditorObjectPrivilegesTitle", resourceCulture);
+			}
+		}
+
+		internal static string SecurityEditorPasswordTitle {
+			get {
+				return ResourceManager.GetString("SecurityEditorPasswordTitle", resourceCulture);
+			}
+		}
+
+		internal static string SecurityEditorQuotaTitle {
+			get {
+				return ResourceManager.GetString("SecurityEditorQuotaTitle", resourceCulture);
+			}
+		}
+
+		internal static string SecurityEditorRoleTitle {
+			get {
+				return ResourceManager.GetString("SecurityEditorRoleTitle", resourceCulture);
+			}
+		}
+
+		internal static string SecurityEditorSystemPrivilegesTitle {
+			get {
+				return ResourceManager.GetString("SecurityEditorSystemPrivilegesTitle", resourceCulture);
+			}
+		}
+
 		internal static string SelectedProfiles {
 			get {
 				return ResourceManager.GetString("SelectedProfiles", resourceCulture);
