@@ -144,11 +144,13 @@ namespace Tests
 				Select(studio, manager, "Users\\SCOTT");
 				Assert.Equal("USERS|DEFAULT", studio.Invoke(() => Field<ComboBoxEdit>(general, "cbTablespacesDefault").Text + "|" + Field<ComboBoxEdit>(general, "cbProfile").Text));
 				studio.Invoke(() => Field<CheckEdit>(general, "chkLocked").Checked = true);
+				studio.Invoke(() => Field<ComboBoxEdit>(general, "cbAuthentication").SelectedIndex = 1);
+				studio.Invoke(() => Field<TextEdit>(general, "edExternal").Text = "ops$scott");
 				Check(studio, roles, "RESOURCE", 1, false);
 				Check(studio, roles, "CONNECT", 2, true);
 				Check(studio, system, "UNLIMITED TABLESPACE", 1, false);
 				Apply(studio, editor);
-				Assert.Equal("ALTER USER SCOTT\n  ACCOUNT LOCK|REVOKE \"RESOURCE\" FROM SCOTT|GRANT \"CONNECT\" TO SCOTT WITH ADMIN OPTION|REVOKE UNLIMITED TABLESPACE FROM SCOTT", OracleServer.Executed(server));
+				Assert.Equal("ALTER USER SCOTT\n  IDENTIFIED EXTERNALLY AS 'ops$scott'\n  ACCOUNT LOCK|REVOKE \"RESOURCE\" FROM SCOTT|GRANT \"CONNECT\" TO SCOTT WITH ADMIN OPTION|REVOKE UNLIMITED TABLESPACE FROM SCOTT", OracleServer.Executed(server));
 				Assert.Equal(string.Empty, studio.Invoke(() => Field<TextBox>(editor, "edScript").Text));
 				Assert.Single(studio.Messages.Shown);
 			}
