@@ -180,6 +180,46 @@ namespace Devart.Shell
 
 		#endregion
 
+		#region Help
+
+		/// <summary>
+		/// F1 shows the help topic of the first control, from the one the key went to up through its
+		/// parents, that names a help keyword.
+		/// </summary>
+		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+		{
+			if (keyData == Keys.F1)
+			{
+				string keyword = FindHelpKeyword(Control.FromChildHandle(msg.HWnd));
+				if (keyword != null)
+				{
+					try
+					{
+						ServiceManager.Help.ShowHelp(keyword);
+					}
+					catch (Exception ex)
+					{
+						ServiceManager.HandleException(this, ex);
+					}
+					return true;
+				}
+			}
+			return base.ProcessCmdKey(ref msg, keyData);
+		}
+
+		private static string FindHelpKeyword(Control control)
+		{
+			for (; control != null; control = control.Parent)
+			{
+				IHelpKeywordProvider provider = control as IHelpKeywordProvider;
+				if (provider != null && !string.IsNullOrEmpty(provider.HelpKeyword))
+					return provider.HelpKeyword;
+			}
+			return null;
+		}
+
+		#endregion
+
 		#region Documents
 
 		private sealed class DocumentWindow : IDocumentWindow

@@ -117,6 +117,7 @@ namespace Devart.Shell
 		public static IOutputService Output { get { return GetService<IOutputService>(); } }
 		public static ITextEditorService TextEditors { get { return GetService<ITextEditorService>(); } }
 		public static IUIShell UIShell { get { return GetService<IUIShell>(); } }
+		public static IHelpService Help { get { return GetService<IHelpService>(); } }
 		public static Form MainWindow { get { return GetService<Form>(); } }
 
 		/// <summary>

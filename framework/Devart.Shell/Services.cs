@@ -474,5 +474,14 @@ namespace Devart.Shell
 			foreach (KeyValuePair<string, string> keyword in table)
 				webKeywords[keyword.Key] = keyword.Value;
 		}
+
+		/// <summary>
+		/// The web help topic of the keyword; null when it has none.
+		/// </summary>
+		public static string GetWebTopic(string keyword)
+		{
+			string topic;
+			return webKeywords.TryGetValue(keyword, out topic) ? topic : null;
+		}
 	}
 }

@@ -326,6 +326,7 @@ namespace Devart.Shell
 			ServiceManager.AddService<IWindowService>(new WindowService(() => mainWindow));
 			ServiceManager.AddService<IErrorListService>(new ErrorListControl());
 			ServiceManager.AddService<IOutputService>(new OutputControl());
+			ServiceManager.AddService<IHelpService>(new HelpService());
 			foreach (Type type in FindTypes(t => typeof(IIocModuleRegistration).IsAssignableFrom(t)))
 				Try(type, () => ((IIocModuleRegistration)Activator.CreateInstance(type, true)).Register(GetRegistrationContainer()));
 		}

@@ -101,7 +101,7 @@ namespace Devart.DbForge.Security
 	/// object selected.
 	/// </summary>
 	[ToolWindow(Name = "SecurityManager", Resource = typeof(SR))]
-	public abstract class DbSecurityManager : ToolWindowControl, ISecurityManager
+	public abstract class DbSecurityManager : ToolWindowControl, ISecurityManager, IHelpKeywordProvider
 	{
 		private readonly Guid providerId;
 		private readonly Dictionary<string, IDbSecurityEditor> editors = new Dictionary<string, IDbSecurityEditor>();

@@ -25,7 +25,7 @@ namespace Devart.DbForge.SessionManager
 	/// (Refresh reads them anew; Show All switches to every column), the details of the focused session below
 	/// them, and the actions on sessions. A provider fills the tables and runs the actions.
 	/// </summary>
-	public class SessionManager : UserControl, IToolWindowControl
+	public class SessionManager : UserControl, IToolWindowControl, IHelpKeywordProvider
 	{
 		private const string SessionsTableName = "Sessions";
 
