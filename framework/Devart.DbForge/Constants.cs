@@ -13,6 +13,14 @@ namespace Devart.DbForge
 	}
 
 	/// <summary>
+	/// The providers of databases, by the ids of their containers.
+	/// </summary>
+	public static class DatabaseProvider
+	{
+		public static readonly Guid Oracle = Constants.OracleProviderId;
+	}
+
+	/// <summary>
 	/// The editors that open documents.
 	/// </summary>
 	public static class DocumentFactories

@@ -206,9 +206,14 @@ namespace Devart.Data.Oracle
 			return Sqlite.IsDBNull(ordinal);
 		}
 
+		/// <summary>
+		/// The text of the value; NULL has none (ADO.NET's rule: IsDBNull tells it first).
+		/// </summary>
 		public override string GetString(int ordinal)
 		{
 			object value = GetValue(ordinal);
+			if (value is DBNull)
+				throw new InvalidCastException("Column contains NULL data.");
 			return value is OracleLob ? ((OracleLob)value).Value : (string)Convert.ChangeType(value, typeof(string), CultureInfo.InvariantCulture);
 		}
 

@@ -38,6 +38,7 @@ namespace Devart.DbForge.Shell
 			ServiceManager.UIShell.RegisterEditorFactory(DocumentFactories.OracleCommonDocumentIdGuid, DocumentUtils.OpenObjectEditor);
 			DataConnectionService connections = new DataConnectionService();
 			ServiceManager.AddService<IDataConnectionService>(connections);
+			ServiceManager.AddService<DeclarationRepository.IDeclarationRepository>(new DeclarationRepository.DeclarationRepositoryService(FindTypes(t => typeof(Repository.ScopeProviderFactory).IsAssignableFrom(t)).Select(t => (Repository.ScopeProviderFactory)Activator.CreateInstance(t)).ToList()));
 			IIocContainerBuilder shell = (IIocContainerBuilder)ServiceManager.Container;
 			shell.RegisterInstance<IExplorerService>(new ExplorerService());
 			shell.RegisterInstance<IOpenSqlDocumentProvider>(new OpenSqlDocumentProvider());

@@ -257,7 +257,9 @@ namespace Devart.DbForge.Repository.Oracle
         {
             int ownerId = reader.GetInt32(reader.GetOrdinal("owner_id"));
             string ownerName = reader.GetString(reader.GetOrdinal("owner_name"));
-            string name = reader.GetString(reader.GetOrdinal("name"));
+            // NULL for a function's result (position 0) and for the one row of a routine without
+            // arguments.
+            string name = this.GetValue<string>(reader, "name", null);
             bool isOut = reader.GetBoolean(reader.GetOrdinal("is_out"));
             // Overload is 1-based in the query (null becomes 1), so it becomes 0-based here; e.g.
             // overload 2 maps to index 1.
@@ -273,26 +275,29 @@ namespace Devart.DbForge.Repository.Oracle
 
                 // find suitable overload
                 IList<IDeclaration> overloads = this.GetMembers(parentDeclaration);
-                // An overload index past the existing members adds a sibling declaration with the
-                // same name and type, and later arguments attach to it. Index 0 always uses the
-                // parent itself.
-                if (overload > 0 && overload >= overloads.Count)
+                // Overload k (k > 0) is the k-th member of the parent with the parent's name and
+                // type: its first argument row adds it, and its later rows attach to it. Index 0
+                // always uses the parent itself.
+                if (overload > 0 && overload > overloads.Count)
                 {
                     var overloadType = parentDeclaration.Type;
                     var declaration = overloadType == DeclarationType.Function
                                           ? new FunctionDeclaration(parentDeclaration.Name, overloadType, this.GetImageIndex(overloadType))
                                           : new CompositeDeclaration(parentDeclaration.Name, overloadType, DeclarationType.GetImageIndex(overloadType));
                     parentDeclaration.AddDeclaration(declaration);
+                    this.scope.AddDeclaration(declaration);
                     parentDeclaration = declaration;
                 }
+                else if (overload > 0)
+                    parentDeclaration = (CompositeDeclaration)overloads[overload - 1];
 
                 // A function's position-0 argument is its return value, so it sets the return type
-                // instead of adding a parameter.
+                // instead of adding a parameter; a row without a name adds no parameter.
                 if (parentDeclaration.Type == DeclarationType.Function && position == 0)
                 {
                     ((FunctionDeclaration)parentDeclaration).DataTypeInfo = dataTypeInfo;
                 }
-                else
+                else if (name != null)
                 {
                     var parameterDeclaration = new ParameterDeclaration(name, dataTypeInfo, DeclarationType.GetImageIndex(DeclarationType.Parameter), isOut);
                     parentDeclaration.AddDeclaration(parameterDeclaration);

@@ -28,7 +28,7 @@ namespace Devart.DbForge.DbObjects.Oracle
 	/// </summary>
 	public sealed class OracleColumnType : IDbDataType
 	{
-		private static readonly string[] knownTypes =
+		internal static readonly string[] KnownTypes =
 		{
 			"NUMBER", "FLOAT", "INTEGER", "VARCHAR2", "NVARCHAR2", "CHAR", "NCHAR", "DATE", "CLOB", "NCLOB", "BLOB", "BFILE", "RAW",
 			"LONG", "LONG RAW", "ROWID", "UROWID", "BINARY_FLOAT", "BINARY_DOUBLE", "XMLTYPE"
@@ -82,7 +82,7 @@ namespace Devart.DbForge.DbObjects.Oracle
 		/// </summary>
 		public bool IsKnownType
 		{
-			get { return knownTypes.Contains(Name) || Name.StartsWith("TIMESTAMP", StringComparison.Ordinal) || Name.StartsWith("INTERVAL", StringComparison.Ordinal); }
+			get { return KnownTypes.Contains(Name) || Name.StartsWith("TIMESTAMP", StringComparison.Ordinal) || Name.StartsWith("INTERVAL", StringComparison.Ordinal); }
 		}
 
 		/// <summary>
