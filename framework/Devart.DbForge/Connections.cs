@@ -33,6 +33,11 @@ namespace Devart.DbForge
 		IServerInformation ServerInformation { get; }
 
 		/// <summary>
+		/// The server's version, e.g. "11.2.0.4.0".
+		/// </summary>
+		string ServerVersion { get; }
+
+		/// <summary>
 		/// The Database Explorer's nodes of this connection: its schemas and their objects.
 		/// </summary>
 		IHierarchy Hierarchy { get; }
@@ -97,6 +102,11 @@ namespace Devart.DbForge
 		/// The version as a number: 11.2.0.4 gives 112004.
 		/// </summary>
 		int ServerVersionNumber { get; }
+
+		/// <summary>
+		/// The number of a version: "11.2.0.4" gives 112004.
+		/// </summary>
+		int GetServerVersionNumber(string version);
 	}
 
 	/// <summary>

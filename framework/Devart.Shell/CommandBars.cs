@@ -46,6 +46,16 @@ namespace Devart.Shell
 		/// Shows the provider's context menu at the screen position, for the instance (the objects it acts on).
 		/// </summary>
 		void ShowPopup(System.Drawing.Point position, object instance, PopupProvider provider);
+
+		/// <summary>
+		/// The context menu of the objects of the type (and of its subclasses).
+		/// </summary>
+		void RegisterPopupProvider(Type type, PopupProvider provider);
+
+		/// <summary>
+		/// The context menu registered for the object's type or its nearest base type; null for none.
+		/// </summary>
+		PopupProvider GetPopupProvider(object instance);
 	}
 
 	/// <summary>
@@ -157,6 +167,21 @@ namespace Devart.Shell
 	{
 		private readonly List<CommandBarInfo> bars = new List<CommandBarInfo>();
 		private readonly List<BarControlInfo> controls = new List<BarControlInfo>();
+		private readonly Dictionary<Type, PopupProvider> popupProviders = new Dictionary<Type, PopupProvider>();
+
+		public void RegisterPopupProvider(Type type, PopupProvider provider)
+		{
+			popupProviders[type] = provider;
+		}
+
+		public PopupProvider GetPopupProvider(object instance)
+		{
+			PopupProvider provider = null;
+			for (Type type = instance != null ? instance.GetType() : null; type != null && !popupProviders.TryGetValue(type, out provider); type = type.BaseType)
+			{
+			}
+			return provider;
+		}
 
 		public void ShowPopup(System.Drawing.Point position, object instance, PopupProvider provider)
 		{

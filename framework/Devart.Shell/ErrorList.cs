@@ -16,6 +16,11 @@ namespace Devart.Shell
 		ErrorCategory Category { get; }
 		string Text { get; }
 		IErrorProvider Provider { get; }
+
+		/// <summary>
+		/// The document the error is in.
+		/// </summary>
+		string Moniker { get; }
 	}
 
 	/// <summary>
@@ -23,7 +28,7 @@ namespace Devart.Shell
 	/// </summary>
 	public interface IErrorProvider
 	{
-		IError AddError(ErrorCategory category, string text, string statementText, object obj);
+		IError AddError(ErrorCategory category, string text, string moniker, object obj);
 		void NavigateToError(IError error);
 		void OnRemoveError(IError error);
 		bool CanNavigate(IError error);
@@ -120,16 +125,19 @@ namespace Devart.Shell
 namespace Devart.Shell.Common
 {
 	/// <summary>
-	/// An entry of the Error List; the statement text and the span are not shown.
+	/// An entry of the Error List: its text, in the document of the moniker; the span is not shown.
 	/// </summary>
 	public class Error : IError
 	{
-		public Error(IErrorProvider provider, ErrorCategory category, string text, string statementText, TextSpan span)
+		public Error(IErrorProvider provider, ErrorCategory category, string text, string moniker, TextSpan span)
 		{
 			Provider = provider;
 			Category = category;
 			Text = text;
+			Moniker = moniker;
 		}
+
+		public string Moniker { get; private set; }
 
 		public ErrorCategory Category { get; private set; }
 		public string Text { get; private set; }

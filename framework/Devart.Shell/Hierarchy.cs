@@ -117,9 +117,14 @@ namespace Devart.Shell
 			get { return ParentNode; }
 		}
 
+		/// <summary>
+		/// Set for a node that shows no children, whatever it holds.
+		/// </summary>
+		public bool IsAlwaysLeaf { get; set; }
+
 		public bool HasChildren
 		{
-			get { return loader != null; }
+			get { return loader != null && !IsAlwaysLeaf; }
 		}
 
 		public bool IsLoaded
@@ -213,6 +218,18 @@ namespace Devart.Shell
 		public static string TypeBodies { get { return ResourceManager.GetString("TypeBodies"); } }
 		public static string CsvFileFilter { get { return ResourceManager.GetString("CsvFileFilter"); } }
 		public static string Status { get { return ResourceManager.GetString("Status"); } }
+		public static string UserTypes { get { return ResourceManager.GetString("UserTypes"); } }
+		public static string ArrayTypes { get { return ResourceManager.GetString("ArrayTypes"); } }
+		public static string ObjectTypes { get { return ResourceManager.GetString("ObjectTypes"); } }
+		public static string TableTypes { get { return ResourceManager.GetString("TableTypes"); } }
+		public static string Tables { get { return ResourceManager.GetString("Tables"); } }
+		public static string Views { get { return ResourceManager.GetString("Views"); } }
+		public static string Sequences { get { return ResourceManager.GetString("Sequences"); } }
+		public static string MaterializedViews { get { return ResourceManager.GetString("MaterializedViews"); } }
+		public static string MaterializedViewLogs { get { return ResourceManager.GetString("MaterializedViewLogs"); } }
+		public static string Synonyms { get { return ResourceManager.GetString("Synonyms"); } }
+		public static string DbLinks { get { return ResourceManager.GetString("DbLinks"); } }
+		public static string Clusters { get { return ResourceManager.GetString("Clusters"); } }
 		public static string Roles { get { return ResourceManager.GetString("Roles"); } }
 		public static string Profiles { get { return ResourceManager.GetString("Profiles"); } }
 		public static string UnitsBytes { get { return ResourceManager.GetString("UnitsBytes"); } }

@@ -9,6 +9,11 @@ namespace Devart.Shell
 	{
 		T Resolve<T>();
 		T Resolve<T>(object[] arguments);
+
+		/// <summary>
+		/// The implementation registered under the name.
+		/// </summary>
+		T Resolve<T>(string name);
 		bool IsRegistered<T>();
 		bool IsRegistered<T>(string name);
 
@@ -118,16 +123,26 @@ namespace Devart.Shell
 		}
 
 		/// <summary>
-		/// The arguments are not used: every caller passes none.
+		/// A new implementation made with the constructor whose parameters take the arguments.
 		/// </summary>
 		public T Resolve<T>(object[] arguments)
 		{
-			return Resolve<T>();
+			Registration registration = Find(typeof(T), null);
+			if (registration == null || registration.Instance != null || arguments == null || arguments.Length == 0)
+				return Resolve<T>();
+			ConstructorInfo constructor = registration.Implementation.GetConstructors(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).First(c => c.GetParameters().Length == arguments.Length
+				&& c.GetParameters().Zip(arguments, (p, a) => a == null || p.ParameterType.IsInstanceOfType(a)).All(fits => fits));
+			return (T)constructor.Invoke(arguments);
 		}
 
-		private object Resolve(Type service)
+		public T Resolve<T>(string name)
 		{
-			Registration registration = Find(service, null);
+			return (T)Resolve(typeof(T), name);
+		}
+
+		private object Resolve(Type service, string name = null)
+		{
+			Registration registration = Find(service, name);
 			if (registration == null)
 				throw new InvalidOperationException(string.Format("The type '{0}' is not registered.", service.FullName));
 			lock (registration)
@@ -142,7 +157,8 @@ namespace Devart.Shell
 		}
 
 		/// <summary>
-		/// Uses the constructor with the most parameters that are all registered services.
+		/// Uses the constructor with the most parameters that are all registered services (or the
+		/// container itself).
 		/// </summary>
 		private object Create(Type type)
 		{
@@ -150,8 +166,8 @@ namespace Devart.Shell
 			foreach (ConstructorInfo constructor in type.GetConstructors(flags).OrderByDescending(c => c.GetParameters().Length))
 			{
 				ParameterInfo[] parameters = constructor.GetParameters();
-				if (parameters.All(p => Find(p.ParameterType, null) != null))
-					return constructor.Invoke(parameters.Select(p => Resolve(p.ParameterType)).ToArray());
+				if (parameters.All(p => p.ParameterType == typeof(IIocContainer) || Find(p.ParameterType, null) != null))
+					return constructor.Invoke(parameters.Select(p => p.ParameterType == typeof(IIocContainer) ? this : Resolve(p.ParameterType)).ToArray());
 			}
 			throw new InvalidOperationException(string.Format("No constructor of '{0}' can be used.", type.FullName));
 		}

@@ -113,6 +113,7 @@ namespace Devart.Shell
 		public static IImageService Images { get { return GetService<IImageService>(); } }
 		public static IMessageService Messages { get { return GetService<IMessageService>(); } }
 		public static IWaitService Wait { get { return GetService<IWaitService>(); } }
+		public static Devart.Shell.Debugger.IDebuggerService Debugger { get { return GetService<Devart.Shell.Debugger.IDebuggerService>(); } }
 		public static IErrorListService ErrorList { get { return GetService<IErrorListService>(); } }
 		public static IOutputService Output { get { return GetService<IOutputService>(); } }
 		public static ITextEditorService TextEditors { get { return GetService<ITextEditorService>(); } }

@@ -485,3 +485,36 @@ namespace Devart.Shell
 		}
 	}
 }
+
+namespace Devart.Shell
+{
+	/// <summary>
+	/// A wizard that the user goes through to make something, such as a project.
+	/// </summary>
+	public interface IWizard
+	{
+		/// <summary>
+		/// Shows the wizard; false when the user cancels it.
+		/// </summary>
+		bool Run(IWin32Window owner);
+	}
+
+	/// <summary>
+	/// Makes a provider's objects by their names.
+	/// </summary>
+	public interface IFactory
+	{
+		object CreateObject(string name);
+	}
+}
+
+namespace Devart.Shell.Debugger
+{
+	/// <summary>
+	/// The debugger of a provider's code, when one is loaded.
+	/// </summary>
+	public interface IDebuggerService
+	{
+		bool IsDebugging();
+	}
+}

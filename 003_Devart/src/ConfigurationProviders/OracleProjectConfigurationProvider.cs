@@ -5,7 +5,7 @@ using Devart.DbForge.Projects;
 using Devart.DbForge.Oracle;
 using Devart.DbForge.Resources;
 
-using OracleProjectCompile;
+using CompileProject;
 using ProjectConfigurations;
 
 namespace ConfigurationProviders {

@@ -110,6 +110,11 @@ namespace Devart.DbForge
 			}
 		}
 
+		public override string ServerVersion
+		{
+			get { return ((ServerInformation)ServerInformation).ServerVersion; }
+		}
+
 		protected override IList<Node> Roots
 		{
 			get { return connection.Children; }
@@ -216,20 +221,44 @@ namespace Devart.DbForge
 	/// <summary>
 	/// The server's version and privileges, read when asked for.
 	/// </summary>
-	internal sealed class ServerInformation : IServerInformation
+	internal sealed class ServerInformation : IServerInformation, ICloneable
 	{
 		private readonly OracleDataConnectionSupport connection;
 		private readonly Dictionary<string, object> properties = new Dictionary<string, object>();
 
 		public ServerInformation(OracleDataConnectionSupport connection)
+			: this(connection, null)
 		{
-			this.connection = connection;
-			string[] parts = Convert.ToString(Scalar("SELECT VERSION FROM V$INSTANCE")).Split('.');
-			int[] numbers = parts.Select(p => { int n; int.TryParse(p, out n); return n; }).Concat(new int[4]).Take(4).ToArray();
-			ServerVersionNumber = numbers[0] * 10000 + numbers[1] * 1000 + numbers[2] * 100 + numbers[3];
 		}
 
+		/// <summary>
+		/// A server known by its version only, such as the one a project's scripts are for.
+		/// </summary>
+		public ServerInformation(string version)
+			: this(null, version)
+		{
+		}
+
+		private ServerInformation(OracleDataConnectionSupport connection, string version)
+		{
+			this.connection = connection;
+			ServerVersion = version ?? Convert.ToString(Scalar("SELECT VERSION FROM V$INSTANCE"));
+			ServerVersionNumber = GetServerVersionNumber(ServerVersion);
+		}
+
+		public string ServerVersion { get; private set; }
 		public int ServerVersionNumber { get; private set; }
+
+		public int GetServerVersionNumber(string version)
+		{
+			int[] numbers = (version ?? string.Empty).Split('.').Select(p => { int n; int.TryParse(p, out n); return n; }).Concat(new int[4]).Take(4).ToArray();
+			return numbers[0] * 10000 + numbers[1] * 1000 + numbers[2] * 100 + numbers[3];
+		}
+
+		public object Clone()
+		{
+			return MemberwiseClone();
+		}
 
 		private object Scalar(string sql)
 		{

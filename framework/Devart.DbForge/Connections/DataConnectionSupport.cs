@@ -22,6 +22,7 @@ namespace Devart.DbForge
 		public abstract IDataConnection DataConnection { get; }
 		public abstract string Database { get; }
 		public abstract IServerInformation ServerInformation { get; }
+		public abstract string ServerVersion { get; }
 		public abstract void Open();
 		public abstract void Close();
 		public abstract Data.IDbCommandExtension CreateCommand(string sql);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -37,9 +38,45 @@ namespace Devart.DbForge
 		OutputLevel OutputLevel { get; set; }
 
 		/// <summary>
+		/// Whether an error takes the user to the statement of the error; the errors have the
+		/// executor's Moniker as their document.
+		/// </summary>
+		bool NavigateToError { get; set; }
+
+		/// <summary>
+		/// False while the script runs.
+		/// </summary>
+		bool IsDone { get; }
+
+		/// <summary>
+		/// Raised, on the program's own thread, when the script has run or was cancelled.
+		/// </summary>
+		event EventHandler<AsyncOperationEventArgs> Done;
+
+		/// <summary>
 		/// Runs the script: to its end before returning when wait is set, else in the background.
 		/// </summary>
 		void Start(bool wait);
+
+		/// <summary>
+		/// Stops the script before its next statement.
+		/// </summary>
+		void Cancel();
+
+		/// <summary>
+		/// PropertyCurrentStatement: the statement running (an ISqlStatement); PropertyExecutedCount:
+		/// how many statements have run.
+		/// </summary>
+		object GetProperty(string name);
+	}
+
+	/// <summary>
+	/// A statement of a script, and where it starts in the script.
+	/// </summary>
+	public interface ISqlStatement
+	{
+		string Text { get; }
+		int Offset { get; }
 	}
 
 	internal sealed class SqlExecutor : ISqlExecutor
@@ -54,25 +91,83 @@ namespace Devart.DbForge
 		public IErrorProvider ErrorProvider { get; set; }
 		public bool ShowErrorMessages { get; set; }
 		public OutputLevel OutputLevel { get; set; }
+		public bool NavigateToError { get; set; }
+		public bool IsDone { get; private set; }
+		public event EventHandler<AsyncOperationEventArgs> Done;
+
+		private volatile bool cancelled;
+		private Statement current;
+		private int executedCount;
+
+		private sealed class Statement : ISqlStatement
+		{
+			public string Text { get; set; }
+			public int Offset { get; set; }
+		}
 
 		public SqlExecutor()
 		{
 			ShowErrorMessages = true;
+			NavigateToError = true;
 			OutputLevel = OutputLevel.Short;
+			IsDone = true;
 		}
 
 		public void Start(bool wait)
 		{
+			IsDone = false;
+			cancelled = false;
+			executedCount = 0;
 			if (wait)
 				Run();
 			else
 				new Thread(Run) { IsBackground = true }.Start();
 		}
 
+		public void Cancel()
+		{
+			cancelled = true;
+		}
+
+		public object GetProperty(string name)
+		{
+			switch (name)
+			{
+				case "PropertyCurrentStatement":
+					return current;
+				case "PropertyExecutedCount":
+					return executedCount;
+				default:
+					return null;
+			}
+		}
+
 		private void Run()
 		{
-			foreach (string statement in Split(Sql ?? string.Empty))
-				Execute(statement);
+			try
+			{
+				foreach (Statement statement in Split(Sql ?? string.Empty))
+				{
+					if (cancelled)
+						break;
+					current = statement;
+					Execute(statement.Text);
+					executedCount++;
+				}
+			}
+			finally
+			{
+				IsDone = true;
+				EventHandler<AsyncOperationEventArgs> done = Done;
+				if (done != null)
+				{
+					ISynchronizeInvoke owner = ServiceManager.SyncInvoke;
+					if (owner != null && owner.InvokeRequired)
+						owner.BeginInvoke(done, new object[] { this, new AsyncOperationEventArgs(null) });
+					else
+						done(this, new AsyncOperationEventArgs(null));
+				}
+			}
 		}
 
 		/// <summary>
@@ -112,7 +207,7 @@ namespace Devart.DbForge
 		{
 			Output(message);
 			if (ErrorProvider != null)
-				ErrorProvider.AddError(ErrorCategory.Error, message, statementText, null);
+				ErrorProvider.AddError(ErrorCategory.Error, message, Moniker, null);
 			if (ShowErrorMessages)
 				ServiceManager.Messages.ShowError(null, message);
 		}
@@ -124,25 +219,29 @@ namespace Devart.DbForge
 		}
 
 		/// <summary>
-		/// The statements of a script: separated by ';' outside quotes and comments, or by a line
-		/// that holds only '/'; a PL/SQL block or unit (DECLARE, BEGIN, CREATE PROCEDURE, FUNCTION,
-		/// PACKAGE, TYPE or TRIGGER) ends only at such a line.
+		/// The statements of a script, with where each starts: separated by ';' outside quotes and
+		/// comments, or by a line that holds only '/'; a PL/SQL block or unit (DECLARE, BEGIN, CREATE
+		/// PROCEDURE, FUNCTION, PACKAGE, TYPE or TRIGGER) ends only at such a line.
 		/// </summary>
-		private static IEnumerable<string> Split(string sql)
+		private static IEnumerable<Statement> Split(string sql)
 		{
-			List<string> statements = new List<string>();
+			List<Statement> statements = new List<Statement>();
 			StringBuilder text = new StringBuilder();
+			int start = 0, offset = 0;
 			Action add = () =>
 			{
-				if (text.ToString().Trim().Length > 0)
-					statements.Add(text.ToString().Trim());
+				string statement = text.ToString();
+				if (statement.Trim().Length > 0)
+					statements.Add(new Statement { Text = statement.Trim(), Offset = start + statement.Length - statement.TrimStart().Length });
 				text.Clear();
+				start = offset;
 			};
 			char quote = '\0';
 			foreach (string line in sql.Replace("\r\n", "\n").Split('\n'))
 			{
 				if (quote == '\0' && line.Trim() == "/")
 				{
+					offset += line.Length + 1;
 					add();
 					continue;
 				}
@@ -152,8 +251,10 @@ namespace Devart.DbForge
 					if (quote == '\0' && c == '-' && i + 1 < line.Length && line[i + 1] == '-')
 					{
 						text.Append(line.Substring(i));
+						offset += line.Length - i;
 						break;
 					}
+					offset++;
 					if (quote == '\0' && c == ';' && !plsql.IsMatch(text.ToString()))
 					{
 						add();
@@ -166,6 +267,7 @@ namespace Devart.DbForge
 					text.Append(c);
 				}
 				text.Append('\n');
+				offset++;
 			}
 			add();
 			return statements;

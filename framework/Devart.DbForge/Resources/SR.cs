@@ -110,5 +110,10 @@ namespace Devart.DbForge
 		{
 			get { return ResourceManager.GetString("SecurityManager"); }
 		}
+
+		public static string ProjectBuildPropertyPageText
+		{
+			get { return ResourceManager.GetString("ProjectBuildPropertyPageText"); }
+		}
 	}
 }

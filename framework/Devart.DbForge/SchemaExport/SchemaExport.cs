@@ -357,6 +357,7 @@ namespace Devart.DbForge.SchemaExport
 	{
 		private readonly Guid providerId;
 		private readonly ListBox errors = new ListBox { Name = "errors", HorizontalScrollbar = true, Height = 220 };
+		private ISqlExecutor executor;
 		private readonly Label result = new Label { Name = "result", AutoSize = true };
 
 		protected SchemaImportWizard(Guid providerId)
@@ -396,7 +397,7 @@ namespace Devart.DbForge.SchemaExport
 				return;
 			}
 			errors.Items.Clear();
-			ISqlExecutor executor = ServiceManager.GetContainer(providerId).Resolve<ISqlExecutor>();
+			executor = ServiceManager.GetContainer(providerId).Resolve<ISqlExecutor>();
 			executor.ConnectionSupport = ConnectionSupport;
 			executor.Sql = File.ReadAllText(file.Text);
 			executor.ErrorProvider = this;
@@ -413,10 +414,10 @@ namespace Devart.DbForge.SchemaExport
 			result.Text = errors.Items.Count == 0 ? "The script has run." : string.Format("The script has run; {0} statements failed.", errors.Items.Count);
 		}
 
-		public IError AddError(ErrorCategory category, string text, string statementText, object obj)
+		public IError AddError(ErrorCategory category, string text, string moniker, object obj)
 		{
-			errors.Items.Add(text + " (" + statementText.Split('\n')[0].Trim() + ")");
-			return new Error(this, category, text, statementText, TextSpan.Empty);
+			errors.Items.Add(text + " (" + ((ISqlStatement)executor.GetProperty("PropertyCurrentStatement")).Text.Split('\n')[0].Trim() + ")");
+			return new Error(this, category, text, moniker, TextSpan.Empty);
 		}
 
 		public void NavigateToError(IError error)

@@ -610,10 +610,10 @@ namespace Devart.DbForge.Security
 			return true;
 		}
 
-		public IError AddError(ErrorCategory category, string text, string statementText, object obj)
+		public IError AddError(ErrorCategory category, string text, string moniker, object obj)
 		{
 			errors++;
-			return new Error(this, category, text, statementText, TextSpan.Empty);
+			return new Error(this, category, text, moniker, TextSpan.Empty);
 		}
 
 		public void NavigateToError(IError error)

@@ -140,7 +140,7 @@ namespace Devart.DbForge.Security
 			Controls.Add(buttons);
 		}
 
-		public new string HelpKeyword { get; set; }
+		public string HelpKeyword { get; set; }
 		public IIocContainer IocContainer { get; private set; }
 		public IDataConnectionSupport ConnectionSupport { get; private set; }
 		public DbSecurityManagerModes Mode { get; private set; }

@@ -35,6 +35,10 @@ namespace Devart.DbForge.Shell
 			GetRegistrationContainer().Register(typeof(DbObjectDescriber), typeof(IDbObjectDescriber), null, false);
 			GetRegistrationContainer().RegisterInstance<IDbObjectScriptGenerationHelper>(new OracleScriptGenerationHelper());
 			ServiceManager.AddService<ITextEditorService>(new TextEditorService());
+			Projects.ProjectService projects = new Projects.ProjectService();
+			ServiceManager.AddService<IProjectService>(projects);
+			ServiceManager.AddService<Projects.IProjectUpdateManager>(projects);
+			ServiceManager.AddService<IDatabaseProviderService>(new DatabaseProviderService());
 			ServiceManager.UIShell.RegisterEditorFactory(DocumentFactories.OracleCommonDocumentIdGuid, DocumentUtils.OpenObjectEditor);
 			DataConnectionService connections = new DataConnectionService();
 			ServiceManager.AddService<IDataConnectionService>(connections);

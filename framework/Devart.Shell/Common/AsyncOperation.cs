@@ -11,6 +11,16 @@ namespace Devart.Shell
 	{
 		bool CancelRequested { get; }
 	}
+
+	public class AsyncOperationEventArgs : EventArgs
+	{
+		public AsyncOperationEventArgs(Common.AsyncOperation.AsyncOperation operation)
+		{
+			AsyncOperation = operation;
+		}
+
+		public Common.AsyncOperation.AsyncOperation AsyncOperation { get; private set; }
+	}
 }
 
 namespace Devart.Shell.Common.AsyncOperation
@@ -23,16 +33,6 @@ namespace Devart.Shell.Common.AsyncOperation
 		}
 
 		public Exception Exception { get; private set; }
-	}
-
-	public class AsyncOperationEventArgs : EventArgs
-	{
-		public AsyncOperationEventArgs(AsyncOperation operation)
-		{
-			AsyncOperation = operation;
-		}
-
-		public AsyncOperation AsyncOperation { get; private set; }
 	}
 
 	/// <summary>

@@ -2483,6 +2483,12 @@ namespace Devart.DbForge.Oracle
 			}
 		}
 
+		internal static string SchemaLabelText {
+			get {
+				return ResourceManager.GetString("SchemaLabelText", resourceCulture);
+			}
+		}
+
 		internal static string Schemas {
 			get {
 				return ResourceManager.GetString("Schemas", resourceCulture);
