@@ -38,8 +38,8 @@ namespace Devart.DbForge
 		OutputLevel OutputLevel { get; set; }
 
 		/// <summary>
-		/// Whether an error takes the user to the statement of the error; the errors have the
-		/// executor's Moniker as their document.
+		/// Whether an error takes the user to its statement; no editor shows these scripts, so the
+		/// errors go to the error provider alone, with the executor's Moniker as their document.
 		/// </summary>
 		bool NavigateToError { get; set; }
 
@@ -108,7 +108,6 @@ namespace Devart.DbForge
 		public SqlExecutor()
 		{
 			ShowErrorMessages = true;
-			NavigateToError = true;
 			OutputLevel = OutputLevel.Short;
 			IsDone = true;
 		}

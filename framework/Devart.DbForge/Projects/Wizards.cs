@@ -209,14 +209,12 @@ namespace Devart.DbForge.Wizards
 	/// </summary>
 	public abstract class ProjectWizard : IWizard
 	{
-		private readonly IIocContainer container;
 		protected string optionGroupName;
 		protected Hashtable objectDirectories = new Hashtable();
 		protected string[] objectTypes = new string[0];
 
 		protected ProjectWizard(IIocContainer container)
 		{
-			this.container = container;
 		}
 
 		public Guid Provider { get; set; }
