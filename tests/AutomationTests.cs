@@ -33,7 +33,7 @@ namespace Tests
 			return studio.Invoke(() =>
 			{
 				IDocument document = ServiceManager.Documents.ActiveDocument;
-				TextBox editor = (TextBox)document.Views["Code"].Control.Controls.Find("editor", true)[0];
+				TextBoxBase editor = (TextBoxBase)document.Views["Code"].Control.Controls.Find("editor", true)[0];
 				return document.Name + " " + editor.Text.Substring(0, editor.SelectionStart).Count(c => c == '\n') + " " + editor.SelectedText;
 			});
 		}
@@ -56,6 +56,8 @@ namespace Tests
 				studio.Messages.Answer = true;
 				studio.Invoke(() => service.Compile("Sales", routines, "SCOTT.EMP_MGMT.FIRE", false));
 				Assert.Equal("ALTER PROCEDURE SCOTT.RAISE_SALARY COMPILE DEBUG|ALTER PACKAGE SCOTT.EMP_MGMT COMPILE", OracleServer.Executed(server));
+				// The package's body is compiled with it, and its errors are told.
+				Assert.Equal(2, studio.Messages.Shown.Count(text => text.StartsWith("PACKAGE BODY SCOTT.EMP_MGMT (5:", StringComparison.Ordinal)));
 			}
 		}
 

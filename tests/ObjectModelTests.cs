@@ -52,7 +52,7 @@ namespace Tests
 				Assert.Contains("  HIREDATE DATE DEFAULT SYSDATE,\n  SAL NUMBER(7,2),", table);
 				Assert.Contains("  CONSTRAINT PK_EMP PRIMARY KEY (EMPNO),\n", table);
 				Assert.Contains("  CONSTRAINT FK_DEPTNO FOREIGN KEY (DEPTNO) REFERENCES SCOTT.DEPT (DEPTNO),\n", table);
-				Assert.True(studio.Invoke(() => ((TextBox)ServiceManager.Documents.ActiveDocument.GetViewControl().Controls["editor"]).ReadOnly));
+				Assert.True(studio.Invoke(() => ((TextBoxBase)ServiceManager.Documents.ActiveDocument.GetViewControl().Controls["editor"]).ReadOnly));
 				Assert.StartsWith("CREATE OR REPLACE VIEW SCOTT.EMP_DETAILS_VIEW (EMPNO, ENAME, DNAME) AS\nSELECT ", Open(studio, "Sales\\SCOTT\\Views\\EMP_DETAILS_VIEW"));
 				string package = Open(studio, "Sales\\SCOTT\\Packages\\EMP_MGMT");
 				Assert.StartsWith("CREATE OR REPLACE PACKAGE SCOTT.EMP_MGMT AS\n", package);

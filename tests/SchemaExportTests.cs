@@ -50,6 +50,9 @@ namespace Tests
 		public void TheExplorersSchemaMenuExportsTheSchemasObjectsThenItsRows()
 		{
 			string server = OracleServer.Create();
+			// A table exported before EMP with text in its fifth column, where EMP has its date.
+			OracleServer.Execute(server, "ALTER TABLE \"SCOTT.BONUS\" ADD NOTE VARCHAR2(20); INSERT INTO \"SCOTT.BONUS\" VALUES ('SMITH', 'CLERK', 800, 100, 'paid');"
+				+ "INSERT INTO ALL_TAB_COLUMNS VALUES ('SCOTT', 'BONUS', 'NOTE', 'VARCHAR2', NULL, 20, NULL, NULL, 'Y', 5, NULL, 20, 'B');");
 			string file = Path.Combine(Programs.NewFolder(), "scott.sql");
 			using (Studio studio = Studio.WithConnections(server, "Sales/hr/hr"))
 			{
@@ -78,7 +81,7 @@ namespace Tests
 			string file = Path.Combine(Programs.NewFolder(), "scott.sql");
 			using (Studio studio = Studio.WithConnections(source, "Sales/scott/tiger"))
 				Export(studio, "Sales", file);
-			File.AppendAllText(file, "\nINSERT INTO SCOTT.NO_SUCH_TABLE VALUES (1);\nINSERT INTO SCOTT.BONUS VALUES ('SMITH', 'CLERK', 800, 100);\n");
+			File.AppendAllText(file, "\nINSERT INTO SCOTT.NO_SUCH_TABLE VALUES (1);\nINSERT INTO SCOTT.BONUS VALUES ('SMITH', 'CLERK', 800, 100);\nCOMMIT;\n");
 			using (Studio studio = Studio.WithConnections(target, "Copy/scott/tiger"))
 			{
 				studio.Invoke(() => ((IHierarchy)ServiceManager.GetService<IDataConnectionService>()).ExpandPath("Copy", true, false, false));
@@ -126,7 +129,7 @@ namespace Tests
 					};
 					options.EditSelected();
 					Assert.Equal("Commit after every 3 rows", options.Items["InsertCommit"].Text);
-					foreach (string option in new[] { "IncludeColumnNames", "IncludeUseDatabase" })
+					foreach (string option in new[] { "IncludeColumnNames", "IncludeUseDatabase", "IncludeUserInfo", "UseSchemaNamePrefix" })
 					{
 						options.Items[option].Selected = true;
 						options.EditSelected();
@@ -137,9 +140,13 @@ namespace Tests
 				});
 			}
 			string script = File.ReadAllText(file);
-			Assert.Contains("INSERT INTO SCOTT.EMP (EMPNO, ENAME, JOB, MGR, HIREDATE, SAL, COMM, DEPTNO) VALUES (7566,", script);
+			Assert.Contains("INSERT INTO EMP (EMPNO, ENAME, JOB, MGR, HIREDATE, SAL, COMM, DEPTNO) VALUES (7566,", script);
 			Assert.Equal(3, script.Split(new[] { "COMMIT;" }, StringSplitOptions.None).Length - 1);
-			Assert.DoesNotContain("CREATE TABLE SCOTT.DEPT", script);
+			Assert.DoesNotContain("CREATE TABLE DEPT", script);
+			// The schema's user, and the objects without their schema.
+			Assert.Contains("CREATE USER SCOTT\n", script);
+			Assert.Contains("CREATE TABLE EMP (", script);
+			Assert.DoesNotContain("TABLE SCOTT.", script);
 			// The script makes the schema the current one first, and the user's own at its end.
 			Assert.Contains("--\nALTER SESSION SET CURRENT_SCHEMA = SCOTT;\n", script);
 			Assert.EndsWith("  EXECUTE IMMEDIATE 'ALTER SESSION SET CURRENT_SCHEMA = ' || p;\r\nEND;\r\n/", script);

@@ -149,7 +149,7 @@ namespace Tests
 					studio.Invoke(() => editor.Markers.Select(marker => marker.Span.StartLine).Distinct().ToArray()));
 				Assert.Equal(new Point(lines[0].IndexOf("p_amount"), 0), studio.Invoke(() => editor.CaretPosition));
 
-				TextBox text = Find<TextBox>(studio, viewer, "editor");
+				TextBoxBase text = Find<TextBoxBase>(studio, viewer, "editor");
 				Click(studio, window, "barButtonItemWrap");
 				Assert.True(studio.Invoke(() => text.WordWrap));
 				Panel gutter = studio.Invoke(() => Field<Panel>(editor, "gutter"));
@@ -161,6 +161,17 @@ namespace Tests
 				Assert.Equal(studio.Invoke(() => editor.Text), studio.Invoke(() => editor.SelectedText));
 				studio.Invoke(() => Call(text, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.C)));
 				Assert.Equal(studio.Invoke(() => editor.Text), studio.Invoke(() => Clipboard.GetText()));
+
+				// A table's index shows the table's script with its line marked; Navigate selects the table.
+				Search(studio, window, "pk_emp");
+				Select(studio, window, "PK_EMP|SCOTT|Index|Name");
+				for (int i = 0; i < 100 && !studio.Invoke(() => editor.Text).StartsWith("CREATE TABLE SCOTT.EMP"); i++)
+					Thread.Sleep(100);
+				lines = studio.Invoke(() => editor.Text).Split('\n');
+				Assert.Contains("PK_EMP", lines[studio.Invoke(() => editor.Markers.Single().Span.StartLine)]);
+				Click(studio, window, "btnNavigate");
+				Assert.Empty(studio.Messages.Shown);
+				Assert.Equal("SCOTT.EMP", studio.Invoke(() => ((IDbObject)((ExplorerService)ServiceManager.Container.Resolve<IExplorerService>()).SelectedNode.NodeObject).FullName));
 			}
 		}
 
@@ -171,6 +182,9 @@ namespace Tests
 			using (Studio studio = Studio.WithConnections(server, "Sales/scott/tiger"))
 			{
 				SqlSearchToolWindow window = Open(studio, "Sales");
+				// The grid still shows the object hits while it turns to the data hits.
+				Search(studio, window, "staff");
+				Assert.NotEmpty(Rows(studio, Hits(studio, window)));
 				Control byData = Find<Control>(studio, window, "btnSearchByData");
 				studio.Invoke(() => Call(byData, "OnClick", EventArgs.Empty));
 				Search(studio, window, "sales");
@@ -215,6 +229,17 @@ namespace Tests
 				string[] lines = studio.Invoke(() => source.Text).Split('\n');
 				int first = Array.FindIndex(lines, line => line.IndexOf("emp", StringComparison.OrdinalIgnoreCase) >= 0);
 				Assert.Equal(new Point(lines[first].IndexOf("emp", StringComparison.OrdinalIgnoreCase), first), studio.Invoke(() => source.CaretPosition));
+				// The gutter draws the hit's mark beside its line.
+				Panel gutter = studio.Invoke(() => Field<Panel>(source, "gutter"));
+				int markTop = studio.Invoke(() =>
+				{
+					using (Bitmap image = new Bitmap(gutter.Width, gutter.Height))
+					{
+						gutter.DrawToBitmap(image, new Rectangle(Point.Empty, image.Size));
+						return gutter.Top + Enumerable.Range(0, image.Height).First(y => image.GetPixel(4, y).ToArgb() == Color.SteelBlue.ToArgb());
+					}
+				});
+				Assert.InRange(markTop - studio.Invoke(() => source.PosToClient(0, first).Y), 0, 4);
 
 				// The grid's popup drops the hit's object once the user agrees.
 				Select(studio, window, "EMP_SEQ|SCOTT|Sequence|Name");

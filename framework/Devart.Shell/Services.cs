@@ -78,10 +78,8 @@ namespace Devart.Shell
 	/// A module that runs its commands with the handlers it registers; it has no tool windows or
 	/// services unless it says so.
 	/// </summary>
-	public abstract class CommandTargetModule : IModule, ICommandTarget
+	public abstract class CommandTargetModule : CommandTargetHelper, IModule
 	{
-		private readonly CommandTargetHelper handlers = new CommandTargetHelper();
-
 		public virtual void Attach()
 		{
 		}
@@ -102,26 +100,6 @@ namespace Devart.Shell
 		public virtual object GetService(Guid serviceId)
 		{
 			return null;
-		}
-
-		public string ShortcutContext
-		{
-			get { return string.Empty; }
-		}
-
-		public void RegisterCommandHandlers(string name, string category, CommandHandler handler, CommandHandler updateHandler)
-		{
-			handlers.RegisterCommandHandlers(name, category, handler, updateHandler);
-		}
-
-		public CommandStatus UpdateCommand(ICommand command, object parameter)
-		{
-			return handlers.UpdateCommand(command, parameter);
-		}
-
-		public CommandStatus InvokeCommand(ICommand command, object parameter)
-		{
-			return handlers.InvokeCommand(command, parameter);
 		}
 	}
 

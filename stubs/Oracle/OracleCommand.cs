@@ -123,6 +123,9 @@ namespace Devart.Data.Oracle
 			List<SqlToken> words = tokens.FindAll(t => t.Kind != SqlTokenKind.Space);
 			if (CompileObject(words) || DropObject(words) || RecordOnly(words))
 				return null;
+			// Each statement is committed as it runs; like Oracle, a COMMIT with nothing to commit is accepted.
+			if (words.Count > 0 && words[0].IsWord("COMMIT") && DbTransaction == null)
+				return null;
 			HashSet<string> users = new HashSet<string>();
 			using (SqliteCommand command = CreateSqliteCommand("SELECT USERNAME FROM DBA_USERS"))
 			using (SqliteDataReader reader = command.ExecuteReader())

@@ -30,18 +30,8 @@ namespace OracleCommandLine
 			if (connection == null)
 				throw new CommandLineUsageException(string.Format("No connection is named '{0}'.", connectionName));
 			string schema = ServiceManager.GetContainer(Constants.OracleProviderId).Resolve<ISchemaObjectNameConverter>().Split(Value(commandLine, "schema"))[0];
-			OracleTableBackup backup = new OracleTableBackup();
-			backup.BackupTemplate = new BackupTemplate
-			{
-				ConnectionSupport = connection.ConnectionSupport,
-				Database = schema,
-				Options = ServiceManager.Modules.Modules.OfType<SchemaExportModule>().First().GetOptionGroup("OracleSchemaExportWizard"),
-				FileName = Value(commandLine, "outputfile")
-			};
-			backup.Run();
-			foreach (string error in backup.Errors)
-				ServiceManager.Messages.ShowWarning(null, error);
-			ServiceManager.Messages.ShowMessage(null, string.Format("The schema {0} is exported to {1}.", schema, backup.BackupTemplate.FileName));
+			new OracleTableBackup().Export(connection.ConnectionSupport, schema, null, ServiceManager.Modules.Modules.OfType<SchemaExportModule>().First().GetOptionGroup("OracleSchemaExportWizard"),
+				Value(commandLine, "outputfile"), null);
 		}
 
 		private static string Value(CommandLine commandLine, string name)

@@ -6,24 +6,46 @@ using DatabaseSearch.ObjectTypes;
 using DatabaseSearch.Selection;
 using ur6o2BBMG0beq2OUUw;
 
+namespace DatabaseSearch
+{
+	/// <summary>
+	/// A button showing what is chosen that drops down the control to choose it with.
+	/// </summary>
+	internal abstract class DropDownChoiceView : UserControl
+	{
+		protected readonly Button button;
+		private readonly ToolStripDropDown dropDown = new ToolStripDropDown();
+		protected bool updating;
+
+		protected DropDownChoiceView(string name, Control choice)
+		{
+			button = new Button { Name = name, Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleLeft, AutoEllipsis = true };
+			Controls.Add(button);
+			dropDown.Items.Add(new ToolStripControlHost(choice) { AutoSize = false, Size = choice.Size });
+			button.Click += (sender, e) => dropDown.Show(button, new Point(0, button.Height));
+		}
+	}
+}
+
 namespace DatabaseSearch.DatabaseViews
 {
 	/// <summary>
 	/// The schemas searched: a button showing the selection that drops down their checked list.
 	/// </summary>
-	internal class DatabaseListView : UserControl
+	internal class DatabaseListView : DropDownChoiceView
 	{
-		private readonly Button button = new Button { Name = "databases", Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleLeft, AutoEllipsis = true };
-		private readonly CheckedListBox list = new CheckedListBox { Name = "databaseList", CheckOnClick = true, Height = 160, Width = 220 };
-		private readonly ToolStripDropDown dropDown = new ToolStripDropDown();
+		private readonly CheckedListBox list;
 		private DatabaseSelector selector;
-		private bool updating;
 
 		public DatabaseListView()
+			: this(new CheckedListBox { Name = "databaseList", CheckOnClick = true, Height = 160, Width = 220 })
 		{
-			Controls.Add(button);
-			dropDown.Items.Add(new ToolStripControlHost(list) { AutoSize = false, Size = list.Size });
-			button.Click += (sender, e) => dropDown.Show(button, new Point(0, button.Height));
+		}
+
+		private DatabaseListView(CheckedListBox list)
+			: base("databases", list)
+		{
+			this.list = list;
 			list.ItemCheck += (sender, e) =>
 			{
 				if (!updating)
@@ -65,19 +87,20 @@ namespace DatabaseSearch.TypeViews
 	/// <summary>
 	/// The object types searched: a button showing the selection that drops down the tree of types by group.
 	/// </summary>
-	internal class ObjectTypesView : UserControl
+	internal class ObjectTypesView : DropDownChoiceView
 	{
-		private readonly Button button = new Button { Name = "types", Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleLeft, AutoEllipsis = true };
-		private readonly TreeView tree = new TreeView { Name = "typeTree", CheckBoxes = true, Height = 240, Width = 220 };
-		private readonly ToolStripDropDown dropDown = new ToolStripDropDown();
+		private readonly TreeView tree;
 		private ObjectTypeFilter filter;
-		private bool updating;
 
 		public ObjectTypesView()
+			: this(new TreeView { Name = "typeTree", CheckBoxes = true, Height = 240, Width = 220 })
 		{
-			Controls.Add(button);
-			dropDown.Items.Add(new ToolStripControlHost(tree) { AutoSize = false, Size = tree.Size });
-			button.Click += (sender, e) => dropDown.Show(button, new Point(0, button.Height));
+		}
+
+		private ObjectTypesView(TreeView tree)
+			: base("types", tree)
+		{
+			this.tree = tree;
 			tree.AfterCheck += Tree_AfterCheck;
 		}
 

@@ -91,9 +91,15 @@ namespace Devart.DbForge
 			Func<string, bool> wanted = type => types == null || types.Any(t => string.Equals(t, type, StringComparison.OrdinalIgnoreCase));
 			if (wanted("Database") && types != null)
 				return new OracleSchema(this, parts[parts.Length - 1]);
+			if (wanted("User") && types != null)
+				return new OracleUser(null, parts[parts.Length - 1], this, null);
 			string owner = parts.Length > 1 ? parts[0] : Database, objectName = parts[parts.Length > 1 ? 1 : 0];
 			if (parts.Length > 2)
 			{
+				// A column, index or constraint of a table; else a routine of a package.
+				OracleTable table = CreateObjectByType(converter.Build(new[] { owner, objectName }), describe, reserved, quoted, null, new[] { "Table" }) as OracleTable;
+				if (table != null)
+					return new OracleTableChild(table, parts[2], types?.FirstOrDefault());
 				OraclePackage package = new OraclePackage(this, owner, objectName);
 				package.Describe();
 				return package.ProcAndFunc.FirstOrDefault(p => wanted(p.ObjectType) && converter.Compare(p.Name, parts[2], ValidateOptions.CompareQuoteSettings) == 0);

@@ -153,7 +153,22 @@ namespace Devart.DbForge.DbObjects
 		public string GetDdlText(IOptionGroup options)
 		{
 			Describe(false, options);
+			ScriptOptions = options;
 			return BuildDdl();
+		}
+
+		/// <summary>
+		/// The options of the script being built; null for the defaults.
+		/// </summary>
+		protected IOptionGroup ScriptOptions { get; private set; }
+
+		/// <summary>
+		/// The name the script gives the object: with its schema, unless the options' UseSchemaNamePrefix
+		/// is off.
+		/// </summary>
+		protected string ScriptName
+		{
+			get { return ScriptOptions == null || ScriptOptions.GetValue<bool>("UseSchemaNamePrefix") ? FullName : QuoteName(Name); }
 		}
 
 		/// <summary>

@@ -189,15 +189,18 @@ namespace Devart.DbForge
 			Match match = compile.Match(statement);
 			if (!match.Success)
 				return;
-			string type = match.Groups[1].Value.ToUpperInvariant();
-			if (match.Groups[3].Value.IndexOf("BODY", StringComparison.OrdinalIgnoreCase) >= 0)
-				type += " BODY";
+			string type = match.Groups[1].Value.ToUpperInvariant(), clauses = match.Groups[3].Value.ToUpperInvariant();
+			List<string> types = new List<string> { clauses.Contains("BODY") ? type + " BODY" : type };
+			// A package or type compiled without SPECIFICATION compiles its body too.
+			if ((type == "PACKAGE" || type == "TYPE") && types[0] == type && !clauses.Contains("SPECIFICATION"))
+				types.Add(type + " BODY");
 			ISchemaObjectNameConverter names = ServiceManager.GetContainer(ConnectionSupport.Provider).Resolve<ISchemaObjectNameConverter>();
 			string[] parts = names.Split(match.Groups[2].Value);
 			string owner = parts.Length > 1 ? parts[0] : ConnectionSupport.Database, name = parts[parts.Length - 1];
 			List<string> errors = new List<string>();
-			QueryHelper.Query(ConnectionSupport, "SELECT LINE, POSITION, TEXT FROM ALL_ERRORS WHERE OWNER = :p0 AND NAME = :p1 AND TYPE = :p2 ORDER BY SEQUENCE",
-				reader => errors.Add(string.Format("{0} {1}.{2} ({3}:{4}): {5}", type, owner, name, reader["LINE"], reader["POSITION"], reader["TEXT"])), owner, name, type);
+			foreach (string compiled in types)
+				QueryHelper.Query(ConnectionSupport, "SELECT LINE, POSITION, TEXT FROM ALL_ERRORS WHERE OWNER = :p0 AND NAME = :p1 AND TYPE = :p2 ORDER BY SEQUENCE",
+					reader => errors.Add(string.Format("{0} {1}.{2} ({3}:{4}): {5}", compiled, owner, name, reader["LINE"], reader["POSITION"], reader["TEXT"])), owner, name, compiled);
 			foreach (string error in errors)
 				Report(error, statement);
 		}

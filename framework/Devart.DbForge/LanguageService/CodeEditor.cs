@@ -102,7 +102,7 @@ namespace Devart.DbForge
 	/// </summary>
 	public sealed class CodeEditor : UserControl, ICodeEditor, ICommandTarget
 	{
-		private readonly TextBox editor = new TextBox { Name = "editor", Dock = DockStyle.Fill, Multiline = true, AcceptsTab = true, AcceptsReturn = true, ScrollBars = ScrollBars.Both, WordWrap = false, HideSelection = false, Font = new Font(FontFamily.GenericMonospace, 10f) };
+		private readonly RichTextBox editor = new RichTextBox { Name = "editor", Dock = DockStyle.Fill, Multiline = true, AcceptsTab = true, ScrollBars = RichTextBoxScrollBars.Both, WordWrap = false, HideSelection = false, Font = new Font(FontFamily.GenericMonospace, 10f) };
 		private readonly Panel gutter = new Panel { Dock = DockStyle.Left, Width = 0 };
 		private readonly TextMarkerCollection markers = new TextMarkerCollection();
 		private readonly CommandTargetHelper commands = new CommandTargetHelper();
@@ -129,7 +129,7 @@ namespace Devart.DbForge
 				MouseAction?.Invoke(this, new TextMouseEventArgs(e));
 				gutter.Invalidate();
 			};
-			editor.MouseWheel += (sender, e) => gutter.Invalidate();
+			editor.VScroll += (sender, e) => gutter.Invalidate();
 			editor.Resize += (sender, e) => gutter.Invalidate();
 			commands.RegisterCommandHandlers("SelectAll", "Standard", (ICommand c, ref CommandStatus s, object p) => editor.SelectAll(), null);
 			commands.RegisterCommandHandlers("Copy", "Standard", (ICommand c, ref CommandStatus s, object p) => MiscUtils.SetDataToClipboard(editor.SelectedText, DataFormats.Text), null);
@@ -205,7 +205,7 @@ namespace Devart.DbForge
 			{
 				case "WordWrap":
 					editor.WordWrap = true.Equals(value);
-					editor.ScrollBars = editor.WordWrap ? ScrollBars.Vertical : ScrollBars.Both;
+					editor.ScrollBars = editor.WordWrap ? RichTextBoxScrollBars.Vertical : RichTextBoxScrollBars.Both;
 					break;
 				case "ShowLineNumbers":
 					showLineNumbers = true.Equals(value);
@@ -264,18 +264,29 @@ namespace Devart.DbForge
 			gutter.Invalidate();
 		}
 
+		/// <summary>
+		/// Draws the numbers and glyphs of the lines shown, each beside its line of the text.
+		/// </summary>
 		private void Gutter_Paint(object sender, PaintEventArgs e)
 		{
 			int height = editor.Font.Height;
-			int first = PositionOf(editor.GetCharIndexFromPosition(new Point(1, 1))).Y;
-			int lines = editor.Text.Count(c => c == '\n') + 1;
+			string text = editor.Text;
 			HashSet<int> marked = new HashSet<int>(markers.Select(m => m.Span.StartLine));
-			for (int line = first, y = editor.Top + 1; line < lines && y < gutter.Height; line++, y += height)
+			int line = PositionOf(editor.GetCharIndexFromPosition(new Point(1, 1))).Y;
+			int index = IndexOf(new Point(0, line));
+			while (true)
 			{
+				int y = editor.GetPositionFromCharIndex(index).Y + editor.Top - gutter.Top;
+				if (y >= gutter.Height)
+					break;
 				if (marked.Contains(line))
 					e.Graphics.FillPolygon(Brushes.SteelBlue, new[] { new Point(3, y + 2), new Point(11, y + height / 2), new Point(3, y + height - 2) });
 				if (showLineNumbers)
 					TextRenderer.DrawText(e.Graphics, (line + 1).ToString(), editor.Font, new Rectangle(marked.Count > 0 ? 14 : 0, y, gutter.Width - (markers.Count > 0 ? 14 : 0) - 2, height), SystemColors.GrayText, TextFormatFlags.Right);
+				index = text.IndexOf('\n', index) + 1;
+				if (index == 0)
+					break;
+				line++;
 			}
 		}
 	}

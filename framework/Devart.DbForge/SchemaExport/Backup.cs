@@ -6,6 +6,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Windows.Forms;
 using Devart.DbForge.Data;
 using Devart.Shell;
 
@@ -224,6 +225,27 @@ namespace Devart.DbForge.Common
 		}
 
 		/// <summary>
+		/// Writes the script of the schema's objects (all of them when objects is null) into the file,
+		/// then shows what failed and where the script is.
+		/// </summary>
+		public void Export(IDataConnectionSupport connectionSupport, string database, IList<IDbObject> objects, IOptionGroup options, string fileName, IWin32Window owner)
+		{
+			BackupTemplate = new BackupTemplate { ConnectionSupport = connectionSupport, Database = database, Objects = objects, Options = options, FileName = fileName };
+			ServiceManager.Wait.Start();
+			try
+			{
+				Run();
+			}
+			finally
+			{
+				ServiceManager.Wait.Stop();
+			}
+			if (errors.Count > 0)
+				ServiceManager.Messages.ShowWarning(owner, string.Join(Environment.NewLine, errors));
+			ServiceManager.Messages.ShowMessage(owner, string.Format("The schema {0} is exported to {1}.", database, fileName));
+		}
+
+		/// <summary>
 		/// Runs a step of an object; its error is kept and the backup goes on, unless errors abort it.
 		/// </summary>
 		private void Guard(string name, Action step)
@@ -342,6 +364,8 @@ namespace Devart.DbForge.Common
 		private void WriteTableData(IDbTable table)
 		{
 			BackupReaderItem item = new BackupReaderItem(table);
+			// The readers of the columns are chosen anew for each table's column list.
+			retrieveDataMethods.Clear();
 			PrepareForTable(item);
 			IOptionGroup options = BackupTemplate.Options;
 			IList<IDbColumn> columns = table.Columns.ToList();

@@ -324,27 +324,8 @@ namespace Devart.DbForge.SchemaExport
 				ServiceManager.Messages.ShowWarning(this, "Choose a schema and the file to write.");
 				return;
 			}
-			Backup backup = CreateBackup();
-			backup.BackupTemplate = new BackupTemplate
-			{
-				ConnectionSupport = connection.ConnectionSupport,
-				Database = (string)schema.SelectedItem,
-				Objects = objects.CheckedItems.Count == objects.Items.Count ? null : objects.CheckedItems.Cast<IDbObject>().ToList(),
-				Options = Options,
-				FileName = file.Text
-			};
-			ServiceManager.Wait.Start();
-			try
-			{
-				backup.Run();
-			}
-			finally
-			{
-				ServiceManager.Wait.Stop();
-			}
-			if (backup.Errors.Count > 0)
-				ServiceManager.Messages.ShowWarning(this, string.Join(Environment.NewLine, backup.Errors));
-			ServiceManager.Messages.ShowMessage(this, string.Format("The schema {0} is exported to {1}.", schema.SelectedItem, file.Text));
+			CreateBackup().Export(connection.ConnectionSupport, (string)schema.SelectedItem,
+				objects.CheckedItems.Count == objects.Items.Count ? null : objects.CheckedItems.Cast<IDbObject>().ToList(), Options, file.Text, this);
 			DialogResult = DialogResult.OK;
 		}
 	}

@@ -104,6 +104,16 @@ namespace DevExpress.XtraGrid
 			set { ToolTipController.Set(this, value); }
 		}
 
+		/// <summary>
+		/// The view is drawn anew with the control (a Refresh of a parent invalidates only its own
+		/// children).
+		/// </summary>
+		protected override void OnInvalidated(InvalidateEventArgs e)
+		{
+			base.OnInvalidated(e);
+			mainView?.Surface.Invalidate();
+		}
+
 		public void BeginInit()
 		{
 		}
@@ -1223,7 +1233,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 		/// <summary>
 		/// Makes the columns anew from the fields of the data source given (a table or a list), which
-		/// the grid shows, or is about to.
+		/// the grid shows, or is about to: the rows bound until DataSource changes are read as before
+		/// (a column whose field they lack shows empty).
 		/// </summary>
 		public void PopulateColumns(object dataSource)
 		{
@@ -1240,11 +1251,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 			sortColumn = null;
 			IList items = AsList(dataSource);
 			if (items != null)
-			{
-				if (items != list && !(items is DataView))
-					itemProperties = GetItemProperties(items);
 				AddColumns(items);
-			}
 			RefreshData();
 		}
 

@@ -31,13 +31,13 @@ namespace Devart.DbForge.DbObjects.Oracle
 		}
 
 		/// <summary>
-		/// CREATE OR REPLACE and the text, its name qualified with the schema.
+		/// CREATE OR REPLACE and the text, its name as ScriptName gives it.
 		/// </summary>
 		protected override string BuildDdl()
 		{
 			if (string.IsNullOrEmpty(Source))
 				return string.Empty;
-			string text = head.Replace(Source, m => m.Groups[1].Value.ToUpperInvariant() + " " + FullName, 1);
+			string text = head.Replace(Source, m => m.Groups[1].Value.ToUpperInvariant() + " " + ScriptName, 1);
 			return "CREATE OR REPLACE " + text.TrimEnd() + "\n/\n";
 		}
 	}
@@ -94,7 +94,7 @@ namespace Devart.DbForge.DbObjects.Oracle
 		/// </summary>
 		protected override string BuildDdl()
 		{
-			return Package != null ? Package.GetDdlText(null) : base.BuildDdl();
+			return Package != null ? Package.GetDdlText(ScriptOptions) : base.BuildDdl();
 		}
 	}
 
@@ -142,7 +142,7 @@ FROM ALL_PROCEDURES p WHERE p.OWNER = :p0 AND p.OBJECT_NAME = :p1 AND p.PROCEDUR
 		/// </summary>
 		protected override string BuildDdl()
 		{
-			return base.BuildDdl() + (Body != null ? "\n" + Body.GetDdlText(null) : string.Empty);
+			return base.BuildDdl() + (Body != null ? "\n" + Body.GetDdlText(ScriptOptions) : string.Empty);
 		}
 	}
 
@@ -190,7 +190,7 @@ FROM ALL_PROCEDURES p WHERE p.OWNER = :p0 AND p.OBJECT_NAME = :p1 AND p.PROCEDUR
 
 		protected override string BuildDdl()
 		{
-			return base.BuildDdl() + (Enabled ? string.Empty : "ALTER TRIGGER " + FullName + " DISABLE;\n");
+			return base.BuildDdl() + (Enabled ? string.Empty : "ALTER TRIGGER " + ScriptName + " DISABLE;\n");
 		}
 	}
 
@@ -222,7 +222,7 @@ FROM ALL_PROCEDURES p WHERE p.OWNER = :p0 AND p.OBJECT_NAME = :p1 AND p.PROCEDUR
 
 		protected override string BuildDdl()
 		{
-			return base.BuildDdl() + (Body != null ? "\n" + Body.GetDdlText(null) : string.Empty);
+			return base.BuildDdl() + (Body != null ? "\n" + Body.GetDdlText(ScriptOptions) : string.Empty);
 		}
 	}
 
@@ -261,7 +261,7 @@ FROM ALL_PROCEDURES p WHERE p.OWNER = :p0 AND p.OBJECT_NAME = :p1 AND p.PROCEDUR
 
 		protected override string BuildDdl()
 		{
-			return "CREATE OR REPLACE TYPE " + FullName + " AS " + Collection + " OF " + (ElementType != null ? (string)ElementType : string.Empty) + ";\n/\n";
+			return "CREATE OR REPLACE TYPE " + ScriptName + " AS " + Collection + " OF " + (ElementType != null ? (string)ElementType : string.Empty) + ";\n/\n";
 		}
 	}
 
@@ -326,7 +326,7 @@ FROM ALL_PROCEDURES p WHERE p.OWNER = :p0 AND p.OBJECT_NAME = :p1 AND p.PROCEDUR
 		protected override string BuildDdl()
 		{
 			return string.Format("CREATE SEQUENCE {0}\n  MINVALUE {1}\n  MAXVALUE {2}\n  INCREMENT BY {3}\n  START WITH {4}\n  {5}\n  {6}\n  {7};\n",
-				FullName, MinValue, MaxValue, IncrementBy, LastNumber, CacheSize > 0 ? "CACHE " + CacheSize : "NOCACHE", Order ? "ORDER" : "NOORDER", Cycle ? "CYCLE" : "NOCYCLE");
+				ScriptName, MinValue, MaxValue, IncrementBy, LastNumber, CacheSize > 0 ? "CACHE " + CacheSize : "NOCACHE", Order ? "ORDER" : "NOORDER", Cycle ? "CYCLE" : "NOCYCLE");
 		}
 	}
 
@@ -359,7 +359,7 @@ FROM ALL_PROCEDURES p WHERE p.OWNER = :p0 AND p.OBJECT_NAME = :p1 AND p.PROCEDUR
 			string target = BuildName(TargetOwner, TargetName) + (DbLink != null ? "@" + DbLink : string.Empty);
 			return Owner == "PUBLIC"
 				? "CREATE OR REPLACE PUBLIC SYNONYM " + QuoteName(Name) + " FOR " + target + ";\n"
-				: "CREATE OR REPLACE SYNONYM " + FullName + " FOR " + target + ";\n";
+				: "CREATE OR REPLACE SYNONYM " + ScriptName + " FOR " + target + ";\n";
 		}
 	}
 

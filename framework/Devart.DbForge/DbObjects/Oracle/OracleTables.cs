@@ -426,13 +426,48 @@ FROM ALL_TAB_COLUMNS WHERE OWNER = :p0 AND TABLE_NAME = :p1 ORDER BY COLUMN_ID",
 		protected override string BuildDdl()
 		{
 			StringBuilder ddl = new StringBuilder();
-			ddl.Append("CREATE TABLE ").Append(FullName).Append(" (\n");
+			ddl.Append("CREATE TABLE ").Append(ScriptName).Append(" (\n");
 			List<string> lines = columns.Select(c => "  " + QuoteName(c.Name) + " " + (string)c.DataType + (c.DefaultValue != null ? " DEFAULT " + c.DefaultValue : string.Empty) + (c.Nullable ? string.Empty : " NOT NULL")).ToList();
 			lines.AddRange(constraints.Select(c => "  " + c.GetDefinition()));
 			ddl.Append(string.Join(",\n", lines)).Append("\n)");
 			if (Tablespace != null)
 				ddl.Append("\nTABLESPACE ").Append(QuoteName(Tablespace));
 			return ddl.Append(";\n").ToString();
+		}
+	}
+
+	/// <summary>
+	/// A column, index or constraint of a table, which is described, scripted and shown in the
+	/// Database Explorer through its table.
+	/// </summary>
+	public class OracleTableChild : OracleDbObject
+	{
+		private readonly OracleTable table;
+
+		public OracleTableChild(OracleTable table, string name, string objectType)
+			: base(table.ConnectionSupport, table.Owner, name, objectType, table.ServerObjectType)
+		{
+			this.table = table;
+		}
+
+		public override IDbObject OwnerObject
+		{
+			get { return table; }
+		}
+
+		public override string GetPath()
+		{
+			return table.GetPath();
+		}
+
+		protected override void DoDescribe()
+		{
+			table.Describe();
+		}
+
+		protected override string BuildDdl()
+		{
+			return table.GetDdlText(null);
 		}
 	}
 
@@ -464,7 +499,7 @@ FROM ALL_TAB_COLUMNS WHERE OWNER = :p0 AND TABLE_NAME = :p1 ORDER BY COLUMN_ID",
 
 		protected override string BuildDdl()
 		{
-			return "CREATE OR REPLACE VIEW " + FullName + (columns.Count > 0 ? " (" + QuoteList(columns.Select(c => c.Name)) + ")" : string.Empty) + " AS\n" + (Text ?? string.Empty).TrimEnd() + ";\n";
+			return "CREATE OR REPLACE VIEW " + ScriptName + (columns.Count > 0 ? " (" + QuoteList(columns.Select(c => c.Name)) + ")" : string.Empty) + " AS\n" + (Text ?? string.Empty).TrimEnd() + ";\n";
 		}
 	}
 
@@ -497,7 +532,7 @@ FROM ALL_TAB_COLUMNS WHERE OWNER = :p0 AND TABLE_NAME = :p1 ORDER BY COLUMN_ID",
 
 		protected override string BuildDdl()
 		{
-			return "CREATE MATERIALIZED VIEW " + FullName + "\nBUILD " + BuildMode + "\nREFRESH " + RefreshMethod + " ON " + RefreshMode + "\nAS\n" + (QueryText ?? string.Empty).TrimEnd() + ";\n";
+			return "CREATE MATERIALIZED VIEW " + ScriptName + "\nBUILD " + BuildMode + "\nREFRESH " + RefreshMethod + " ON " + RefreshMode + "\nAS\n" + (QueryText ?? string.Empty).TrimEnd() + ";\n";
 		}
 	}
 }
