@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Devart.DbForge;
-using Devart.DbForge.Common;
 using Devart.DbForge.SchemaExport;
 using Devart.Shell;
 using OracleBackupHandlers;

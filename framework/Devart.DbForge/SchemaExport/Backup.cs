@@ -149,7 +149,7 @@ namespace Devart.DbForge.Common
 	/// (tables named with their schema), FormatDdlText, IncludeColumnNames (INSERTs name the
 	/// columns), InsertCommit and InsertCommitAfter (a COMMIT after that many rows, and after each
 	/// table), ErrorHandlingMode (Skip: an object or table that fails is left out and the error kept
-	/// in Errors; Abort: the backup stops).
+	/// and shown after the export; Abort: the backup stops).
 	/// </summary>
 	public abstract class Backup
 	{
@@ -172,14 +172,6 @@ namespace Devart.DbForge.Common
 
 		public BackupTemplate BackupTemplate { get; set; }
 		protected DdlGenerator DdlGenerator { get; private set; }
-
-		/// <summary>
-		/// What failed when errors are skipped.
-		/// </summary>
-		public IList<string> Errors
-		{
-			get { return errors; }
-		}
 
 		protected ISchemaObjectNameConverter NameConverter
 		{
