@@ -38,7 +38,7 @@ namespace Devart.DbForge.Splash
 			var resource = new ResourceDictionary();
 			// The pack URI uses the assembly's file name, so the file name must match the assembly
 			// name.
-			resource.Source = new Uri(string.Format("/{0};component/SplashResources.xaml", System.IO.Path.GetFileNameWithoutExtension(System.Reflection.Assembly.GetExecutingAssembly().Location)));
+			resource.Source = new Uri(string.Format("/{0};component/SplashResources.xaml", System.IO.Path.GetFileNameWithoutExtension(System.Reflection.Assembly.GetExecutingAssembly().Location)), UriKind.Relative);
 			Resources.MergedDictionaries.Add(resource);
 			Resources.MergedDictionaries.Add(GetViewModel().GetResources());
 			((FrameworkElement)GetViewModel().ProductLogo).Width = imProductLogo.Width;
