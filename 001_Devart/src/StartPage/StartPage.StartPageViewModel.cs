@@ -135,6 +135,13 @@ namespace StartPage
             {
                 iDataConnectionService.CurrentConnectionChanged -= OnCurrentConnectionChanged;
             }
+            if (dataConnectionService != null)
+            {
+                dataConnectionService.ConnectionAdded -= OnConnectionAddedOrRemoved;
+                dataConnectionService.ConnectionRemoved -= OnConnectionAddedOrRemoved;
+                ((IHierarchy)dataConnectionService).NodeMoved -= OnNodeMoved;
+                ((IHierarchy)dataConnectionService).NodeChanged -= OnNodeChanged;
+            }
             if (Ticker != null)
             {
                 Ticker.Dispose();
@@ -547,10 +554,9 @@ namespace StartPage
             }
             else
             {
-                // Matching is by display name, not by reference. If two connections share a name,
-                // the first in list order is selected. If none matches, the selection becomes
-                // null.
-                SelectedConnection = Connections.FirstOrDefault((ConnectionItem el) => el.Name == dataConnection.Name);
+                // Matching is by connection reference, so connections that share a name are told
+                // apart. If none matches, the selection becomes null.
+                SelectedConnection = Connections.FirstOrDefault((ConnectionItem el) => el.Connection == dataConnection);
             }
         }
 
@@ -601,7 +607,7 @@ namespace StartPage
             skinResources["RssBackground"] = WpfConverter.ToMediaColor(visualStyleService.GetColor(SkinColors.Window));
             skinResources["WindowColorBrush"] = new System.Windows.Media.SolidColorBrush(WpfConverter.ToMediaColor(visualStyleService.GetColor(SkinColors.Window)));
             skinResources["ForeColorBrush"] = new System.Windows.Media.SolidColorBrush(WpfConverter.ToMediaColor(visualStyleService.GetColor(SkinColors.WindowText)));
-            skinResources["TextHighLightBrush"] = new System.Windows.Media.SolidColorBrush(WpfConverter.ToMediaColor(visualStyleService.GetColor(SkinColors.Window)));
+            skinResources["TextHighLightBrush"] = new System.Windows.Media.SolidColorBrush(WpfConverter.ToMediaColor(visualStyleService.GetColor(SkinColors.Highlight)));
             skinResources["BorderColorBrush"] = new System.Windows.Media.SolidColorBrush(WpfConverter.ToMediaColor(visualStyleService.GetColor(SkinColors.Edge)));
             IsDark = visualStyleService.IsDark;
             // Skin is set last, so its change notification fires after IsDark and the resources
