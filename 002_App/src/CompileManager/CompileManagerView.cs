@@ -1015,6 +1015,10 @@ namespace CompileManager
       {
         // Ends the subscription made by DoWhenServiceCreated in the constructor.
         oDataConnectionService.TryDispose();
+        // Ends the direct subscription made in the constructor.
+        IDataConnectionService connectionService = ServiceManager.GetService<IDataConnectionService>();
+        if (connectionService != null)
+          connectionService.ConnectionRemoved -= new ConnectionEventHandler(this.DataConnectionService_ConnectionRemoved);
         components.Dispose();
       }
       base.Dispose(disposing);
