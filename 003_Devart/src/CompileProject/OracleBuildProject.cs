@@ -97,7 +97,7 @@ namespace CompileProject
             IRepositorySearchResult<IList<IDeclaration>> searchResult = ServiceManager.GetService<IDeclarationRepository>().GetDeclarations<IList<IDeclaration>>(
             new GetAllDeclarationsStrategy(null, DeclarationType.Database, null, true), schemaNames);
 
-            foreach (IDeclaration declaration in searchResult != null ? searchResult.Result : null)
+            foreach (IDeclaration declaration in searchResult != null && searchResult.Result != null ? searchResult.Result : new List<IDeclaration>())
             {
                 BitSet declarationType = DeclarationType.Procedure | DeclarationType.Function | DeclarationType.Package | DeclarationType.PackageBody |
                     DeclarationType.ObjectType | DeclarationType.ObjectTypeBody | DeclarationType.Trigger;
