@@ -1050,7 +1050,7 @@ namespace Devart.DbForge
     protected void AddResult(string database, string owner, string ownerType, string objectName, string objectType, int location, string matchData)
     {
       DbObjectInfo info = new DbObjectInfo(database, string.Empty, objectName, objectType, owner, ownerType, ServiceManager.GetContainer(connectionSupport.Provider).Resolve<ISchemaObjectNameConverter>());
-      AddResult(info, string.Empty);
+      AddResult(info, matchData);
     }
     #endregion
     #region AddResult(DbObjectInfo info, string matchData, int matchesCount, Dictionary<string, string> sqlPatterns): void
