@@ -505,7 +505,7 @@ namespace Devart.DbForge
       (sender as IAsyncSqlOperation).Completed -= OnFetchFinished;
       // The name must match the one built in Edit, or the document is not found and navigation is
       // skipped.
-      string docName = GetDbObject().OwnerObject.FullName + "(found data)";
+      string docName = GetDbObject().FullName + "(found data)";
       docName = FileUtils.ValidateDocumentName(docName);
       IDocument doc = ServiceManager.Documents.FindDocument(docName);
       if (doc == null)
