@@ -119,7 +119,8 @@ namespace Devart.DbForge.SqlSearch.View
             if (currentViewer != null)
                 (currentViewer as Control).Hide();
 
-            (viewer as Control).Show();
+            if (viewer != null)
+                (viewer as Control).Show();
 
             UpdateButtonsState();
 
