@@ -181,9 +181,9 @@ namespace TreeListFiltering
                 {
                     if (node.HasChildren)
                     {
-                        // A parent with children stays visible only when it passed itself and at
-                        // least one descendant stays visible.
-                        node.Visible = !flag1 && FilterNodesRecursive(node.Nodes);
+                        // A parent with children stays visible only when at least one descendant
+                        // stays visible.
+                        node.Visible = FilterNodesRecursive(node.Nodes);
                     }
                     flag |= node.Visible;
                 }
