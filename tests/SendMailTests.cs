@@ -25,6 +25,13 @@ namespace Tests
 
 			sent = Send("ann@example.com", "Ann Lee", "Bob", "Report", "No file.");
 			Assert.DoesNotContain(sent.Mail, line => line.StartsWith("Attachment"));
+
+			// A mail client that fails (its outbox can't be written) is no success.
+			string notAFolder = Path.Combine(Programs.NewFolder(), "file");
+			File.WriteAllText(notAFolder, "");
+			var failed = Programs.Run(info => info.EnvironmentVariables["MAPI_OUTBOX"] = notAFolder, "Devart.Shell.Utils.exe", "ann@example.com", "Ann Lee", "Bob", "Report", "No outbox.");
+			Assert.Contains("Sending failed.", failed.Output);
+			Assert.DoesNotContain("SUCCESS!!!", failed.Output);
 		}
 
 		[Fact]

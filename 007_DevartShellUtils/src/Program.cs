@@ -25,10 +25,11 @@ namespace Devart.Shell.Utils
       try
       {
         Console.WriteLine("Sending..");
-        // The Boolean result is ignored, so "SUCCESS!!!" prints even when MAPISendMail returns
-        // nonzero.
-        SendMail.Send(address, recipientName, fromName, subject, content, attachment, IntPtr.Zero);
-        Console.WriteLine("SUCCESS!!!");
+        // The Boolean result is false when MAPISendMail returns nonzero.
+        if (SendMail.Send(address, recipientName, fromName, subject, content, attachment, IntPtr.Zero))
+          Console.WriteLine("SUCCESS!!!");
+        else
+          Console.WriteLine("Sending failed.");
       }
       catch (Exception ex)
       {
