@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.IO;
 using Xunit;
 
@@ -21,6 +22,12 @@ namespace Tests
 			// 007's Main reads args[0] first: it fails only because it was handed no arguments.
 			Assert.Contains("IndexOutOfRangeException", result.Output);
 			Assert.Contains("Devart.Shell.Utils.Program.Main", result.Output);
+
+			// A Main that takes no arguments runs too.
+			string source = Path.Combine(Programs.NewFolder(), "Plain.cs");
+			File.WriteAllText(source, "class Plain { static void Main() { System.Console.Write(\"Plain ran\"); } }");
+			Process.Start("mcs", "-out:" + Path.ChangeExtension(source, "exe") + " " + source).WaitForExit();
+			Assert.Equal((0, "Plain ran"), Launch("Plain", Path.ChangeExtension(source, "exe")));
 		}
 
 		[Fact]

@@ -35,9 +35,9 @@ namespace ConsoleLauncher
                     return;
                 }
 
-                // The entry point is handed an empty argument array, never this launcher's own
-                // arguments.
-                assembly.EntryPoint.Invoke(null, new object[] { new string[0] });
+                // The entry point is handed an empty argument array when it takes one, never this
+                // launcher's own arguments.
+                assembly.EntryPoint.Invoke(null, assembly.EntryPoint.GetParameters().Length == 0 ? null : new object[] { new string[0] });
                 return;
             }
 
