@@ -29,6 +29,7 @@ namespace Tests
 				File.WriteAllText(Path.Combine(folder, "other.dll"), "");
 				Assert.Equal(100, Programs.Run("CheckProcess.exe", name, "/d:" + folder, "/f:other.dll," + name).ExitCode);
 				Assert.Equal(100, Programs.Run("CheckProcess.exe", name, "/f:" + sleeper.StartInfo.FileName).ExitCode);
+				Assert.Equal(100, Programs.Run(info => info.WorkingDirectory = folder, "CheckProcess.exe", name, "/f:" + name).ExitCode);
 				Assert.Equal(0, Programs.Run("CheckProcess.exe", name, "/d:" + folder, "/f:other.dll").ExitCode);
 				Assert.Equal(0, Programs.Run("CheckProcess.exe", name, "/d:" + folder, "/f:missing.dll").ExitCode);
 				sleeper.Kill();

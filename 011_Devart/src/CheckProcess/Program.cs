@@ -87,12 +87,12 @@ namespace CheckProcess {
         bool hasAssembly = false;
         string[] asmList = assemblies.Split(new char[] { ',' });
         foreach (string name in asmList) {
-          string path = Path.Combine(workingDirectory, name);
+          string path = Path.GetFullPath(Path.Combine(workingDirectory, name));
           if (File.Exists(path)) {
             foreach (ProcessModule module in process.Modules) {
-              // Ordinal, case-sensitive compare: the path must match the module's FileName
-              // exactly, case included.
-              if (string.CompareOrdinal(module.FileName, path) == 0) {
+              // Ordinal, case-insensitive compare: the full path must match the module's FileName,
+              // ignoring case.
+              if (string.Equals(module.FileName, path, StringComparison.OrdinalIgnoreCase)) {
                 hasAssembly = true;
                 break;
               }
