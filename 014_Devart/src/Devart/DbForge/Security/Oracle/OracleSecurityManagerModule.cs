@@ -31,9 +31,9 @@ namespace Devart.DbForge.Security.Oracle
         {
             get
             {
-                // The "Oracle" context prefix is used only when running inside dbForge Studio;
-                // other shells keep the base prefix.
-                if (ServiceManager.Shell.IdeType == IdeType.DbForgeStudio)
+                // The "Oracle" context prefix is used only when running outside dbForge Studio;
+                // dbForge Studio keeps the base prefix.
+                if (ServiceManager.Shell.IdeType != IdeType.DbForgeStudio)
                     return "Oracle";
                 return base.ContextPrefix;
             }
