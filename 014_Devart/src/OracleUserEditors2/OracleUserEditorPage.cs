@@ -111,7 +111,7 @@ namespace OracleUserEditors2
             {
                 inputDbObject.Name = NameConverter.ClearQuotes(inputDbObject.Name);
             }
-            edPrivilegeGroupName.Text = nameConverter.Validate(inputDbObject.Name, ValidateOptions.ForceParse | ValidateOptions.ForceToLower | ValidateOptions.Quote);
+            edPrivilegeGroupName.Text = nameConverter.Validate(inputDbObject.Name, ValidateOptions.ForceParse | ValidateOptions.Quote);
             // The name can only be edited for a local user that does not exist yet.
             edPrivilegeGroupName.Enabled = isLocal && LocalObject.IsNotCreated;
 

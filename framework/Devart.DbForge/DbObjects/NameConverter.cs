@@ -39,7 +39,6 @@ namespace Devart.DbForge
 		/// Case rules of servers that fold names otherwise; Oracle's names keep their case.
 		/// </summary>
 		ForceParse = None,
-		ForceToLower = None,
 		FirstCapitalSymbolAtDb = None
 	}
 
