@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DatabaseSearch.ObjectTypes;
 using DatabaseSearch.Selection;
-using ur6o2BBMG0beq2OUUw;
 
 namespace DatabaseSearch
 {

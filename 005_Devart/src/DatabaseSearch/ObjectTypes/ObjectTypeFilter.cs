@@ -6,7 +6,6 @@ using DatabaseSearch.Model;
 using DatabaseSearch.TypeViews;
 using Devart.DbForge;
 using Devart.Shell;
-using ur6o2BBMG0beq2OUUw;
 
 namespace DatabaseSearch.ObjectTypes
 {

@@ -100,14 +100,14 @@ namespace Devart.DbForge.SchemaExport.Oracle
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		void SchemaImport_Invoke(ICommand command, ref CommandStatus status, object instance)
 		{
-			ImportSchema(new cwCBjeEorBVINgfutl.OracleSchemaImportWizard(), instance);
+			ImportSchema(new OracleSchemaImportWizard(), instance);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		void SchemaImportMenu_Invoke(ICommand command, ref CommandStatus status, object instance)
 		{
 			IDataConnection connection = GetDefaultConnection();
-			ImportSchema(new cwCBjeEorBVINgfutl.OracleSchemaImportWizard(), connection != null ? connection.ConnectionSupport : null);
+			ImportSchema(new OracleSchemaImportWizard(), connection != null ? connection.ConnectionSupport : null);
 		}
 	}
 }

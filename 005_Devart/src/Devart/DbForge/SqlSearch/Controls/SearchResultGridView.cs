@@ -12,7 +12,7 @@ namespace Devart.DbForge.SqlSearch.Controls
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override FilterColumnCollection CreateFilterColumnCollection()
         {
-            return new vgKai4dfEgp6bBthenf.SearchFilterColumnCollection(this);
+            return new SearchFilterColumnCollection(this);
         }
     }
 }

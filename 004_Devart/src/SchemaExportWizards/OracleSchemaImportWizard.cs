@@ -1,7 +1,7 @@
 using Devart.DbForge;
 using Devart.DbForge.SchemaExport;
 
-namespace cwCBjeEorBVINgfutl
+namespace SchemaExportWizards
 {
 	/// <summary>
 	/// The import wizard of Oracle scripts: it runs them on an Oracle connection.

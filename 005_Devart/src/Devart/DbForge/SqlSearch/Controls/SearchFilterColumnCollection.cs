@@ -1,4 +1,4 @@
-namespace vgKai4dfEgp6bBthenf
+namespace Devart.DbForge.SqlSearch.Controls
 {
     using System.Runtime.CompilerServices;
     using DevExpress.XtraEditors.Filtering;

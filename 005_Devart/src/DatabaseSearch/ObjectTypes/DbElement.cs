@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-namespace ur6o2BBMG0beq2OUUw
+namespace DatabaseSearch.ObjectTypes
 {
   /// <summary>
   /// A tree node with a key, a caption, an image index and a check state; groups hold their types
