@@ -16,11 +16,10 @@ using DevExpress.XtraTab;
 using App.PasswordEditors;
 using OraclePrivilegeDefinitions;
 using OracleProfileEditors;
-using OracleProfileEditors2;
-using OracleRoleEditors2;
+using OracleRoleEditors;
 using OracleRoleSecurity;
 using OracleSecurityManagement;
-using OracleUserEditors2;
+using OracleUserEditors;
 using Xunit;
 using static Tests.Studio;
 

@@ -11,7 +11,7 @@ using Devart.DbForge.Projects.Oracle;
 using Devart.Shell;
 using Devart.Shell.Common;
 using ProjectBuildProperties;
-using ProjectNodes2;
+using ProjectNodes;
 
 namespace CompileProject
 {

@@ -5,7 +5,6 @@ using Devart.DbForge.Oracle;
 using Devart.DbForge.Security;
 using Devart.DbForge.Security.Oracle;
 using Devart.Shell;
-using OracleRoleEditors2;
 using RolePrivilegeEditors;
 using SystemPrivilegeEditors;
 

@@ -10,7 +10,6 @@ using Devart.Shell.Controls;
 using Devart.DbForge.Security;
 using Devart.DbForge.Security.Oracle;
 using OracleQuotaEditors;
-using OracleUserEditors2;
 using RolePrivilegeEditors;
 using SystemPrivilegeEditors;
 

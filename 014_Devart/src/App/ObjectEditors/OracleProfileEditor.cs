@@ -5,7 +5,6 @@ using Devart.DbForge.Oracle;
 using Devart.DbForge.Security;
 using Devart.Shell;
 using OracleProfileEditors;
-using OracleProfileEditors2;
 
 namespace App.ObjectEditors
 {

@@ -7,7 +7,7 @@ using global::Devart.DbForge.Security;
 using global::Devart.Shell;
 using global::Devart.Shell.Common.Utils;
 
-namespace OracleProfileEditors2 {
+namespace OracleProfileEditors {
 	/// <summary>
 	/// Password-rule page of the profile editor. It reads from and writes to the OracleProfile held
 	/// in LocalObject.

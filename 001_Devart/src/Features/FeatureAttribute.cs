@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-namespace Features2
+namespace Features
 {
 	/// <summary>
 	/// Can be applied more than once to the same target, and derived types do not inherit it.

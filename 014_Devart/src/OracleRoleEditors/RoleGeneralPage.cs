@@ -2,7 +2,7 @@ using Devart.DbForge.DbObjects;
 using Devart.DbForge.DbObjects.Oracle;
 using Devart.DbForge.Oracle;
 using System;
-namespace OracleRoleEditors2
+namespace OracleRoleEditors
 {
     internal partial class RoleGeneralPage : Devart.DbForge.Security.DbUserEditorPage
     {

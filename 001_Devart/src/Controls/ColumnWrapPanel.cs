@@ -2,7 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 
-namespace Controls2
+namespace Controls
 {
   /// <summary>
   /// Arranges children in pairs: each even-indexed child starts a new row and the following odd

@@ -1,5 +1,5 @@
 #pragma warning disable CS0108
-namespace OracleRoleEditors2
+namespace OracleRoleEditors
 {
     #pragma warning disable CS1591
     #pragma warning disable VSSDK006

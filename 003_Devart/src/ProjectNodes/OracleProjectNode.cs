@@ -1,6 +1,6 @@
 using Devart.DbForge.Projects;
 
-namespace ProjectNodes2
+namespace ProjectNodes
 {
     /// <summary>
     /// Separate node type, so that a popup provider of its own can be registered for it.

@@ -11,7 +11,7 @@ using Devart.DbForge.Security;
 using Devart.Shell;
 using Devart.Shell.Common.Utils;
 
-namespace OracleUserEditors2
+namespace OracleUserEditors
 {
     /// <summary>
     /// Represents a page from the Oracle User editor.
