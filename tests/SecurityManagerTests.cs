@@ -177,7 +177,7 @@ namespace Tests
 				OracleObjectPrivilegeEditorPage objects = Page<OracleObjectPrivilegeEditorPage>(studio, editor, "ObjectPrivileges");
 				ShowTab(studio, editor, "ObjectPrivileges");
 				studio.Invoke(() => Field<HierarchyTreeView>(objects, "tvObjects").Select(Field<IHierarchy>(objects, "hierarchy").ExpandPath("HR\\Tables\\REGIONS", false, false, true)));
-				Assert.Equal(OraclePrivilegeDefinitions2.TablePrivileges, studio.Invoke(() => Field<DataTable>(objects, "dtPrivileges").Rows.Cast<DataRow>().Select(r => (string)r[0]).ToArray()));
+				Assert.Equal(OracleObjectPrivileges.TablePrivileges, studio.Invoke(() => Field<DataTable>(objects, "dtPrivileges").Rows.Cast<DataRow>().Select(r => (string)r[0]).ToArray()));
 				Assert.False(studio.Invoke(() => Field<CheckColumnGridView>(objects, "dgPrivilegesView").Columns[2].Visible));
 				Check(studio, objects, "SELECT", 1, true);
 				Apply(studio, editor);

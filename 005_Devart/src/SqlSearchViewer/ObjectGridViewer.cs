@@ -13,7 +13,7 @@ namespace SqlSearchViewer
     /// </summary>
     internal class ObjectGridViewer : ScalableControl, ISearchResultDetailsViewer
     {
-        private readonly FilterGridControl2 grid = new FilterGridControl2 { Dock = DockStyle.Fill, Name = "grid" };
+        private readonly SearchFilterGridControl grid = new SearchFilterGridControl { Dock = DockStyle.Fill, Name = "grid" };
         private readonly GridView gridView = new GridView();
         private ISearchResultItem currentSearchResultItem;
         private string filter = string.Empty;

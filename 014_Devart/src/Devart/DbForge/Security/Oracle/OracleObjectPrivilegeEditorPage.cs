@@ -79,37 +79,37 @@ namespace Devart.DbForge.Security.Oracle
                 case "Table":
                 case "MaterializedView":
                     // A materialized view gets the same privilege list as a table.
-                    return OraclePrivilegeDefinitions2.TablePrivileges;
+                    return OracleObjectPrivileges.TablePrivileges;
 
                 case "View":
-                    return OraclePrivilegeDefinitions2.ViewPrivileges;
+                    return OracleObjectPrivileges.ViewPrivileges;
 
                 case "Procedure":
                 case "Function":
-                    return OraclePrivilegeDefinitions2.RoutinePrivileges;
+                    return OracleObjectPrivileges.RoutinePrivileges;
 
                 case "Package":
-                    return OraclePrivilegeDefinitions2.PackagePrivileges;
+                    return OracleObjectPrivileges.PackagePrivileges;
 
                 // All three type kinds share one privilege list.
                 case "ArrayType":
                 case "ObjectType":
                 case "TableType":
-                    return OraclePrivilegeDefinitions2.TypePrivileges;
+                    return OracleObjectPrivileges.TypePrivileges;
 
                 case "Sequence":
-                    return OraclePrivilegeDefinitions2.SequencePrivileges;
+                    return OracleObjectPrivileges.SequencePrivileges;
 
                 case "Synonym":
-                    return OraclePrivilegeDefinitions2.SynonymPrivileges;
+                    return OracleObjectPrivileges.SynonymPrivileges;
 
                 case "Column":
                     // Column privileges depend on the owner type: table and materialized view
                     // columns share one list, view columns use a smaller one.
                     if (ownerObjectType == "Table" || ownerObjectType == "MaterializedView")
-                        return OraclePrivilegeDefinitions2.ColumnTablePrivileges;
+                        return OracleObjectPrivileges.ColumnTablePrivileges;
                     else if (ownerObjectType == "View")
-                        return OraclePrivilegeDefinitions2.ColumnViewPrivileges;
+                        return OracleObjectPrivileges.ColumnViewPrivileges;
                     else
                         return null;
             }

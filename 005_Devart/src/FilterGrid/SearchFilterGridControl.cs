@@ -5,7 +5,7 @@ namespace FilterGrid
     /// <summary>
     /// Grid control that applies a filter string and its match options in one call.
     /// </summary>
-    internal class FilterGridControl2 : Devart.Shell.Controls.FilterGridControl
+    internal class SearchFilterGridControl : Devart.Shell.Controls.FilterGridControl
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetFilterOptions(string filterText, bool caseInsensitive, bool matchWholeWords, bool wildCards)

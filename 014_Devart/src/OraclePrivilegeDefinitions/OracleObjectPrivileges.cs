@@ -4,7 +4,7 @@ namespace OraclePrivilegeDefinitions
     /// Lists of privilege names offered per object type. The arrays are shared static instances, so
     /// changing their contents affects every caller.
     /// </summary>
-    internal class OraclePrivilegeDefinitions2
+    internal class OracleObjectPrivileges
     {
         public static readonly string[] TablePrivileges = new string[]
             {
