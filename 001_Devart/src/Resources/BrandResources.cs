@@ -56,8 +56,7 @@ namespace Resources
         {
             get
             {
-                string obj2 = ResourceManager.GetString("Logo", resourceCulture);
-                return obj2;
+                return ResourceManager.GetString("Logo", resourceCulture);
             }
         }
 
@@ -65,8 +64,7 @@ namespace Resources
         {
             get
             {
-                string obj2 = ResourceManager.GetString("LogoFull", resourceCulture);
-                return obj2;
+                return ResourceManager.GetString("LogoFull", resourceCulture);
             }
         }
 

@@ -130,10 +130,10 @@ namespace StartPage
             {
                 visualStyleService.StyleChanged -= OnStyleChanged;
             }
-            IExplorerService iDataConnectionService = ServiceManager.Container.Resolve<IExplorerService>();
-            if (iDataConnectionService != null)
+            IExplorerService explorerService = ServiceManager.Container.Resolve<IExplorerService>();
+            if (explorerService != null)
             {
-                iDataConnectionService.CurrentConnectionChanged -= OnCurrentConnectionChanged;
+                explorerService.CurrentConnectionChanged -= OnCurrentConnectionChanged;
             }
             if (dataConnectionService != null)
             {
@@ -460,15 +460,15 @@ namespace StartPage
         {
             Connections.Clear();
             // A missing service is treated as an empty list.
-            int num = ((dataConnectionService == null) ? 0 : ((ICollection)dataConnectionService).Count);
-            if (num <= 0)
+            int connectionCount = ((dataConnectionService == null) ? 0 : ((ICollection)dataConnectionService).Count);
+            if (connectionCount <= 0)
             {
                 return;
             }
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < connectionCount; i++)
             {
-                IDataConnection nodeByIndex = dataConnectionService[i];
-                Guid categoryId = nodeByIndex.CategoryId;
+                IDataConnection connection = dataConnectionService[i];
+                Guid categoryId = connection.CategoryId;
                 Bitmap image = null;
                 // An image is looked up only when the connection has a category and a category
                 // service exists. Otherwise the item's Image stays null.
@@ -477,12 +477,12 @@ namespace StartPage
                     ICategoryService categoryService = ServiceManager.TryGetService<ICategoryService>();
                     if (categoryService != null)
                     {
-                        image = (Bitmap)categoryService.GetCategoryImageProvider(nodeByIndex.Provider).GetImage(categoryId);
+                        image = (Bitmap)categoryService.GetCategoryImageProvider(connection.Provider).GetImage(categoryId);
                     }
                 }
-                Connections.Add(new ConnectionItem(nodeByIndex)
+                Connections.Add(new ConnectionItem(connection)
                 {
-                    Name = nodeByIndex.Name,
+                    Name = connection.Name,
                     Image = ((image != null) ? WpfConverter.ToImageSource(image) : null)
                 });
             }
@@ -568,8 +568,8 @@ namespace StartPage
             RecentItems.Clear();
             // Caps the list at the configured count. With 35 recent files and a limit of 20, only
             // the first 20 are shown. With 5 files, all 5 are shown.
-            int num = Math.Min(recentFileProvider.RecentFiles.Length, maxRecentItems);
-            for (int i = 0; i < num; i++)
+            int shownCount = Math.Min(recentFileProvider.RecentFiles.Length, maxRecentItems);
+            for (int i = 0; i < shownCount; i++)
             {
                 string text = recentFileProvider.RecentFiles[i];
                 int iconIndexByFileName = IconHelper.GetIconIndexByFileName(text);

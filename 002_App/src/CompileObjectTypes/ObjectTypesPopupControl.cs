@@ -127,14 +127,14 @@ namespace CompileObjectTypes
             this.chkAllObjects.Properties.AllowGrayed = true;
             // Counts the checked nodes against the full type list: 0 gives Unchecked, all gives
             // Checked, any other count gives Indeterminate.
-            int num = this.tlObjectTypes.GetAllCheckedNodes().Count;
-            if (num == 0)
+            int checkedCount = this.tlObjectTypes.GetAllCheckedNodes().Count;
+            if (checkedCount == 0)
             {
                 this.chkAllObjects.CheckState = CheckState.Unchecked;
             }
             else
             {
-                this.chkAllObjects.CheckState = (num == CompileObjectsPresenter.ObjectTypeNames.Length) ? CheckState.Checked : CheckState.Indeterminate;
+                this.chkAllObjects.CheckState = (checkedCount == CompileObjectsPresenter.ObjectTypeNames.Length) ? CheckState.Checked : CheckState.Indeterminate;
             }
             this.chkAllObjects.Properties.AllowGrayed = false;
         }

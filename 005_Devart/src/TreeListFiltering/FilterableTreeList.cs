@@ -51,30 +51,30 @@ namespace TreeListFiltering
         [MethodImpl(MethodImplOptions.NoInlining)]
         public System.Windows.Forms.CheckState GetRootCheckState()
         {
-            bool flag = false;
-            bool flag1 = false;
+            bool anyChecked = false;
+            bool anyUnchecked = false;
             foreach (TreeListNode node in Nodes)
             {
                 if (node.CheckState == CheckState.Checked)
                 {
-                    flag = true;
+                    anyChecked = true;
                 }
                 else if (node.CheckState == CheckState.Unchecked)
                 {
-                    flag1 = true;
+                    anyUnchecked = true;
                 }
                 else if (node.CheckState == CheckState.Indeterminate)
                 {
-                    flag = true;
-                    flag1 = true;
+                    anyChecked = true;
+                    anyUnchecked = true;
                     break;
                 }
             }
-            if (flag1 && !flag)
+            if (anyUnchecked && !anyChecked)
             {
                 return CheckState.Unchecked;
             }
-            if (!flag1 && flag)
+            if (!anyUnchecked && anyChecked)
             {
                 return CheckState.Checked;
             }
@@ -171,13 +171,13 @@ namespace TreeListFiltering
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool FilterNodesRecursive(TreeListNodes nodes)
         {
-            bool flag = false;
+            bool anyVisible = false;
             foreach (TreeListNode node in nodes)
             {
-                bool flag1 = DoFilterNode(node);
+                bool filteredOut = DoFilterNode(node);
                 // In standard mode a node that is filtered out is skipped along with its children;
                 // other modes still visit it.
-                if (!flag1 || GetActualTreeListFilterMode() != FilterMode.Standard)
+                if (!filteredOut || GetActualTreeListFilterMode() != FilterMode.Standard)
                 {
                     if (node.HasChildren)
                     {
@@ -185,10 +185,10 @@ namespace TreeListFiltering
                         // stays visible.
                         node.Visible = FilterNodesRecursive(node.Nodes);
                     }
-                    flag |= node.Visible;
+                    anyVisible |= node.Visible;
                 }
             }
-            return flag;
+            return anyVisible;
         }
     }
 }

@@ -55,27 +55,27 @@ namespace ProcedureEditing
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private static bool SelectProcedure(IDocument document, OracleProcedure procedure)
 		{
-			int num;
+			int overload;
 			// A missing or non-numeric overload counts as the first declaration.
-			if (!int.TryParse(procedure.Overload, out num))
-				num = 1;
-			return SelectDeclaration(document, procedure.Name, num, procedure.TypeName);
+			if (!int.TryParse(procedure.Overload, out overload))
+				overload = 1;
+			return SelectDeclaration(document, procedure.Name, overload, procedure.TypeName);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private static bool SelectDeclaration(IDocument document, string name, int overload, string type)
 		{
-			int num = 1;
+			int declarationNumber = 1;
 			ICodeEditor view = document.Views["Code"].Control as ICodeEditor;
 			IDbSource source = view.Source as IDbSource;
 			// The type name is lowercased before the syntax lookup turns it into a token number.
 			int tokenNumber = ServiceManager.GetContainer(Constants.OracleProviderId).Resolve<ISyntaxSchema>().GetTokenNumber(type.ToLowerInvariant(), 0);
-			bool flag = false;
+			bool afterTypeKeyword = false;
 			ISqlTokenSource tokenSource = source.GetTokenSource();
 			while (tokenSource.NextToken())
 			{
 				IToken currentToken = tokenSource.CurrentToken;
-				// Hidden tokens are skipped without clearing the flag, so a comment between the
+				// Hidden tokens are skipped without clearing afterTypeKeyword, so a comment between the
 				// keyword and the name still matches.
 				if (TokenInfo.IsHidden(currentToken.Type))
 				{
@@ -83,14 +83,14 @@ namespace ProcedureEditing
 				}
 				if (currentToken.Type == tokenNumber)
 				{
-					flag = true;
+					afterTypeKeyword = true;
 					continue;
 				}
 				// Only a name right after the type keyword counts as a declaration; for overload 2
 				// the second such pair is selected.
-				if (flag && string.Equals(currentToken.Text, name, StringComparison.OrdinalIgnoreCase))
+				if (afterTypeKeyword && string.Equals(currentToken.Text, name, StringComparison.OrdinalIgnoreCase))
 				{
-					if (overload == num++)
+					if (overload == declarationNumber++)
 					{
 						view.CaretPosition = currentToken.Start;
 						// Selection size is the token span; Y difference is 0 for a one-line name.
@@ -99,7 +99,7 @@ namespace ProcedureEditing
 					}
 				}
 				// Any other visible token ends the keyword-name pair.
-				flag = false;
+				afterTypeKeyword = false;
 			}
 			// Also returns true when nothing was found, so callers never fall back after a failed
 			// search.

@@ -767,7 +767,7 @@ namespace Devart.DbForge
     /// </summary>
     protected string GetSchemaSearchString(string owner, string[] dataBases, ISchemaObjectNameConverter nameConverter)
     {
-      bool flag1 = false;
+      bool listOpened = false;
       StringBuilder stringBuilder = new StringBuilder();
       string s = string.Empty;
 
@@ -776,9 +776,9 @@ namespace Devart.DbForge
       if (dataBases != null && dataBases.Length != 0
           && !FindOptions.CheckAllOwners)
       {
-        flag1 = false;
+        listOpened = false;
         foreach (string objectName in dataBases)
-          stringBuilder.Append(GetObjectSearchString(ref flag1, owner, string.Format(CultureInfo.InvariantCulture, "{0}{1}{0}", "'", nameConverter.DoubleStringQuote(objectName))));
+          stringBuilder.Append(GetObjectSearchString(ref listOpened, owner, string.Format(CultureInfo.InvariantCulture, "{0}{1}{0}", "'", nameConverter.DoubleStringQuote(objectName))));
       }
 
       s = stringBuilder.ToString();
@@ -789,19 +789,19 @@ namespace Devart.DbForge
       return s;
     }
     #endregion
-    #region GetObjectSearchString(ref bool flag, string field, string meaning): string
+    #region GetObjectSearchString(ref bool listOpened, string field, string meaning): string
 
     /// <summary>
     /// Возвращает строку для накопления выборки поиска объектов
     /// </summary>
-    protected string GetObjectSearchString(ref bool flag, string field, string meaning)
+    protected string GetObjectSearchString(ref bool listOpened, string field, string meaning)
     {
       string str = string.Empty;
 
-      if (!flag)
+      if (!listOpened)
       {
-        flag = true;
-        // The first call opens the list and sets flag; later calls return only the comma and
+        listOpened = true;
+        // The first call opens the list and sets listOpened; later calls return only the comma and
         // value, so callers must append results in order.
         str = field + " in (" + meaning;
       }
@@ -1018,7 +1018,7 @@ namespace Devart.DbForge
     protected string GenerateWhereClause(string pattern, DataRowCollection rows, int columnNumber)
     {
       StringBuilder sqlString = new StringBuilder();
-      bool flag = false;
+      bool hasCondition = false;
       int type;
       ISchemaObjectNameConverter converter = ServiceManager.GetContainer(ConnectionSupport.Provider).Resolve<ISchemaObjectNameConverter>();
 
@@ -1030,9 +1030,9 @@ namespace Devart.DbForge
           // Conditions are joined with OR, so a row matches when any searchable column matches;
           // for two columns: WHERE ( UPPER([a]) LIKE '%x%' OR UPPER([b]) LIKE '%x%') when
           // MatchCase is off.
-          sqlString.Append(flag ? " OR " : " ");
+          sqlString.Append(hasCondition ? " OR " : " ");
           sqlString.AppendFormat(GetSubCondition(type), converter.Validate(row[columnNumber] as string, ValidateOptions.WithQuoting | ValidateOptions.ColumnName), converter.DoubleStringQuote(pattern));
-          flag = true;
+          hasCondition = true;
         }
       }
 
