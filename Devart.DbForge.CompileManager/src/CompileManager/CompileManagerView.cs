@@ -860,7 +860,7 @@ namespace CompileManager
     {
       // Compared by reference, so the combo is cleared only when the removed connection is the
       // very instance it holds.
-      if ((object)connection == this.cbConnection.EditValue)
+      if (connection == this.cbConnection.EditValue)
         this.cbConnection.EditValue = null;
     }
 

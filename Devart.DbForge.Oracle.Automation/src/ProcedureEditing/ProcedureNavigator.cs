@@ -39,7 +39,7 @@ namespace ProcedureEditing
 			OraclePackageBody pb = document.DbObject as OraclePackageBody;
 			// A document that is neither a package body nor a package fails this cast.
 			OraclePackage package = (pb != null ? pb.Package : (OraclePackage)document.DbObject);
-			string name = ((object)path.NextPath.PathValue).ToString();
+			string name = path.NextPath.PathValue.ToString();
 			foreach (OracleProcedure procedure in package.ProcAndFunc)
 			{
 				if (converter.Compare(procedure.Name, name, Devart.DbForge.ValidateOptions.CompareQuoteSettings | Devart.DbForge.ValidateOptions.CompareWordRegister) == 0)

@@ -523,7 +523,7 @@ namespace StartPage
         private void OnNodeChanged(object sender, NodeEventArgs e)
         {
             // Matches by connection reference. Nodes that are not listed connections are ignored.
-            ConnectionItem connection = Connections.FirstOrDefault((ConnectionItem item) => (object)item.Connection == (object)e.Node);
+            ConnectionItem connection = Connections.FirstOrDefault((ConnectionItem item) => item.Connection == e.Node);
             if (connection == null)
             {
                 return;

@@ -169,16 +169,16 @@ namespace Devart.DbForge.Oracle
 					DbForge.IDbObject curObject = describer.DescribedObjects[j];
 					if (curObject.ObjectType == "ObjectType")
 					{
-						OracleObjectType info = (OracleObjectType)(object)(describer.DescribedObjects[j]);
-						if ((object)info.Body != null)
+						OracleObjectType info = (OracleObjectType)describer.DescribedObjects[j];
+						if (info.Body != null)
 							describer.DescribedObjects[j] = (DbForge.IDbObject)info.Body;
 						else
 							describer.DescribedObjects.RemoveAt(j--);
 					}
 					else if (curObject.ObjectType == "Package")
 					{
-						OraclePackage info = (OraclePackage)(object)(describer.DescribedObjects[j]);
-						if ((object)info.Body != null)
+						OraclePackage info = (OraclePackage)describer.DescribedObjects[j];
+						if (info.Body != null)
 							describer.DescribedObjects[j] = (DbForge.IDbObject)info.Body;
 						else
 							describer.DescribedObjects.RemoveAt(j--);

@@ -49,8 +49,8 @@ namespace Devart.DbForge.Studio
             base.LoadToControls();
             chkShowStatusBar.Checked = (bool)shellOptionGroup.GetValue("ShowStatusBar");
             chkShowSplash.Checked = (bool)shellOptionGroup.GetValue("ShowSplash");
-            edWindowMenuItemsCount.Text = ((object)shellOptionGroup.GetValue("WindowMenuItemsCount")).ToString();
-            edMruItemsCount.Text = ((object)shellOptionGroup.GetValue("MruItemsCount")).ToString();
+            edWindowMenuItemsCount.Text = shellOptionGroup.GetValue("WindowMenuItemsCount").ToString();
+            edMruItemsCount.Text = shellOptionGroup.GetValue("MruItemsCount").ToString();
 
             if (cbStart.Properties.Items.Count <= 1)
             {
