@@ -457,7 +457,7 @@ namespace OracleQuotaEditors
                         // to 0 before it is shown.
                         if (valueOfQuota < 0) valueOfQuota = 0;
 						edValue.Text = valueOfQuota.ToString();
-						privQuota.Quota = ConvertToByt();
+						privQuota.Quota = ConvertToBytes();
 						break;
 				}
 				dtQuotas.AcceptChanges();
@@ -472,7 +472,7 @@ namespace OracleQuotaEditors
 		{
 			if(!Loading && null != privQuota)
 			{
-				privQuota.Quota = ConvertToByt();
+				privQuota.Quota = ConvertToBytes();
 				dtQuotas.AcceptChanges();
 				dgQuotas.RefreshDataSource();	
 				WasChanged = true;
@@ -483,14 +483,14 @@ namespace OracleQuotaEditors
 		{
 			if(!changeQuotaInCode && !Loading && null != privQuota)
 			{
-				privQuota.Quota = ConvertToByt();
+				privQuota.Quota = ConvertToBytes();
 				dtQuotas.AcceptChanges();
 				dgQuotas.RefreshDataSource();	
 				WasChanged = true;
 			}
 		}
 
-		private decimal ConvertToByt()
+		private decimal ConvertToBytes()
 		{
 			decimal result = 0;
 			
@@ -500,7 +500,6 @@ namespace OracleQuotaEditors
 				// with the rounded result. Text that doesn't parse goes to the catch block and
 				// yields 0.
 				privQuota.Quota = result = Convert.ToDecimal(edValue.Text);
-				result = (decimal)result;
 				if (result < 0)
 					result = 0;
 				// Zero and negative input map to a quota of 0, which is the "none" state, whatever
