@@ -41,6 +41,8 @@ namespace Tests
 		public void TheServerScopeHoldsTheSchemasObjectsWithTheirColumnsRoutinesAndParameters()
 		{
 			string server = OracleServer.Create();
+			OracleServer.Execute(server, "INSERT INTO ALL_ARGUMENTS (OWNER, OBJECT_NAME, PACKAGE_NAME, OBJECT_ID, SUBPROGRAM_ID, ARGUMENT_NAME, POSITION, SEQUENCE, DATA_LEVEL, DATA_TYPE, IN_OUT) "
+				+ "VALUES ('HR', 'GETFULLNAME', 'HR_UTILS', 73231, 3, 'P_ID', 1, 1, 0, 'NUMBER', 'IN')");
 			using (Studio studio = Studio.WithConnections(server, "Sales/scott/tiger", "Staff/hr/hr"))
 			{
 				Select(studio, "Sales");
@@ -68,6 +70,11 @@ namespace Tests
 				Select(studio, "Staff");
 				Assert.Equal(new[] { "GET_SALARY(P_EMPLOYEE_ID NUMBER) RETURN NUMBER", "ADD_JOB_HISTORY(P_EMP_ID NUMBER, P_START_DATE DATE, P_END_DATE DATE, P_JOB_ID VARCHAR2, P_DEPARTMENT_ID NUMBER)", "SECURE_DML()" },
 					Find(studio, "HR", DeclarationType.PackageLevelObjects, null, false, "HR").Select(Signature));
+
+				// The server sorts the members by their names' bytes: GETFULLNAME comes before GET_FULL_NAME.
+				CompositeDeclaration utils = (CompositeDeclaration)Find(studio, "HR", DeclarationType.Package, "HR_UTILS", false, "HR").Single();
+				Assert.Equal(new[] { "GETFULLNAME(P_ID NUMBER)", "GET_FULL_NAME(P_EMPLOYEE_ID NUMBER) RETURN VARCHAR2", "RAISE_ALL(P_DEPARTMENT_ID NUMBER, P_PERCENT NUMBER)" },
+					utils.GetMembers(DeclarationType.PackageLevelObjects).Select(Signature));
 			}
 		}
 

@@ -100,7 +100,7 @@ namespace Devart.DbForge.Repository.Oracle
 
                     // getting parent object name and comparing with
                     int comparisonResult =
-                        string.Compare(parentInfo.Declaration.Name, nextDeclarationId);
+                        string.CompareOrdinal(parentInfo.Declaration.Name, nextDeclarationId);
 
                     // An exact name match selects this member; a greater name means the list has
                     // passed the target, so the scan stops and keeps the base result.
