@@ -31,16 +31,6 @@ namespace Devart.DbForge.SqlSearch.Interfaces
     }
 
     /// <summary>
-    /// Details pane for a search result, with its own toolbar items.
-    /// </summary>
-    internal interface ISearchResultDetailsViewer
-    {
-        void OnReady(ISearchResultItem searchResult);
-        BarItem[] GetToolBarItems();
-        void UpdatePosition();
-    }
-
-    /// <summary>
     /// One search result row, identified by name, schema and database, with actions on the object
     /// it refers to.
     /// </summary>

@@ -3,7 +3,7 @@ using Devart.Shell.Controls;
 
 namespace Devart.DbForge.SqlSearch.Interfaces
 {
-    public interface ISearchResultDetailsViewer : IScalableControl
+    internal interface ISearchResultDetailsViewer : IScalableControl
     {
         /// <summary>
         /// Called with the newly selected result, or null to clear the view.
