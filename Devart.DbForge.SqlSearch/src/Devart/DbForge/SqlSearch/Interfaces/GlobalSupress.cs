@@ -2,7 +2,6 @@ namespace Devart.DbForge.SqlSearch.Interfaces
 {
     using System.Collections.Generic;
     using System.Data;
-    using DevExpress.XtraBars;
 
     /// <summary>
     /// Command handler for search results: delete, navigate and clear, plus the current search
